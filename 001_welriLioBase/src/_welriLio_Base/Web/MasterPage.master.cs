@@ -1,0 +1,22 @@
+using System;
+
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace _welriLio_Base.Web
+{
+    public class MasterPage : System.Web.UI.MasterPage
+    {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using _welriLio_Base.BLL;
+using _welriLio_Base.Model;
+using LTP.Common;
+
+namespace _welriLio_Base.Web.T_SysSet
+{
+    public class Modify : System.Web.UI.Page
+    {
+        protected TextBox txtid;
+        protected TextBox txtbh;
+        protected TextBox txtname;
+        protected TextBox txtrl;
+        protected TextBox txtsort;
+        protected TextBox txtgroup;
+        protected Button btnAdd;
+        protected Button btnCancel;
+        
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!Page.IsPostBack)
+            {
+                if (Request.Params["id"] != null && Request.Params["id"].Trim() !="")
+                {
+                    string bh = Request.Params["id"];
+                    ShowInfo(bh);
+                }
+            }
+        }
+			
+	private void ShowInfo(string bh)
+	{
+		_welriLio_Base.BLL.T_SysSet bll=new _welriLio_Base.BLL.T_SysSet();
+		_welriLio_Base.Model.T_SysSet model=bll.GetModel(bh);
+		this.txtid.Text=model.id.ToString();
+		this.txtbh.Text=model.bh;
+		this.txtname.Text=model.name;
+		this.txtrl.Text=model.rl;
+		this.txtsort.Text=model.sort.ToString();
+		this.txtgroup.Text=model.group;
+		
+	}
+
+         
+        protected void btnAdd_Click(object sender, EventArgs e)
+        {
+            string strErr="";
+		if(this.txtbh.Text=="")
+		{
+			strErr+="bh不能为空！\\n";	
+		}
+		if(this.txtname.Text=="")
+		{
+			strErr+="name不能为空！\\n";	
+		}
+		if(this.txtrl.Text=="")
+		{
+			strErr+="rl不能为空！\\n";	
+		}
+		if(!PageValidate.IsNumber(this.txtsort.Text))
+		{
+			strErr+="sort不是数字！\\n";	
+		}
+		if(this.txtgroup.Text=="")
+		{
+			strErr+="group不能为空！\\n";	
+		}
+
+		if(strErr!="")
+		{
+			MessageBox.Show(this,strErr);
+			return;
+		}
+		int id=int.Parse(this.txtid.Text);
+		string bh=this.txtbh.Text;
+		string name=this.txtname.Text;
+		string rl=this.txtrl.Text;
+		int sort=int.Parse(this.txtsort.Text);
+		string group=this.txtgroup.Text;
+		_welriLio_Base.Model.T_SysSet model=new _welriLio_Base.Model.T_SysSet();
+		model.id=id;
+		model.bh=bh;
+		model.name=name;
+		model.rl=rl;
+		model.sort=sort;
+		model.group=group;
+
+		_welriLio_Base.BLL.T_SysSet bll=new _welriLio_Base.BLL.T_SysSet();
+		bll.Update(model);
+        Response.Write("<script language=javascript>window.close();</SCRIPT>");
+        }
+        protected void btnCancel_Click(object sender, EventArgs e)
+        {
+            Response.Write("<script language=javascript>window.close();</SCRIPT>");
+           
+        }
+  
+ }
+}
