@@ -1,0 +1,40 @@
+using System;
+using _welriLio_Base.Model;
+namespace _welriLio_Base.BLL
+{
+	/// <summary>
+	/// T_UpFile
+	/// </summary>
+	public class T_UpFile
+	{
+		private readonly _welriLio_Base.DAL.T_UpFile dal=new _welriLio_Base.DAL.T_UpFile();
+		public T_UpFile()
+		{}
+		#region  BasicMethod
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public void Add(_welriLio_Base.Model.T_UpFile model)
+		{
+			dal.Add(model);
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public void Update(_welriLio_Base.Model.T_UpFile model)
+		{
+			dal.Update(model);
+		}
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public _welriLio_Base.Model.T_UpFile GetModel(int id)
+		{
+			return dal.GetModel(id);
+		}
+
+		#endregion  BasicMethod
+	}
+}
