@@ -37,9 +37,8 @@ namespace Maticsoft.DBUtility
 		public static bool Exists(string strSql, params OleDbParameter[] cmdParms)
 		{
 			using (OleDbConnection connection = new OleDbConnection(connectionString))
-			using (OleDbCommand cmd = PrepareCommand(strSql, connection, cmdParms))
 			{
-				object obj = cmd.ExecuteScalar();
+				object obj = PrepareCommand(strSql, connection, cmdParms).ExecuteScalar();
 				return obj != null && obj != DBNull.Value && Convert.ToInt32(obj) != 0;
 			}
 		}
@@ -50,9 +49,8 @@ namespace Maticsoft.DBUtility
 		public static int ExecuteSql(string SQLString, params OleDbParameter[] cmdParms)
 		{
 			using (OleDbConnection connection = new OleDbConnection(connectionString))
-			using (OleDbCommand cmd = PrepareCommand(SQLString, connection, cmdParms))
 			{
-				return cmd.ExecuteNonQuery();
+				return PrepareCommand(SQLString, connection, cmdParms).ExecuteNonQuery();
 			}
 		}
 
@@ -70,11 +68,9 @@ namespace Maticsoft.DBUtility
 		public static DataSet Query(string SQLString, params OleDbParameter[] cmdParms)
 		{
 			using (OleDbConnection connection = new OleDbConnection(connectionString))
-			using (OleDbCommand cmd = PrepareCommand(SQLString, connection, cmdParms))
-			using (OleDbDataAdapter da = new OleDbDataAdapter(cmd))
 			{
 				DataSet ds = new DataSet();
-				da.Fill(ds, "ds");
+				new OleDbDataAdapter(PrepareCommand(SQLString, connection, cmdParms)).Fill(ds, "ds");
 				return ds;
 			}
 		}
