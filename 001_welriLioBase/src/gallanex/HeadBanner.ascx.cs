@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using _welriLio;
 
-namespace gallanex
+namespace _gallanex
 {
     /// <summary>
     /// HeadBanner 的摘要说明。

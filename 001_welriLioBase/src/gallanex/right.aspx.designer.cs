@@ -1,3 +1,4 @@
+using _gallanex;
 namespace gallanex
 {
     public partial class right

@@ -1,0 +1,4 @@
+public partial class MasterPage
+{
+    protected System.Web.UI.WebControls.DataList DataList1;
+}

@@ -1,0 +1,7 @@
+namespace gallanex
+{
+    public partial class Pay
+    {
+        protected System.Web.UI.WebControls.DropDownList DropDownList1;
+    }
+}
