@@ -1,0 +1,1 @@
+<%@ Application Inherits="gallanex.Global" Language="C#" %>
