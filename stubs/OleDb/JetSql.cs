@@ -188,11 +188,11 @@ namespace System.Data.OleDb
         // select * from (...) so that SQLite accepts it.
         void TopAndUnion(List<Tok> s)
         {
-            List<List<Tok>> stmts = Split(s, t => t.T == ";" && t.K == K.Op, true);
+            List<List<Tok>> stmts = Split(s, t => t.T == ";" && t.K == K.Op);
             s.Clear();
             foreach (List<Tok> stmt in stmts)
             {
-                List<List<Tok>> branches = Split(stmt, t => Is(t, "union"), true);
+                List<List<Tok>> branches = Split(stmt, t => Is(t, "union"));
                 for (int b = 0; b < branches.Count; b++)
                 {
                     List<Tok> br = branches[b];
@@ -227,7 +227,7 @@ namespace System.Data.OleDb
         }
 
         // Splits before each token that matches (the token starts the next part).
-        static List<List<Tok>> Split(List<Tok> s, Predicate<Tok> at, bool keep)
+        static List<List<Tok>> Split(List<Tok> s, Predicate<Tok> at)
         {
             List<List<Tok>> parts = new List<List<Tok>> { new List<Tok>() };
             foreach (Tok t in s)
@@ -243,7 +243,7 @@ namespace System.Data.OleDb
         void Materialize(List<Tok> s)
         {
             foreach (Tok t in s) if (t.K == K.Group) Materialize(t.Sub);
-            List<List<Tok>> branches = Split(s, t => Is(t, "union"), true);
+            List<List<Tok>> branches = Split(s, t => Is(t, "union"));
             if (branches.Count < 2 || !s.Exists(t => t.K == K.Path)) return;
             string temp = "jetu" + Temps.Count;
             Temps.Add(temp);
