@@ -16,7 +16,7 @@ namespace _gallanex
 		{
 			Session["LoginIn"]=null;
 			Session["admin_name"]=null;
-			Response.Redirect ("../default.aspx");
+			Response.Redirect ("../Default.aspx");
 		}
 	}
 }

@@ -401,7 +401,7 @@ INSERT INTO T_subject (ID, bh, name, dbname, show, topbh, filepath, RCount) VALU
 
 INSERT INTO T_zjlb (Id, Bh, Name) VALUES (1, '01', '身份证'), (2, '02', '护照'), (3, '03', '军官证');
 
-INSERT INTO T_NewsType (type_id, type_name, type_sort) VALUES (1, '网站公告', 1);
+INSERT INTO T_NewsType (type_id, type_name, type_sort) VALUES (9, '网站公告', 1);
 
 -- The super admin: login admin / admin (Pwd is Encrypt('admin','YOURKEY2')).
 INSERT INTO T_member (id, email, Mark, ActiveDB, Integral, popedom, Bh, UserType, LoginCount, endtime, Name, sex, Pwd, zj_type, qq)

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="_gallanex.HeadBanner" %>
+<div><asp:Label ID="welcome" runat="server" /></div>
