@@ -1,10 +1,6 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.Data.OleDb;
-using System.IO;
-using System.Web;
-using System.Web.Hosting;
 
 namespace Maticsoft.DBUtility
 {
@@ -14,22 +10,9 @@ namespace Maticsoft.DBUtility
 	public static class DbHelperOleDb
 	{
 		/// <summary>
-		/// The main database (OnlineDB.asax in the folder named by the appSetting DBPath, where
-		/// "~" is the web root, or the program's folder outside a web host). Tests may set it.
+		/// The main database, as Class_welriLio.Return_Conn() names it (appSetting DBPath). Tests may set it.
 		/// </summary>
-		public static string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DbFolder() + "OnlineDB.asax";
-
-		private static string DbFolder()
-		{
-			string path = ConfigurationManager.AppSettings["DBPath"] ?? "~/db/";
-			if (path.StartsWith("~"))
-			{
-				string root = HostingEnvironment.IsHosted ? HttpRuntime.AppDomainAppPath : AppDomain.CurrentDomain.BaseDirectory;
-				path = Path.Combine(root, path.Substring(1).TrimStart('/', '\\'));
-			}
-			path = Path.GetFullPath(path);
-			return path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path : path + Path.DirectorySeparatorChar;
-		}
+		public static string connectionString = new _welriLio.Class_welriLio().Return_Conn();
 
 		/// <summary>
 		/// 是否存在: a "select count(1) ..." that counts more than zero rows.
