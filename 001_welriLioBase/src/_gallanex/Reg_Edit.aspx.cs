@@ -76,7 +76,7 @@ namespace _gallanex
                         //文件保存目录路径
                         string DiskUpDir;
                         string dbActive = "";
-                        DiskUpDir = HttpContext.Current.Request.MapPath("../UpFile/photo"+dbActive);
+                        DiskUpDir = HttpContext.Current.Request.MapPath("UpFile/photo"+dbActive);
                         if (!Directory.Exists(DiskUpDir))
                         {
                             Directory.CreateDirectory(DiskUpDir);
@@ -146,7 +146,7 @@ namespace _gallanex
             About.Text = m.About.ToString();
             if (m.photo.Trim() != "")
             {
-                photopath.Text = "../Upfile/photo/"+m.photo.ToString();
+                photopath.Text = "UpFile/photo/"+m.photo.ToString();
             }
         }
         #endregion

@@ -26,7 +26,7 @@ namespace _gallanex
             OleDbDataAdapter MyCom = new OleDbDataAdapter(ls_sql, MyCon);
             ds.Clear();
             MyCom.Fill(ds, "T_member");
-            string Line = cl.Decrypt(ds.Tables["T_member"].Rows[0]["pwd"].ToString(), "CHANGEPW");
+            string Line = cl.Decrypt(ds.Tables["T_member"].Rows[0]["pwd"].ToString(), "YOURKEY2");
             cl.Dispose();
             ds.Dispose();
             MyCon.Dispose();
@@ -75,7 +75,7 @@ namespace _gallanex
                 sqlstr = "update T_member set Pwd=@Pwd   where bh=@bh"; 
                 OleDbCommand MyCom = new OleDbCommand(sqlstr, MyCon);
                 MyCom.Parameters.Add("@Pwd", OleDbType.VarChar, 50); 
-                MyCom.Parameters["@Pwd"].Value = cl.Encrypt(pwd.Text.Trim(), "CHANGEPW"); 
+                MyCom.Parameters["@Pwd"].Value = cl.Encrypt(pwd.Text.Trim(), "YOURKEY2"); 
                 MyCom.Parameters.Add("@bh", OleDbType.VarChar, 20);
                 MyCom.Parameters["@bh"].Value = bh.Text.Trim(); 
                 try

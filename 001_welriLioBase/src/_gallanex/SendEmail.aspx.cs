@@ -77,7 +77,7 @@ namespace _gallanex
                         string bh = DS.Tables["T_SendEmailList"].Rows[i]["bh"].ToString();
                         string name = DS.Tables["T_SendEmailList"].Rows[i]["name"].ToString();
                         string pwd = DS.Tables["T_SendEmailList"].Rows[i]["pwd"].ToString();
-                        pwd = cla.Decrypt(pwd, "ENC_KEY2");
+                        pwd = cla.Decrypt(pwd, "YOURKEY2");
                         string UserEmail = DS.Tables["T_SendEmailList"].Rows[i]["email"].ToString();
                         string QQEmail = DS.Tables["T_SendEmailList"].Rows[i]["qq"].ToString().Trim() + "@qq.com";
                         string bd = body.Text.Trim();

@@ -26,7 +26,7 @@ namespace _gallanex
 		public string myfun(string str)
 		{
 			Class_welriLio a_welriLio=new Class_welriLio();
-			string s=a_welriLio.Decrypt(str,"YOURKEY1");
+			string s=a_welriLio.Decrypt(str,"YOURKEY2");
 			a_welriLio.Dispose ();
 			return s;
 		}
@@ -113,7 +113,7 @@ namespace _gallanex
 			Class_welriLio a_welriLio=new Class_welriLio();
 			a_welriLio.Execsql(a_welriLio.Return_Conn(),"delete from T_member where id="+sID);
 			Response.Write("<script language='javascript'>alert('删除成功！');</script>");
-            Response.Write(@"<script language='javascript'>self.location.href='reg_select.aspx'</script>");
+            Response.Write(@"<script language='javascript'>self.location.href='Reg_Select.aspx'</script>");
 			a_welriLio.Dispose ();
 		}
 

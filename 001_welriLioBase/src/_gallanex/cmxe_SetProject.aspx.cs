@@ -102,7 +102,7 @@ namespace _gallanex
                 myCommand.Parameters["@name"].Value = name.Text.Trim();
 
                 myCommand.Parameters.Add("@Pwd", OleDbType.VarChar, 50);
-                myCommand.Parameters["@Pwd"].Value = c.Encrypt(pwd.Text.Trim(), "KEY-PH02");
+                myCommand.Parameters["@Pwd"].Value = c.Encrypt(pwd.Text.Trim(), "YOURKEY2");
 
                 myCommand.Parameters.Add("@qq", OleDbType.VarChar, 30);
                 myCommand.Parameters["@qq"].Value = qq.Text.Trim();

@@ -105,7 +105,7 @@ namespace _gallanex
                         thecmd.Parameters["@name"].Value = name.Text.Trim();
 
                     thecmd.Parameters.Add("@Pwd", OleDbType.VarChar, 50);
-                    thecmd.Parameters["@Pwd"].Value = my07Soft.Encrypt(pwd.Text.Trim(), "CHANGEME");
+                    thecmd.Parameters["@Pwd"].Value = my07Soft.Encrypt(pwd.Text.Trim(), "YOURKEY2");
 
                     thecmd.Parameters.Add("@endtime", OleDbType.Date);
                     thecmd.Parameters["@endtime"].Value = endtime.Value;
@@ -185,7 +185,7 @@ namespace _gallanex
             pwd.Text = "";
             pwd2.Text = "";
             name.Text = "";
-            Response.Redirect("../reg_select.aspx");
+            Response.Redirect("../Reg_Select.aspx");
         }
         protected void chb_name_CheckedChanged(object sender, EventArgs e)
         {

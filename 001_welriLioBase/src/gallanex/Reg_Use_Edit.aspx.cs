@@ -110,7 +110,7 @@ namespace gallanex
             //绑定数据
             string bh_info = Myds.Tables["T_member"].Rows[0]["bh"].ToString();
             bh.Text = bh_info;
-            pwd.Text = cs.Decrypt(Myds.Tables["T_member"].Rows[0]["pwd"].ToString(), "PKEY_PH2");
+            pwd.Text = cs.Decrypt(Myds.Tables["T_member"].Rows[0]["pwd"].ToString(), "YOURKEY2");
             name.Text = Myds.Tables["T_member"].Rows[0]["name"].ToString();
             qq.Text = Myds.Tables["T_member"].Rows[0]["qq"].ToString();
             Integral.Text = Myds.Tables["T_member"].Rows[0]["Integral"].ToString();
@@ -138,7 +138,7 @@ namespace gallanex
             About.Text = Model.About.ToString();
             if (Model.photo.Trim() != "")
             {
-                photopath.Text = "../Upfile/photo/" + Model.photo.ToString();
+                photopath.Text = "UpFile/photo/" + Model.photo.ToString();
             }
         }
      
@@ -189,7 +189,7 @@ namespace gallanex
             insertsql = "update T_member set LastUpdate=now(),pwd=@pwd,Integral=@Integral,popedom=@popedom,Mark=@Mark,email=@email,name=@name,qq=@qq,usertype=@usertype,endtime=@endtime,zj_type=@zj_type,zj_bh=@zj_bh,Tel=@Tel,address=@address,sex=@sex,About=@About,class=@class   where bh=@bh";
             OleDbCommand insertcommand = new OleDbCommand(insertsql, myconn);
             insertcommand.Parameters.Add("@Pwd", OleDbType.VarChar, 50);
-            insertcommand.Parameters["@Pwd"].Value = cs.Encrypt(pwd.Text.Trim(), "PKEY_PH2");
+            insertcommand.Parameters["@Pwd"].Value = cs.Encrypt(pwd.Text.Trim(), "YOURKEY2");
             insertcommand.Parameters.Add("@Integral", OleDbType.Numeric);
             insertcommand.Parameters["@Integral"].Value = Integral.Text.ToString(); ;
             insertcommand.Parameters.Add("@popedom", OleDbType.VarChar, 20);
