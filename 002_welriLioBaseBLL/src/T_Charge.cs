@@ -121,6 +121,10 @@ namespace _welriLio_Base.BLL
 					model.state=ds.Tables[0].Rows[n]["state"].ToString();
 					model.Electron=ds.Tables[0].Rows[n]["Electron"].ToString();
 					model.bh=ds.Tables[0].Rows[n]["bh"].ToString();
+					if(ds.Tables[0].Rows[n]["charge"].ToString()!="")
+					{
+						model.charge=float.Parse(ds.Tables[0].Rows[n]["charge"].ToString());
+					}
 					model.chargetype=ds.Tables[0].Rows[n]["chargetype"].ToString();
 					// Both end-time columns may be empty independently, and each one left empty
 					// keeps its default.
@@ -128,9 +132,17 @@ namespace _welriLio_Base.BLL
 					{
 						model.old_endtime=DateTime.Parse(ds.Tables[0].Rows[n]["old_endtime"].ToString());
 					}
+					if(ds.Tables[0].Rows[n]["old_Integral"].ToString()!="")
+					{
+						model.old_Integral=float.Parse(ds.Tables[0].Rows[n]["old_Integral"].ToString());
+					}
 					if(ds.Tables[0].Rows[n]["add_endtime"].ToString()!="")
 					{
 						model.add_endtime=DateTime.Parse(ds.Tables[0].Rows[n]["add_endtime"].ToString());
+					}
+					if(ds.Tables[0].Rows[n]["add_Integral"].ToString()!="")
+					{
+						model.add_Integral=float.Parse(ds.Tables[0].Rows[n]["add_Integral"].ToString());
 					}
 					model.addren=ds.Tables[0].Rows[n]["addren"].ToString();
 					modelList.Add(model);

@@ -35,28 +35,26 @@ namespace _welriLio_Base.BLL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int title_id)
 		{
-			dal.Delete();
+			dal.Delete(title_id);
 		}
 	
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_News GetModel()
+		public _welriLio_Base.Model.T_News GetModel(int title_id)
 		{
 			
-			return dal.GetModel();
+			return dal.GetModel(title_id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体，带缓存
 		/// </summary>
-		public _welriLio_Base.Model.T_News GetModelByCache()
+		public _welriLio_Base.Model.T_News GetModelByCache(int title_id)
 		{
-			// The key has no id part, so every call shares one cache entry, whichever record the
-			// data layer returns.
-			string CacheKey = "T_NewsModel-";
+			string CacheKey = "T_NewsModel-" + title_id;
 			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
 			// A null record is never stored, so a missing record goes to the database on every
 			// call.
@@ -66,7 +64,7 @@ namespace _welriLio_Base.BLL
 				// returns null as if no record existed.
 				try
 				{
-					objModel = dal.GetModel();
+					objModel = dal.GetModel(title_id);
 					if (objModel != null)
 					{
 						// Entries expire that many minutes after being stored, with no sliding

@@ -36,36 +36,34 @@ namespace _welriLio_Base.BLL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int type_id)
 		{
 			
-			dal.Delete();
+			dal.Delete(type_id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_NewsType GetModel()
+		public _welriLio_Base.Model.T_NewsType GetModel(int type_id)
 		{
-			return dal.GetModel();
+			return dal.GetModel(type_id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体，从缓存中
 		/// </summary>
-		public _welriLio_Base.Model.T_NewsType GetModelByCache()
+		public _welriLio_Base.Model.T_NewsType GetModelByCache(int type_id)
 		{
 			
-			// The key has no record part, so all callers share one cached object under this fixed
-			// key.
-			string CacheKey = "T_NewsTypeModel-";
+			string CacheKey = "T_NewsTypeModel-" + type_id;
 			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Failures are swallowed, and the method then returns null.
 				try
 				{
-					objModel = dal.GetModel();
+					objModel = dal.GetModel(type_id);
 					if (objModel != null)
 					{
 						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");

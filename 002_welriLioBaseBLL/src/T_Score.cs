@@ -122,7 +122,19 @@ namespace _welriLio_Base.BLL
 					model.cloze_user=ds.Tables[0].Rows[n]["cloze_user"].ToString();
 					model.simple_id=ds.Tables[0].Rows[n]["simple_id"].ToString();
 					model.simple_user=ds.Tables[0].Rows[n]["simple_user"].ToString();
+					if(ds.Tables[0].Rows[n]["score"].ToString()!="")
+					{
+						model.score=float.Parse(ds.Tables[0].Rows[n]["score"].ToString());
+					}
 					model.bh=ds.Tables[0].Rows[n]["bh"].ToString();
+					if(ds.Tables[0].Rows[n]["score_simple"].ToString()!="")
+					{
+						model.score_simple=float.Parse(ds.Tables[0].Rows[n]["score_simple"].ToString());
+					}
+					if(ds.Tables[0].Rows[n]["testcount"].ToString()!="")
+					{
+						model.testcount=float.Parse(ds.Tables[0].Rows[n]["testcount"].ToString());
+					}
 					if(ds.Tables[0].Rows[n]["addtime"].ToString()!="")
 					{
 						model.addtime=DateTime.Parse(ds.Tables[0].Rows[n]["addtime"].ToString());

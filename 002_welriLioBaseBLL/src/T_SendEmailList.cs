@@ -36,29 +36,27 @@ namespace _welriLio_Base.BLL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int id)
 		{
 			
-			dal.Delete();
+			dal.Delete(id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_SendEmailList GetModel()
+		public _welriLio_Base.Model.T_SendEmailList GetModel(int id)
 		{
-			return dal.GetModel();
+			return dal.GetModel(id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体，从缓存中
 		/// </summary>
-		public _welriLio_Base.Model.T_SendEmailList GetModelByCache()
+		public _welriLio_Base.Model.T_SendEmailList GetModelByCache(int id)
 		{
 			
-			// The key carries no record part, so every caller reads and refreshes the same single
-			// cached entry.
-			string CacheKey = "T_SendEmailListModel-";
+			string CacheKey = "T_SendEmailListModel-" + id;
 			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
 			// A null from the data layer is not cached, so later calls query again.
 			if (objModel == null)
@@ -67,7 +65,7 @@ namespace _welriLio_Base.BLL
 				// returned.
 				try
 				{
-					objModel = dal.GetModel();
+					objModel = dal.GetModel(id);
 					if (objModel != null)
 					{
 						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
@@ -125,8 +123,16 @@ namespace _welriLio_Base.BLL
 					{
 						model.addtime=DateTime.Parse(ds.Tables[0].Rows[n]["addtime"].ToString());
 					}
+					if(ds.Tables[0].Rows[n]["Integral"].ToString()!="")
+					{
+						model.Integral=float.Parse(ds.Tables[0].Rows[n]["Integral"].ToString());
+					}
 					model.popedom= ds.Tables[0].Rows[n]["popedom"].ToString();
 					model.Bh= ds.Tables[0].Rows[n]["Bh"].ToString();
+					if(ds.Tables[0].Rows[n]["score"].ToString()!="")
+					{
+						model.score=float.Parse(ds.Tables[0].Rows[n]["score"].ToString());
+					}
 					if(ds.Tables[0].Rows[n]["examcount"].ToString()!="")
 					{
 						// Non-numeric examcount text makes int.Parse throw, ending the list build.

@@ -36,28 +36,27 @@ namespace _welriLio_Base.BLL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int Id)
 		{
 			
-			dal.Delete();
+			dal.Delete(Id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_id GetModel()
+		public _welriLio_Base.Model.T_id GetModel(int Id)
 		{
-			return dal.GetModel();
+			return dal.GetModel(Id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体，从缓存中
 		/// </summary>
-		public _welriLio_Base.Model.T_id GetModelByCache()
+		public _welriLio_Base.Model.T_id GetModelByCache(int Id)
 		{
 			
-			// The key has no record part, so one cached object serves every caller.
-			string CacheKey = "T_idModel-";
+			string CacheKey = "T_idModel-" + Id;
 			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
 			// A null model is never cached, so a miss goes back to the database each time.
 			if (objModel == null)
@@ -65,7 +64,7 @@ namespace _welriLio_Base.BLL
 				// Any exception is swallowed here, and null comes back.
 				try
 				{
-					objModel = dal.GetModel();
+					objModel = dal.GetModel(Id);
 					if (objModel != null)
 					{
 						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");

@@ -139,6 +139,10 @@ namespace _welriLio_Base.BLL
 					{
 						model.addtime=DateTime.Parse(ds.Tables[0].Rows[n]["addtime"].ToString());
 					}
+					if(ds.Tables[0].Rows[n]["Integral"].ToString()!="")
+					{
+						model.Integral=float.Parse(ds.Tables[0].Rows[n]["Integral"].ToString());
+					}
 					model.popedom= ds.Tables[0].Rows[n]["popedom"].ToString();
 					model.Bh= ds.Tables[0].Rows[n]["Bh"].ToString();
 					model.UserType= ds.Tables[0].Rows[n]["UserType"].ToString();

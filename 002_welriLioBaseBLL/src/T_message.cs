@@ -30,9 +30,9 @@ namespace _welriLio_Base.BLL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_message GetModel()
+		public _welriLio_Base.Model.T_message GetModel(int id)
 		{
-			return dal.GetModel();
+			return dal.GetModel(id);
 		}
 
 		#endregion  BasicMethod

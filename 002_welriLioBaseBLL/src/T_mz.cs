@@ -36,28 +36,27 @@ namespace _welriLio_Base.BLL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int id)
 		{
 			
-			dal.Delete();
+			dal.Delete(id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_mz GetModel()
+		public _welriLio_Base.Model.T_mz GetModel(int id)
 		{
-			return dal.GetModel();
+			return dal.GetModel(id);
 		}
 
 		/// <summary>
 		/// 得到一个对象实体，从缓存中
 		/// </summary>
-		public _welriLio_Base.Model.T_mz GetModelByCache()
+		public _welriLio_Base.Model.T_mz GetModelByCache(int id)
 		{
 			
-			// This is a fixed key shared by every caller, since there is no record value in it.
-			string CacheKey = "T_mzModel-";
+			string CacheKey = "T_mzModel-" + id;
 			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
 			// Null results are not stored, so a miss goes to the database each time.
 			if (objModel == null)
@@ -65,7 +64,7 @@ namespace _welriLio_Base.BLL
 				// Errors are swallowed, and the method returns null in their place.
 				try
 				{
-					objModel = dal.GetModel();
+					objModel = dal.GetModel(id);
 					if (objModel != null)
 					{
 						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");

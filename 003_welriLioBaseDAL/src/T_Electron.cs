@@ -131,6 +131,10 @@ namespace _welriLio_Base.DAL
 				}
 				model.chargetype=ds.Tables[0].Rows[0]["chargetype"].ToString();
 				model.Electron=ds.Tables[0].Rows[0]["Electron"].ToString();
+				if(ds.Tables[0].Rows[0]["DayOrIntegral"].ToString()!="")
+				{
+					model.DayOrIntegral=float.Parse(ds.Tables[0].Rows[0]["DayOrIntegral"].ToString());
+				}
 				if(ds.Tables[0].Rows[0]["EndTime"].ToString()!="")
 				{
 					model.EndTime=DateTime.Parse(ds.Tables[0].Rows[0]["EndTime"].ToString());

@@ -74,14 +74,14 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int title_id)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from T_News ");
-			// The callers pass no key, so the condition is left empty as the generator wrote it.
-			strSql.Append(" where ");
+			strSql.Append(" where title_id=@title_id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@title_id", OleDbType.Integer,4)			};
+			parameters[0].Value = title_id;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -89,14 +89,14 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_News GetModel()
+		public _welriLio_Base.Model.T_News GetModel(int title_id)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select title_id,type_id,title_name,content,publishtime,publisher from T_News ");
-			// The callers pass no key, so the condition is left empty as the generator wrote it.
-			strSql.Append(" where ");
+			strSql.Append(" where title_id=@title_id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@title_id", OleDbType.Integer,4)			};
+			parameters[0].Value = title_id;
 
 			_welriLio_Base.Model.T_News model=new _welriLio_Base.Model.T_News();
 			DataSet ds=DbHelperOleDb.Query(strSql.ToString(),parameters);

@@ -47,7 +47,7 @@ namespace _welriLio_Base.DAL
 			strSql.Append("type_id=@type_id,");
 			strSql.Append("type_name=@type_name,");
 			strSql.Append("type_sort=@type_sort");
-			strSql.Append(" where ");
+			strSql.Append(" where type_id=@type_id ");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@type_id", OleDbType.Integer,4),
 					new OleDbParameter("@type_name", OleDbType.VarChar,50),
@@ -62,14 +62,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int type_id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from T_NewsType ");
-			strSql.Append(" where ");
+			strSql.Append(" where type_id=@type_id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@type_id", OleDbType.Integer,4)			};
+			parameters[0].Value = type_id;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -78,14 +79,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_NewsType GetModel()
+		public _welriLio_Base.Model.T_NewsType GetModel(int type_id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select type_id,type_name,type_sort from T_NewsType ");
-			strSql.Append(" where ");
+			strSql.Append(" where type_id=@type_id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@type_id", OleDbType.Integer,4)			};
+			parameters[0].Value = type_id;
 
 			_welriLio_Base.Model.T_NewsType model=new _welriLio_Base.Model.T_NewsType();
 			DataSet ds=DbHelperOleDb.Query(strSql.ToString(),parameters);

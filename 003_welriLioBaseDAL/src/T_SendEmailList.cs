@@ -114,7 +114,7 @@ namespace _welriLio_Base.DAL
 			strSql.Append("zj_type=@zj_type,");
 			strSql.Append("zj_bh=@zj_bh,");
 			strSql.Append("qq=@qq");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			System.Data.OleDb.OleDbParameter[] parameters = {
 					new System.Data.OleDb.OleDbParameter("@id", System.Data.OleDb.OleDbType.Integer,4),
 					new System.Data.OleDb.OleDbParameter("@email", System.Data.OleDb.OleDbType.VarChar,50),
@@ -176,13 +176,14 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int id)
 		{
 			System.Text.StringBuilder strSql=new System.Text.StringBuilder();
 			strSql.Append("delete from T_SendEmailList ");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			System.Data.OleDb.OleDbParameter[] parameters = {
-			};
+					new System.Data.OleDb.OleDbParameter("@id", System.Data.OleDb.OleDbType.Integer,4)			};
+			parameters[0].Value = id;
 
 			Maticsoft.DBUtility.DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -191,13 +192,14 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_SendEmailList GetModel()
+		public _welriLio_Base.Model.T_SendEmailList GetModel(int id)
 		{
 			System.Text.StringBuilder strSql=new System.Text.StringBuilder();
 			strSql.Append("select id,email,Tel,address,Qx,Lastlogin,Mark,ActiveDB,addtime,Integral,popedom,Bh,score,examcount,paymode,payaddress,paypost,payname,paystart,endtime,Name,RealName,sex,Pwd,zj_type,zj_bh,qq from T_SendEmailList ");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			System.Data.OleDb.OleDbParameter[] parameters = {
-			};
+					new System.Data.OleDb.OleDbParameter("@id", System.Data.OleDb.OleDbType.Integer,4)			};
+			parameters[0].Value = id;
 
 			_welriLio_Base.Model.T_SendEmailList model=new _welriLio_Base.Model.T_SendEmailList();
 			DataSet ds=Maticsoft.DBUtility.DbHelperOleDb.Query(strSql.ToString(),parameters);
@@ -221,8 +223,16 @@ namespace _welriLio_Base.DAL
 				{
 					model.addtime=DateTime.Parse(ds.Tables[0].Rows[0]["addtime"].ToString());
 				}
+				if(ds.Tables[0].Rows[0]["Integral"].ToString()!="")
+				{
+					model.Integral=float.Parse(ds.Tables[0].Rows[0]["Integral"].ToString());
+				}
 				model.popedom=ds.Tables[0].Rows[0]["popedom"].ToString();
 				model.Bh=ds.Tables[0].Rows[0]["Bh"].ToString();
+				if(ds.Tables[0].Rows[0]["score"].ToString()!="")
+				{
+					model.score=float.Parse(ds.Tables[0].Rows[0]["score"].ToString());
+				}
 				if(ds.Tables[0].Rows[0]["examcount"].ToString()!="")
 				{
 					model.examcount=int.Parse(ds.Tables[0].Rows[0]["examcount"].ToString());

@@ -54,14 +54,14 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_education GetModel()
+		public _welriLio_Base.Model.T_education GetModel(string id)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select id,name from T_education ");
-			// The callers pass no key, so the condition is left empty as the generator wrote it.
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@id", OleDbType.VarChar,20)			};
+			parameters[0].Value = id;
 
 			_welriLio_Base.Model.T_education model=new _welriLio_Base.Model.T_education();
 			DataSet ds=DbHelperOleDb.Query(strSql.ToString(),parameters);

@@ -109,14 +109,14 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int Id)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from T_id ");
-			// The callers pass no key, so the condition is left empty as the generator wrote it.
-			strSql.Append(" where ");
+			strSql.Append(" where Id=@Id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@Id", OleDbType.Integer,4)			};
+			parameters[0].Value = Id;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -124,14 +124,14 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_id GetModel()
+		public _welriLio_Base.Model.T_id GetModel(int Id)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select Id,T4C3,T4N1,T4N2,T4N3,Name,Idbh,Jm,Col008,Yzbm,Address,T4C1,T4C2 from T_id ");
-			// The callers pass no key, so the condition is left empty as the generator wrote it.
-			strSql.Append(" where ");
+			strSql.Append(" where Id=@Id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@Id", OleDbType.Integer,4)			};
+			parameters[0].Value = Id;
 
 			_welriLio_Base.Model.T_id model=new _welriLio_Base.Model.T_id();
 			DataSet ds=DbHelperOleDb.Query(strSql.ToString(),parameters);

@@ -65,7 +65,7 @@ namespace _welriLio_Base.DAL
 			strSql.Append("addren=@addren,");
 			strSql.Append("ip=@ip,");
 			strSql.Append("Reason=@Reason");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@id", OleDbType.Integer,4),
 					new OleDbParameter("@bh", OleDbType.VarChar,20),
@@ -92,14 +92,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from T_message ");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@id", OleDbType.Integer,4)			};
+			parameters[0].Value = id;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -108,14 +109,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_message GetModel()
+		public _welriLio_Base.Model.T_message GetModel(int id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select id,bh,msg,mark,type,addtime,addren,ip,Reason from T_message ");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@id", OleDbType.Integer,4)			};
+			parameters[0].Value = id;
 
 			_welriLio_Base.Model.T_message model=new _welriLio_Base.Model.T_message();
 			DataSet ds=DbHelperOleDb.Query(strSql.ToString(),parameters);

@@ -60,7 +60,7 @@ namespace _welriLio_Base.DAL
 			strSql.Append("T6N1=@T6N1,");
 			strSql.Append("T6N2=@T6N2,");
 			strSql.Append("T6N3=@T6N3");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@id", OleDbType.Integer,4),
 					new OleDbParameter("@Bh", OleDbType.VarChar,20),
@@ -87,14 +87,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from T_mz ");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@id", OleDbType.Integer,4)			};
+			parameters[0].Value = id;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -103,14 +104,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_mz GetModel()
+		public _welriLio_Base.Model.T_mz GetModel(int id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select id,Bh,Name,T6C1,T6C2,T6C3,T6N1,T6N2,T6N3 from T_mz ");
-			strSql.Append(" where ");
+			strSql.Append(" where id=@id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@id", OleDbType.Integer,4)			};
+			parameters[0].Value = id;
 
 
 			_welriLio_Base.Model.T_mz model=new _welriLio_Base.Model.T_mz();

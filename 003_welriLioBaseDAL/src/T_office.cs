@@ -69,7 +69,7 @@ namespace _welriLio_Base.DAL
 			strSql.Append("T7C1=@T7C1,");
 			strSql.Append("T7C2=@T7C2,");
 			strSql.Append("T7C3=@T7C3");
-			strSql.Append(" where ");
+			strSql.Append(" where Id=@Id ");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@T7N1", OleDbType.Integer,4),
@@ -102,14 +102,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int Id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from T_office ");
-			strSql.Append(" where ");
+			strSql.Append(" where Id=@Id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@Id", OleDbType.Integer,4)			};
+			parameters[0].Value = Id;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -118,14 +119,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_office GetModel()
+		public _welriLio_Base.Model.T_office GetModel(int Id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select Id,T7N1,T7N2,T7N3,Bmbh,Bmname,Head,Telephone,Address,T7C1,T7C2,T7C3 from T_office ");
-			strSql.Append(" where ");
+			strSql.Append(" where Id=@Id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@Id", OleDbType.Integer,4)			};
+			parameters[0].Value = Id;
 
 
 			_welriLio_Base.Model.T_office model=new _welriLio_Base.Model.T_office();

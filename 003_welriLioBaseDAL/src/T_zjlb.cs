@@ -63,7 +63,7 @@ namespace _welriLio_Base.DAL
 			strSql.Append("T9N1=@T9N1,");
 			strSql.Append("T9N2=@T9N2,");
 			strSql.Append("T9N3=@T9N3");
-			strSql.Append(" where ");
+			strSql.Append(" where Id=@Id ");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@Id", OleDbType.Integer,4),
 					new OleDbParameter("@Bh", OleDbType.VarChar,20),
@@ -90,14 +90,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int Id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from T_zjlb ");
-			strSql.Append(" where ");
+			strSql.Append(" where Id=@Id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@Id", OleDbType.Integer,4)			};
+			parameters[0].Value = Id;
 
 			DbHelperOleDb.ExecuteSql(strSql.ToString(),parameters);
 		}
@@ -106,14 +107,15 @@ namespace _welriLio_Base.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public _welriLio_Base.Model.T_zjlb GetModel()
+		public _welriLio_Base.Model.T_zjlb GetModel(int Id)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select Id,Bh,Name,T9C1,T9C2,T9C3,T9N1,T9N2,T9N3 from T_zjlb ");
-			strSql.Append(" where ");
+			strSql.Append(" where Id=@Id ");
 			OleDbParameter[] parameters = {
-			};
+					new OleDbParameter("@Id", OleDbType.Integer,4)			};
+			parameters[0].Value = Id;
 
 			_welriLio_Base.Model.T_zjlb model=new _welriLio_Base.Model.T_zjlb();
 			DataSet ds=DbHelperOleDb.Query(strSql.ToString(),parameters);

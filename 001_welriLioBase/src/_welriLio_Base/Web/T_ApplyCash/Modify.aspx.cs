@@ -38,6 +38,7 @@ namespace _welriLio_Base.Web.T_ApplyCash
 				if(Request.Params["id"]!=null && Request.Params["id"].Trim()!="")
 				{
                     string _id=Request.Params["id"];
+                    ShowInfo(int.Parse(_id));
 				}
 			}
 		}

@@ -31,6 +31,7 @@ namespace _welriLio_Base.Web.T_ApplyCash
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id =Request.Params["id"];
+                    ShowInfo(int.Parse(id));
                 }
             }
 		}

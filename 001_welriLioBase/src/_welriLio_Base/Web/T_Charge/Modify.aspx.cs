@@ -43,6 +43,7 @@ namespace _welriLio_Base.Web.T_Charge
 				if(Request.Params["id"]!=null && Request.Params["id"].Trim()!="")
 				{
                     string _id=Request.Params["id"];
+                    ShowInfo(int.Parse(_id));
 				}
 			}
 		}

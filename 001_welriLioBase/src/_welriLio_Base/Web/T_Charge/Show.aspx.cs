@@ -13,6 +13,7 @@ namespace _welriLio_Base.Web.T_Charge
                 {
 
                     string id = Request.Params["id"];
+                    ShowInfo(int.Parse(id));
                 }
 
             }

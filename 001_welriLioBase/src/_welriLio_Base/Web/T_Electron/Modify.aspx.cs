@@ -35,6 +35,7 @@ namespace _welriLio_Base.Web.T_Electron
 				if(Request.Params["id"]!=null && Request.Params["id"].Trim()!="")
 				{
                     string _electron=Request.Params["id"];
+                    ShowInfo(_electron);
 				}
 			}
 		}

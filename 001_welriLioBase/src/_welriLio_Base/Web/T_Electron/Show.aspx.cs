@@ -30,6 +30,7 @@ namespace _welriLio_Base.Web.T_Electron
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
+                    ShowInfo(id);
                 }
             }
         }

@@ -22,6 +22,7 @@ namespace _welriLio_Base.Web.T_ErrorList
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
+                    ShowInfo(int.Parse(id));
                 }
             }
 		}

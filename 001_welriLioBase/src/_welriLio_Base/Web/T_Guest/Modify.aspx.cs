@@ -31,10 +31,10 @@ public class Modify : System.Web.UI.Page
     {
     if (!Page.IsPostBack)
     {
-      // Here the id is read but no ShowInfo call follows, so the form opens empty.
       if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
       {
         string id = Request.Params["id"];        
+        ShowInfo(int.Parse(id));
       }
     }
     }

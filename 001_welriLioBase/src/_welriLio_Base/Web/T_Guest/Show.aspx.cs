@@ -27,6 +27,7 @@ namespace _welriLio_Base.Web.T_Guest
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
+                    ShowInfo(int.Parse(id));
                 }
             }
         }

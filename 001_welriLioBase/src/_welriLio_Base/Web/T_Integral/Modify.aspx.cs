@@ -35,6 +35,7 @@ namespace _welriLio_Base.Web.T_Integral
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
+                    ShowInfo(int.Parse(id));
                 }
             }
         }

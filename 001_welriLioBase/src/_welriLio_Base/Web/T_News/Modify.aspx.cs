@@ -37,7 +37,7 @@ namespace _welriLio_Base.Web.T_News
 				{
                     string _title_id=Request.Params["id"];
 
-					ShowInfo();
+					ShowInfo(int.Parse(_title_id));
                     
 				}
 			}
@@ -48,10 +48,10 @@ namespace _welriLio_Base.Web.T_News
 		/// Copies the loaded record into the text boxes. The date is shown with ToString, so it
 		/// uses the server culture's format.
 		/// </summary>
-		private void ShowInfo()
+		private void ShowInfo(int title_id)
 		{
 			_welriLio_Base.BLL.T_News bll=new _welriLio_Base.BLL.T_News();
-			_welriLio_Base.Model.T_News model=bll.GetModel();
+			_welriLio_Base.Model.T_News model=bll.GetModel(title_id);
 			
             this.txttitle_id.Text=model.title_id.ToString();
             this.txttype_id.Text=model.type_id.ToString();

@@ -27,14 +27,14 @@ namespace _welriLio_Base.Web.T_News
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
-                    ShowInfo();
+                    ShowInfo(int.Parse(id));
                 }
             }
         }
-        private void ShowInfo()
+        private void ShowInfo(int title_id)
         {
             _welriLio_Base.BLL.T_News bll = new _welriLio_Base.BLL.T_News();
-            _welriLio_Base.Model.T_News model = bll.GetModel();
+            _welriLio_Base.Model.T_News model = bll.GetModel(title_id);
             lbltitle_id.Text = model.title_id.ToString();
             lbltype_id.Text = model.type_id.ToString();
             lbltitle_name.Text = model.title_name;

@@ -17,6 +17,7 @@ namespace _welriLio_Base.Web.T_Score
 				if (Request.Params["id"] != null && Request.Params["id"].Trim() != string.Empty) 
 				{ 
 					string id = Request.Params["id"]; 
+					ShowInfo(int.Parse(id));
 				} 
 			} 
 		} 

@@ -17,16 +17,16 @@ namespace _welriLio_Base.Web.T_SendEmailList
 				if (Request.Params["id"] != null && Request.Params["id"].Trim() != string.Empty) 
 				{ 
 					string id = Request.Params["id"]; 
-					ShowInfo();
+					ShowInfo(int.Parse(id));
 				} 
 			} 
 		} 
 
 				#region ShowInfo
-		private void ShowInfo()
+		private void ShowInfo(int id)
 		{
 		_welriLio_Base.BLL.T_SendEmailList bll=new _welriLio_Base.BLL.T_SendEmailList();
-		_welriLio_Base.Model.T_SendEmailList model=bll.GetModel();
+		_welriLio_Base.Model.T_SendEmailList model=bll.GetModel(id);
 
 		lblid.Text=model.id.ToString();
 		lblemail.Text=model.email; 

@@ -38,6 +38,7 @@ namespace _welriLio_Base.Web.T_UpFile
                 if ((base.Request.Params["id"] != null) && (base.Request.Params["id"].Trim() != ""))
                 {
                     str = base.Request.Params["id"];
+                    ShowInfo(int.Parse(str));
                 }
             }
         }

@@ -27,15 +27,15 @@ public class Modify : System.Web.UI.Page
       if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
       {
         string id = Request.Params["id"];        
-        ShowInfo();
+        ShowInfo(id);
       }
     }
     }
     
-    private void ShowInfo()
+    private void ShowInfo(string id)
     {
       _welriLio_Base.BLL.T_education bll=new _welriLio_Base.BLL.T_education();
-      _welriLio_Base.Model.T_education model=bll.GetModel();
+      _welriLio_Base.Model.T_education model=bll.GetModel(id);
       //id
       
 

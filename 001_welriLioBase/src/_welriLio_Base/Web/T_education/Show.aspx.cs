@@ -30,7 +30,7 @@ namespace _welriLio_Base.Web.T_education
 				{
                     string _id=Request.Params["id"];
 
-					ShowInfo();
+					ShowInfo(_id);
                     
 				}
 			}
@@ -40,10 +40,10 @@ namespace _welriLio_Base.Web.T_education
 		/// <summary>
 		/// id is a string on this model, so it is assigned directly without ToString.
 		/// </summary>
-		private void ShowInfo()
+		private void ShowInfo(string id)
 		{
 			_welriLio_Base.BLL.T_education bll=new _welriLio_Base.BLL.T_education();
-			_welriLio_Base.Model.T_education model=bll.GetModel();
+			_welriLio_Base.Model.T_education model=bll.GetModel(id);
 			
             this.lblid.Text=model.id;
             this.lblname.Text=model.name;

@@ -38,17 +38,16 @@ public class Modify : System.Web.UI.Page
       // loaded values.
       if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
       {
-        // This id is not used; the parameterless GetModel decides which record is shown.
         string Id = Request.Params["id"];        
-        ShowInfo();
+        ShowInfo(int.Parse(Id));
       }
     }
     }
     
-    private void ShowInfo()
+    private void ShowInfo(int Id)
     {
       _welriLio_Base.BLL.T_id bll=new _welriLio_Base.BLL.T_id();
-      _welriLio_Base.Model.T_id model=bll.GetModel();
+      _welriLio_Base.Model.T_id model=bll.GetModel(Id);
       //Id
       
 

@@ -40,7 +40,7 @@ namespace _welriLio_Base.Web.T_id
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
-                    ShowInfo();
+                    ShowInfo(int.Parse(id));
                 }
             }
         }
@@ -49,11 +49,10 @@ namespace _welriLio_Base.Web.T_id
         /// <summary>
         /// Numeric fields go through ToString, and string fields are shown exactly as stored.
         /// </summary>
-        private void ShowInfo() 
+        private void ShowInfo(int Id)
         {
             _welriLio_Base.BLL.T_id bll=new _welriLio_Base.BLL.T_id();
-            // GetModel is called here without arguments.
-            _welriLio_Base.Model.T_id model=bll.GetModel();
+            _welriLio_Base.Model.T_id model=bll.GetModel(Id);
             // Id and the T4N fields are numbers; every other label takes a string column directly.
             this.lblId.Text=model.Id.ToString();
             this.lblT4C3.Text=model.T4C3;

@@ -33,6 +33,7 @@ namespace _welriLio_Base.Web.T_intro
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
+                    ShowInfo(int.Parse(id));
                 }
             }
         }

@@ -26,9 +26,8 @@ namespace _welriLio_Base.Web.T_intro
             {
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
-                    // The id is read but ShowInfo is never called with it, so the labels stay
-                    // empty on first load.
                     string id = Request.Params["id"];
+                    ShowInfo(int.Parse(id));
                 }
             }
 		}

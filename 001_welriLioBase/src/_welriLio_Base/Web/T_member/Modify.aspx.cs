@@ -44,6 +44,7 @@ namespace _welriLio_Base.Web.T_member
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string Bh = Request.Params["id"];
+                    ShowInfo(Bh);
                 }
             }
 		}
@@ -276,6 +277,7 @@ namespace _welriLio_Base.Web.T_member
             model.zj_type = zj_type;
             model.zj_bh = zj_bh;
             model.qq = qq;
+            model.LastUpdate = DateTime.Now;
 
             _welriLio_Base.BLL.T_member bll = new _welriLio_Base.BLL.T_member();
             bll.Update(model);

@@ -43,6 +43,7 @@ namespace _welriLio_Base.Web.T_member
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string Bh = Request.Params["id"];
+                    ShowInfo(Bh);
                 }
             }
         }

@@ -42,7 +42,7 @@ namespace _welriLio_Base.Web.T_message
 				{
                     string _id=Request.Params["id"];
 
-					ShowInfo();
+					ShowInfo(int.Parse(_id));
                     
 				}
 			}
@@ -52,10 +52,10 @@ namespace _welriLio_Base.Web.T_message
 		/// <summary>
 		/// Shows the stored record. addtime is turned into text with the server culture's format.
 		/// </summary>
-		private void ShowInfo()
+		private void ShowInfo(int id)
 		{
 			_welriLio_Base.BLL.T_message bll=new _welriLio_Base.BLL.T_message();
-			_welriLio_Base.Model.T_message model=bll.GetModel();
+			_welriLio_Base.Model.T_message model=bll.GetModel(id);
 			
             this.txtid.Text=model.id.ToString();
             this.txtbh.Text=model.bh;

@@ -28,20 +28,19 @@ public class Show : System.Web.UI.Page
   {
     if (!Page.IsPostBack)
     {
-      // Labels are set only on the first GET with a non-blank id; the id itself is not passed to
-      // GetModel.
+      // Labels are set only on the first GET with a non-blank id.
       if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
       {
         string id = Request.Params["id"];        
-        ShowInfo();
+        ShowInfo(int.Parse(id));
       }
     }
   }
     
-  private void ShowInfo()
+  private void ShowInfo(int id)
   {
     _welriLio_Base.BLL.T_message bll=new _welriLio_Base.BLL.T_message();
-    _welriLio_Base.Model.T_message model=bll.GetModel();
+    _welriLio_Base.Model.T_message model=bll.GetModel(id);
     //id
     
 

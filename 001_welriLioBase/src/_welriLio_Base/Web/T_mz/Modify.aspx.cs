@@ -39,7 +39,7 @@ namespace _welriLio_Base.Web.T_mz
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
-                    ShowInfo();
+                    ShowInfo(int.Parse(id));
                 }
             }
         }
@@ -49,10 +49,10 @@ namespace _welriLio_Base.Web.T_mz
         /// Numeric fields are shown through ToString so that the save step can parse them back with
         /// int.Parse.
         /// </summary>
-        private void ShowInfo()
+        private void ShowInfo(int id)
         {
             _welriLio_Base.BLL.T_mz bll=new _welriLio_Base.BLL.T_mz();
-            _welriLio_Base.Model.T_mz model=bll.GetModel();
+            _welriLio_Base.Model.T_mz model=bll.GetModel(id);
             this.txtid.Text=model.id.ToString();
             this.txtBh.Text=model.Bh;
             this.txtName.Text=model.Name;

@@ -35,14 +35,14 @@ namespace _welriLio_Base.Web.T_mz
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
-                    ShowInfo();
+                    ShowInfo(int.Parse(id));
                 }
             }
         }
-        private void ShowInfo()
+        private void ShowInfo(int id)
         {
             _welriLio_Base.BLL.T_mz bll = new _welriLio_Base.BLL.T_mz();
-            _welriLio_Base.Model.T_mz model = bll.GetModel();
+            _welriLio_Base.Model.T_mz model = bll.GetModel(id);
             lblid.Text = model.id.ToString();
             lblBh.Text=model.Bh;
 			lblName.Text=model.Name;

@@ -34,18 +34,16 @@ public class Modify : System.Web.UI.Page
       // which the save handler reads.
       if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
       {
-        // The id is read but never passed on, so the record shown comes from the parameterless
-        // GetModel.
         string Id = Request.Params["id"];        
-        ShowInfo();
+        ShowInfo(int.Parse(Id));
       }
     }
     }
     
-    private void ShowInfo()
+    private void ShowInfo(int Id)
     {
       _welriLio_Base.BLL.T_office bll=new _welriLio_Base.BLL.T_office();
-      _welriLio_Base.Model.T_office model=bll.GetModel();
+      _welriLio_Base.Model.T_office model=bll.GetModel(Id);
       //Id
       
 

@@ -17,15 +17,15 @@ namespace _welriLio_Base.Web.T_office
             {
                if ( Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                {  string static_id = Request.Params["id"];
-                    ShowInfo();
+                    ShowInfo(int.Parse(static_id));
                }
             }
         }
 		
-	private void ShowInfo()
+	private void ShowInfo(int Id)
 	{	
 	    _welriLio_Base.BLL.T_office  BLL = new _welriLio_Base.BLL.T_office ();
-		_welriLio_Base.Model.T_office  Model=BLL.GetModel();
+		_welriLio_Base.Model.T_office  Model=BLL.GetModel(Id);
 		this.lblId.Text=Model.Id.ToString();
 		this.lblT7N1.Text=Model.T7N1.ToString();
 		this.lblT7N2.Text=Model.T7N2.ToString();

@@ -25,16 +25,16 @@ namespace _welriLio_Base.Web.T_zjlb
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string BLLid=Request.Params["id"];              
-                    ShowInfo();
+                    ShowInfo(int.Parse(BLLid));
                 }
             }
         }
         
         #region 赋值操作
-        private void ShowInfo()
+        private void ShowInfo(int Id)
         {
             _welriLio_Base.BLL.T_zjlb bll=new _welriLio_Base.BLL.T_zjlb();
-            _welriLio_Base.Model.T_zjlb model=bll.GetModel();
+            _welriLio_Base.Model.T_zjlb model=bll.GetModel(Id);
             this.txtId.Text=model.Id.ToString();
             this.txtBh.Text=model.Bh;
             this.txtName.Text=model.Name;

@@ -35,14 +35,14 @@ namespace _welriLio_Base.Web.T_zjlb
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
-                    ShowInfo();
+                    ShowInfo(int.Parse(id));
                 }
             }
         }
-        private void ShowInfo()
+        private void ShowInfo(int Id)
         {
             _welriLio_Base.BLL.T_zjlb bll = new _welriLio_Base.BLL.T_zjlb();
-            _welriLio_Base.Model.T_zjlb model = bll.GetModel();
+            _welriLio_Base.Model.T_zjlb model = bll.GetModel(Id);
             lblId.Text = model.Id.ToString();
             lblBh.Text=model.Bh;
 			lblName.Text=model.Name;

@@ -1,0 +1,33 @@
+<%@ Page Language="C#" Inherits="_welriLio_Base.Web.T_member.Show" %>
+<html><body><form id="form1" runat="server">
+id：<asp:Label ID="lblid" runat="server" /><br />
+email：<asp:Label ID="lblemail" runat="server" /><br />
+Tel：<asp:Label ID="lblTel" runat="server" /><br />
+address：<asp:Label ID="lbladdress" runat="server" /><br />
+Qx：<asp:Label ID="lblQx" runat="server" /><br />
+Lastlogin：<asp:Label ID="lblLastlogin" runat="server" /><br />
+Mark：<asp:Label ID="lblMark" runat="server" /><br />
+ActiveDB：<asp:Label ID="lblActiveDB" runat="server" /><br />
+addtime：<asp:Label ID="lbladdtime" runat="server" /><br />
+Integral：<asp:Label ID="lblIntegral" runat="server" /><br />
+popedom：<asp:Label ID="lblpopedom" runat="server" /><br />
+Bh：<asp:Label ID="lblBh" runat="server" /><br />
+UserType：<asp:Label ID="lblUserType" runat="server" /><br />
+LoginCount：<asp:Label ID="lblLoginCount" runat="server" /><br />
+paymode：<asp:Label ID="lblpaymode" runat="server" /><br />
+payaddress：<asp:Label ID="lblpayaddress" runat="server" /><br />
+paypost：<asp:Label ID="lblpaypost" runat="server" /><br />
+payname：<asp:Label ID="lblpayname" runat="server" /><br />
+paystart：<asp:Label ID="lblpaystart" runat="server" /><br />
+endtime：<asp:Label ID="lblendtime" runat="server" /><br />
+About：<asp:Label ID="lblAbout" runat="server" /><br />
+Class：<asp:Label ID="lblClass" runat="server" /><br />
+Name：<asp:Label ID="lblName" runat="server" /><br />
+photo：<asp:Label ID="lblphoto" runat="server" /><br />
+RealName：<asp:Label ID="lblRealName" runat="server" /><br />
+sex：<asp:Label ID="lblsex" runat="server" /><br />
+Pwd：<asp:Label ID="lblPwd" runat="server" /><br />
+zj_type：<asp:Label ID="lblzj_type" runat="server" /><br />
+zj_bh：<asp:Label ID="lblzj_bh" runat="server" /><br />
+qq：<asp:Label ID="lblqq" runat="server" /><br />
+</form></body></html>
