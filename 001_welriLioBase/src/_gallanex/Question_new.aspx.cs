@@ -132,7 +132,7 @@ namespace _gallanex
 					+" values(@question,@a,@b,@c,@d,@e,@f,@answer,@ken,@reason,@addren,@check,@examclass,@score,@diff)" ;
 				System.Data.OleDb.OleDbCommand cmd=new System.Data.OleDb.OleDbCommand(strsql,MyConn);
 				cmd.Parameters.Add("@question",System.Data.OleDb.OleDbType.LongVarChar);
-				cmd.Parameters["@question"].Value=a_welriLio.Encrypt(question.Text.Trim(),"YOURKEY2");//加密字符串；
+				cmd.Parameters["@question"].Value=a_welriLio.Encrypt(question.Text.Trim(),"CHANGEME");//加密字符串；
 
 				cmd.Parameters.Add("@a",System.Data.OleDb.OleDbType.VarChar,255);
 				cmd.Parameters["@a"].Value=A.Text.Trim();			

@@ -256,7 +256,7 @@ namespace _gallanex
                 OleDbCommandAdd.Parameters.Add("@question", OleDbType.LongVarChar);
                 // Question text is encrypted, the same as on the single-add page. The answer and
                 // the explanation are stored as plain text.
-                OleDbCommandAdd.Parameters["@question"].Value = classsoft.Encrypt(qs, "KEY_HERE"); 
+                OleDbCommandAdd.Parameters["@question"].Value = classsoft.Encrypt(qs, "CHANGEME"); 
                 OleDbCommandAdd.Parameters.Add("@answer", OleDbType.LongVarChar);
                 OleDbCommandAdd.Parameters["@answer"].Value = ana;
                 OleDbCommandAdd.Parameters.Add("@ken", OleDbType.VarChar,10);

@@ -147,7 +147,7 @@ namespace _gallanex
             OleDbCommandAdd.Parameters.Add("@question", OleDbType.LongVarChar);
             // The question text is stored encrypted, so any page that reads question_fill must
             // decrypt it with the same key.
-            OleDbCommandAdd.Parameters["@question"].Value = soft.Encrypt(question.Text.Trim(), "KEY_HERE");
+            OleDbCommandAdd.Parameters["@question"].Value = soft.Encrypt(question.Text.Trim(), "CHANGEME");
             OleDbCommandAdd.Parameters.Add("@answer", OleDbType.LongVarChar);
             // Full-width commas in the answer become ASCII commas, so a list of answers uses one
             // separator.

@@ -122,7 +122,7 @@ namespace _gallanex
                 Sql = "insert into question_single(question,a,b,c,d,e,f,answer,ken,reason,addren,[check],examclass,score,diff) values(@question,@a,@b,@c,@d,@e,@f,@answer,@ken,@reason,@addren,@check,@examclass,@score,@diff)";
                 OleDbCommand cmd = new OleDbCommand(Sql, Conn);
                 cmd.Parameters.Add("@question", OleDbType.LongVarChar);
-                cmd.Parameters["@question"].Value = a.Encrypt(question.Text.Trim(),"ENC_KEY1");
+                cmd.Parameters["@question"].Value = a.Encrypt(question.Text.Trim(),"CHANGEME");
                 cmd.Parameters.Add("@a", OleDbType.VarChar, 255);
                 cmd.Parameters["@a"].Value = A.Text.Trim();
                 cmd.Parameters.Add("@b", OleDbType.VarChar, 255);

@@ -69,7 +69,7 @@ namespace _gallanex {
             conn.Open();
             string sql = "insert into question_TrueFalse(question,answer,ken,reason,addren,[check],examclass,score,diff) values(@question,@answer,@ken,@reason,@addren,@check,@examclass,@score,@diff)";
             OleDbCommand cmd = new OleDbCommand(sql, conn);
-            cmd.Parameters.Add("@question", OleDbType.LongVarChar).Value = soft.Encrypt(question.Text.Trim(), "YOUR_KEY");
+            cmd.Parameters.Add("@question", OleDbType.LongVarChar).Value = soft.Encrypt(question.Text.Trim(), "CHANGEME");
             cmd.Parameters.Add("@answer", OleDbType.VarChar, 50).Value = answer.SelectedValue.ToString();
             cmd.Parameters.Add("@ken", OleDbType.VarChar, 10).Value = ken.SelectedValue.Trim();
             cmd.Parameters.Add("@reason", OleDbType.VarChar, 200).Value = reason.Text.Trim();

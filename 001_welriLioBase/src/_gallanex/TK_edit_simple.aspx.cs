@@ -32,7 +32,7 @@ namespace _gallanex
             examclass.SelectedValue = ds.Tables["question_simple"].Rows[0]["examclass"].ToString();
             ken.SelectedValue = ds.Tables["question_simple"].Rows[0]["ken"].ToString();
             diff.SelectedValue = ds.Tables["question_simple"].Rows[0]["diff"].ToString().Trim();
-            question.Text = classSoft.Decrypt(ds.Tables["question_simple"].Rows[0]["question"].ToString(), "YOUR_KEY");
+            question.Text = classSoft.Decrypt(ds.Tables["question_simple"].Rows[0]["question"].ToString(), "CHANGEME");
             answer.Text = ds.Tables["question_simple"].Rows[0]["answer"].ToString();
             reason.Text = ds.Tables["question_simple"].Rows[0]["reason"].ToString();
             score.Text = ds.Tables["question_simple"].Rows[0]["score"].ToString();
@@ -113,7 +113,7 @@ namespace _gallanex
             OleDbCommand cmdUpdate = new OleDbCommand(sql, myconn);
 
             cmdUpdate.Parameters.Add("@question", OleDbType.LongVarChar);
-            cmdUpdate.Parameters["@question"].Value = classSoft.Encrypt(question.Text.Trim(), "YOUR_KEY");
+            cmdUpdate.Parameters["@question"].Value = classSoft.Encrypt(question.Text.Trim(), "CHANGEME");
             cmdUpdate.Parameters.Add("@answer", OleDbType.LongVarChar);
             cmdUpdate.Parameters["@answer"].Value = answer.Text.Trim();
             cmdUpdate.Parameters.Add("@ken", OleDbType.VarChar, 10);

@@ -31,7 +31,7 @@ namespace gallanex
             string result = "";
             try
             {
-                result = cs1.Decrypt(str, "WELRILIO.N");
+                result = cs1.Decrypt(str, "CHANGEME");
             }
             catch
             {

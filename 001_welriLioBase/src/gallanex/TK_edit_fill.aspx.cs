@@ -51,7 +51,7 @@ namespace gallanex
             ken.SelectedValue = Mydataset.Tables["question_fill"].Rows[0]["ken"].ToString();
             diff.SelectedValue = Mydataset.Tables["question_fill"].Rows[0]["diff"].ToString().Trim();
            
-            question.Text = Class1.Decrypt(Mydataset.Tables["question_fill"].Rows[0]["question"].ToString(), "ENCRYPTION_KEY");
+            question.Text = Class1.Decrypt(Mydataset.Tables["question_fill"].Rows[0]["question"].ToString(), "CHANGEME");
             answer.Text = Mydataset.Tables["question_fill"].Rows[0]["answer"].ToString();
 
 
@@ -148,7 +148,7 @@ namespace gallanex
 
                 //添加参数
                 comd.Parameters.Add("@question", System.Data.OleDb.OleDbType.LongVarChar);
-                comd.Parameters["@question"].Value = Class1.Encrypt(question.Text.Trim(), "ENCRYPTION_KEY");
+                comd.Parameters["@question"].Value = Class1.Encrypt(question.Text.Trim(), "CHANGEME");
              
                 comd.Parameters.Add("@answer", System.Data.OleDb.OleDbType.LongVarChar);
                 comd.Parameters["@answer"].Value = answer.Text.ToString().Replace("，",",");

@@ -66,7 +66,7 @@ namespace gallanex
             examclass.SelectedValue = Myds.Tables["question_TrueFalse"].Rows[0]["examclass"].ToString();
             ken.SelectedValue = Myds.Tables["question_TrueFalse"].Rows[0]["ken"].ToString();
             diff.SelectedValue = Myds.Tables["question_TrueFalse"].Rows[0]["diff"].ToString().Trim();
-            question.Text = cs.Decrypt(Myds.Tables["question_TrueFalse"].Rows[0]["question"].ToString(), "QKEY_PH1");
+            question.Text = cs.Decrypt(Myds.Tables["question_TrueFalse"].Rows[0]["question"].ToString(), "CHANGEME");
             answer.SelectedValue = Myds.Tables["question_TrueFalse"].Rows[0]["answer"].ToString();
             reason.Text = Myds.Tables["question_TrueFalse"].Rows[0]["reason"].ToString();
             score.Text = Myds.Tables["question_TrueFalse"].Rows[0]["score"].ToString();
@@ -97,7 +97,7 @@ namespace gallanex
             insertsql = "update question_TrueFalse set question=@question,answer=@answer,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,score=@score,diff=@diff where id=@id";
             OleDbCommand insertcommand = new OleDbCommand(insertsql, myconn);
             insertcommand.Parameters.Add("@question", OleDbType.LongVarChar);
-            insertcommand.Parameters["@question"].Value = cs.Encrypt(question.Text.Trim(), "QKEY_PH1");
+            insertcommand.Parameters["@question"].Value = cs.Encrypt(question.Text.Trim(), "CHANGEME");
             insertcommand.Parameters.Add("@answer", OleDbType.VarChar, 50);
             insertcommand.Parameters["@answer"].Value = answer.SelectedValue.ToString();
             insertcommand.Parameters.Add("@ken", OleDbType.VarChar, 10);

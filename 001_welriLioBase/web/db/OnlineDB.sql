@@ -451,7 +451,7 @@ INSERT INTO T_menu (ShowSort, English, Chinese, "Level", TopLevel, Filename, tar
  (21, 'tk_read_list', '阅读理解列表', '2', 'tiku', 'TK_add_read_select.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (22, 'tk_readoption_add', '添加阅读理解小题', '2', 'tiku', 'TK_add_ReadOption.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (23, 'tk_readoption_list', '阅读理解小题列表', '2', 'tiku', 'TK_add_ReadOption_select.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
- (24, 'tk_import', 'Excel导入试题', '2', 'tiku', 'DataIn.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
+ (24, 'tk_import', 'Excel导入试题', '2', 'tiku', 'DataIn.aspx?tx=question_TrueFalse&url=right.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (25, 'tk_ken', '知识点管理', '2', 'tiku', 'ken_List.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
 
  (1, 'check_list', '待审试题分布', '2', 'check', 'tk_checklist.aspx?tablename=question_single', 'main', '超级管理员系统管理员', ''),

@@ -1,0 +1,23 @@
+<%@ Page Language="C#" Inherits="_gallanex.TK_edit_single" %>
+<%@ Register Assembly="CuteEditor" Namespace="CuteEditor" TagPrefix="CE" %>
+<html>
+<head id="Head1" runat="server"><title>修改单选题</title></head>
+<body>
+<form id="form1" runat="server">
+<p>考试类别：<asp:DropDownList ID="examclass" runat="server" />　知识点：<asp:DropDownList ID="ken" runat="server" />　难度：<asp:DropDownList ID="diff" runat="server"><asp:ListItem>容易</asp:ListItem><asp:ListItem>一般</asp:ListItem><asp:ListItem>较难</asp:ListItem></asp:DropDownList></p>
+<p>编辑器：<asp:RadioButtonList ID="type" runat="server" RepeatDirection="Horizontal" AutoPostBack="true" OnSelectedIndexChanged="type_SelectedIndexChanged"><asp:ListItem>全部</asp:ListItem><asp:ListItem>通用型</asp:ListItem><asp:ListItem>精简版</asp:ListItem><asp:ListItem>简约型</asp:ListItem><asp:ListItem>迷你型</asp:ListItem><asp:ListItem>无菜单</asp:ListItem></asp:RadioButtonList></p>
+<p>题目：<CE:Editor ID="question" runat="server" /></p>
+<p>选项A：<asp:TextBox ID="A" runat="server" /></p>
+<p>选项B：<asp:TextBox ID="B" runat="server" /></p>
+<p>选项C：<asp:TextBox ID="C" runat="server" /></p>
+<p>选项D：<asp:TextBox ID="D" runat="server" /></p>
+<p>选项E：<asp:TextBox ID="E" runat="server" /></p>
+<p>选项F：<asp:TextBox ID="F" runat="server" /></p>
+<p>答案：<asp:RadioButtonList ID="answer" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="A" Selected="True">A</asp:ListItem><asp:ListItem Value="B">B</asp:ListItem><asp:ListItem Value="C">C</asp:ListItem><asp:ListItem Value="D">D</asp:ListItem><asp:ListItem Value="E">E</asp:ListItem><asp:ListItem Value="F">F</asp:ListItem></asp:RadioButtonList></p>
+<p>分数：<asp:TextBox ID="score" runat="server" /></p>
+<p>解析：<asp:TextBox ID="reason" runat="server" TextMode="MultiLine" /></p>
+<p><asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" /> <asp:Button ID="Button2" runat="server" Text="返回" OnClick="Button2_Click" /></p>
+<asp:Label ID="msg" runat="server" ForeColor="Red" />
+</form>
+</body>
+</html>
