@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -8,7 +7,7 @@ public class AccountTests
 {
     static string NewBh() { return "u" + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
-    /// <summary>The post-back name of the first grid row's link in the given column (ctl00 = first).</summary>
+    /// <summary>The post-back name of the first grid row's link button in the given column (ctl00 = first column).</summary>
     static string RowLink(string html, string column)
     {
         return Regex.Match(html, "DataGrid1\\$ctl\\d+\\$" + column).Value;
@@ -27,6 +26,7 @@ public class AccountTests
     {
         Browser b = new Browser();
         b.Get("admin_login.aspx");
+        Assert.Contains("href=\"Reg.aspx\"", b.Html);
         b.Get("Reg.aspx");
         Assert.Contains("注册新用户", b.Html);
         string bh = NewBh();
