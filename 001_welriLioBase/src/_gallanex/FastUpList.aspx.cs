@@ -45,7 +45,7 @@ namespace _gallanex {
             DataGrid1.DataKeyField = "id";
             DataGrid1.DataSource = ds.Tables["T_UpFile"].DefaultView;
             DataGrid1.DataBind();
-            DataGrid1.Height = 0;
+            // Height is not set: Mono's DataGrid cannot reload a style changed after load (post-back fails).
             if (soft.GetUserType() == "用户") {
                 DataGrid1.Columns[1].Visible = false;
                 DataGrid1.Columns[2].Visible = false;
@@ -79,7 +79,7 @@ namespace _gallanex {
             }
             Response.Write("<script language='javascript'>alert('审核完成！');</script>");
             soft.Dispose();
-            Response.Write("<script language='javascript'>self.location.href='fastupList.aspx'</script>");
+            Response.Write("<script language='javascript'>self.location.href='fastuplist.aspx'</script>");
         }
 
         protected void DataGrid1_DeleteCommand(object source, DataGridCommandEventArgs e) {
@@ -94,11 +94,11 @@ namespace _gallanex {
                 soft.Execsql(soft.Return_Conn(), "delete from T_UpFile where id=" + id);
                 soft.Dispose();
                 Response.Write("<script language='javascript'>alert('删除成功！');</script>");
-                Response.Write("<script language='javascript'>self.location.href='fastupList.aspx'</script>");
+                Response.Write("<script language='javascript'>self.location.href='fastuplist.aspx'</script>");
             } else {
                 soft.Dispose();
                 Response.Write("<script language='javascript'>alert('已审核 不能删除！');</script>");
-                Response.Write("<script language='javascript'>self.location.href='fastupList.aspx'</script>");
+                Response.Write("<script language='javascript'>self.location.href='fastuplist.aspx'</script>");
                 Response.End();
             }
         }

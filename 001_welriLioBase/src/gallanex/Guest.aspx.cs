@@ -103,7 +103,7 @@ namespace gallanex
             DataGrid1.DataKeyField = "id";
             DataGrid1.DataSource = Mydataset.Tables["t_guest"].DefaultView;
             DataGrid1.DataBind();
-            DataGrid1.Height = 0;
+            // Height is not set: Mono's DataGrid cannot reload a style changed after load (post-back fails).
             //删除按钮
             if (Class1.GetUserType() == "系统管理员")
             {
@@ -165,7 +165,7 @@ namespace gallanex
                 {
                     comd.ExecuteNonQuery();
                     msg.Text = "保存成功!";
-                    Response.Redirect("guest.aspx");
+                    Response.Redirect("Guest.aspx");
                 }
                 catch (Exception ex)
                 {
