@@ -45,7 +45,7 @@ namespace _gallanex {
             DataGrid1.DataKeyField = "id";
             DataGrid1.DataSource = ds.Tables["T_UpFile"].DefaultView;
             DataGrid1.DataBind();
-            // Height is not set: Mono's DataGrid cannot reload a style changed after load (post-back fails).
+            DataGrid1.Height = 0;
             if (soft.GetUserType() == "用户") {
                 DataGrid1.Columns[1].Visible = false;
                 DataGrid1.Columns[2].Visible = false;

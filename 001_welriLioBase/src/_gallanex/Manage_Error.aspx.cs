@@ -82,7 +82,7 @@ namespace _gallanex
             this.DataGrid1.DataKeyField = "id";
             this.DataGrid1.DataSource = dataSet.Tables["t_guest"].DefaultView;
             this.DataGrid1.DataBind();
-            // Height is not set: Mono's DataGrid cannot reload a style changed after load (post-back fails).
+            this.DataGrid1.Height = 0;
             if (soft.GetUserType() == "系统管理员")
             {
                 this.DataGrid1.Columns[0].Visible = false;

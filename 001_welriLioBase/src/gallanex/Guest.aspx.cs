@@ -103,7 +103,7 @@ namespace gallanex
             DataGrid1.DataKeyField = "id";
             DataGrid1.DataSource = Mydataset.Tables["t_guest"].DefaultView;
             DataGrid1.DataBind();
-            // Height is not set: Mono's DataGrid cannot reload a style changed after load (post-back fails).
+            DataGrid1.Height = 0;
             //删除按钮
             if (Class1.GetUserType() == "系统管理员")
             {
