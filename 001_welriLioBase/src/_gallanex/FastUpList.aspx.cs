@@ -79,7 +79,7 @@ namespace _gallanex {
             }
             Response.Write("<script language='javascript'>alert('审核完成！');</script>");
             soft.Dispose();
-            Response.Write("<script language='javascript'>self.location.href='fastupList.aspx'</script>");
+            Response.Write("<script language='javascript'>self.location.href='fastuplist.aspx'</script>");
         }
 
         protected void DataGrid1_DeleteCommand(object source, DataGridCommandEventArgs e) {
@@ -94,11 +94,11 @@ namespace _gallanex {
                 soft.Execsql(soft.Return_Conn(), "delete from T_UpFile where id=" + id);
                 soft.Dispose();
                 Response.Write("<script language='javascript'>alert('删除成功！');</script>");
-                Response.Write("<script language='javascript'>self.location.href='fastupList.aspx'</script>");
+                Response.Write("<script language='javascript'>self.location.href='fastuplist.aspx'</script>");
             } else {
                 soft.Dispose();
                 Response.Write("<script language='javascript'>alert('已审核 不能删除！');</script>");
-                Response.Write("<script language='javascript'>self.location.href='fastupList.aspx'</script>");
+                Response.Write("<script language='javascript'>self.location.href='fastuplist.aspx'</script>");
                 Response.End();
             }
         }

@@ -165,7 +165,7 @@ namespace gallanex
                 {
                     comd.ExecuteNonQuery();
                     msg.Text = "保存成功!";
-                    Response.Redirect("guest.aspx");
+                    Response.Redirect("Guest.aspx");
                 }
                 catch (Exception ex)
                 {
