@@ -25,7 +25,7 @@ namespace _gallanex.manage
             for (int i = int.Parse(this.start.Text); i < int.Parse(this.end.Text); i++)
             {
                 string sourceFileName = "../db/demo.asax";
-                string destFileName = "../db/KM0" + Convert.ToString(i + 1) + ".asax";
+                string destFileName = "../db/KM" + (i + 1).ToString("0000") + ".asax";
                 File.Copy(base.Server.MapPath(sourceFileName), base.Server.MapPath(destFileName), false);
             }
         }

@@ -43,7 +43,7 @@ namespace _gallanex.manage
         {
             string myscript;
             myscript = "<SCRIPT language='javascript'>";
-            myscript += " window.showModalDialog('T_menu/add.aspx','help','dialogWidth:660px;dialogHeight:550px;status:no;help:no;scroll:no;');";
+            myscript += " window.showModalDialog('T_menu/Add.aspx','help','dialogWidth:660px;dialogHeight:550px;status:no;help:no;scroll:no;');";
             myscript += "window.location.href=document.URL; ";
             myscript += "</SCRIPT>";
             ClientScript.RegisterStartupScript(this.GetType(), "NEW", myscript);

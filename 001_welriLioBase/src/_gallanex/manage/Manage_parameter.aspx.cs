@@ -72,7 +72,7 @@ namespace _gallanex.manage
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            String strScript = "<SCRIPT language='javascript'> window.showModalDialog('T_SysSet/add.aspx','help','dialogWidth:460px;dialogHeight:450px;status:no;help:no;scroll:no;');window.location.href=document.URL; </SCRIPT>";
+            String strScript = "<SCRIPT language='javascript'> window.showModalDialog('T_SysSet/Add.aspx','help','dialogWidth:460px;dialogHeight:450px;status:no;help:no;scroll:no;');window.location.href=document.URL; </SCRIPT>";
             ClientScript.RegisterStartupScript(this.GetType(), "NEW", strScript);
         }
 

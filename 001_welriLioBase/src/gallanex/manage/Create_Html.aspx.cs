@@ -42,7 +42,7 @@ namespace gallanex.manage
 			StreamWriter sw = null;
 			string content = null;
 			//用指定的编码来创建访问的地址 
-			System.Net.WebRequest req = System.Net.WebRequest.Create(this.FromFile.Text.Trim ());
+			System.Net.WebRequest req = System.Net.WebRequest.Create(new Uri(Request.Url, this.FromFile.Text.Trim ()));
 			//创建一个响应（可以理解为访问地址给你的反馈，就比如你在网上下载东西，它会告诉你下载的安全性等） 
 			WebResponse rep = req.GetResponse();
 			//这整个操作就是读取访问地址后服务器给你的响应去读取信息

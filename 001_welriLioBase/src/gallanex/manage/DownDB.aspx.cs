@@ -80,17 +80,17 @@ namespace gallanex.manage
 
         protected void Button1_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("T_Class/list.aspx");
+            Response.Redirect("T_Class/List.aspx");
         }
 
         protected void Button3_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("T_ClassSub/list.aspx");
+            Response.Redirect("T_ClassSub/List.aspx");
         }
 
         protected void Button4_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("T_subject/list.aspx");
+            Response.Redirect("T_subject/List.aspx");
         }
 
         protected void Button5_Click(object sender, System.EventArgs e)
@@ -108,7 +108,6 @@ namespace gallanex.manage
             list.Items.Add("question_multi");
             list.Items.Add("question_Read");
             list.Items.Add("question_simple");
-            list.Items.Add("question_multi");
             DataSet mytable = new DataSet();
             _welriLio_Base.BLL.T_subject bllT_subject = new _welriLio_Base.BLL.T_subject();
             _welriLio_Base.Model.T_subject modelsubject = new _welriLio_Base.Model.T_subject();

@@ -19,7 +19,6 @@ namespace gallanex.manage
             if (!IsPostBack)
             {
                 Load_Data();
-                DropDownList1.Items.Clear();
             }
         }
 

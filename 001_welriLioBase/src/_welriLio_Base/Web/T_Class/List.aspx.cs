@@ -39,7 +39,7 @@ namespace _welriLio_Base.Web.T_Class
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
 			//添加
-			string js="<SCRIPT language='javascript'> window.showModalDialog('add.aspx','help','dialogWidth:660px;dialogHeight:350px;status:no;help:no;scroll:no;');window.location.href=document.URL;</SCRIPT>";
+			string js="<SCRIPT language='javascript'> window.showModalDialog('Add.aspx','help','dialogWidth:660px;dialogHeight:350px;status:no;help:no;scroll:no;');window.location.href=document.URL;</SCRIPT>";
 			ClientScript.RegisterStartupScript(this.GetType(), "SELF",js);
 		}
 

@@ -28,6 +28,7 @@ namespace _welriLio_Base.Web.T_Class
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     string id = Request.Params["id"];
+                    ShowInfo(id);
                 }
             }
         }

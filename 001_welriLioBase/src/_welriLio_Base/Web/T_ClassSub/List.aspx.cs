@@ -60,7 +60,7 @@ namespace _welriLio_Base.Web.T_ClassSub
         protected void Button1_Click(object sender, EventArgs e)
         {
             String strScript;
-            strScript = "<SCRIPT language='javascript'> window.showModalDialog('add.aspx','help','dialogWidth:660px;dialogHeight:350px;status:no;help:no;scroll:no;');window.location.href=document.URL;</SCRIPT>";
+            strScript = "<SCRIPT language='javascript'> window.showModalDialog('Add.aspx','help','dialogWidth:660px;dialogHeight:350px;status:no;help:no;scroll:no;');window.location.href=document.URL;</SCRIPT>";
             ClientScript.RegisterStartupScript(this.GetType(), "SELF", strScript);
         }
 

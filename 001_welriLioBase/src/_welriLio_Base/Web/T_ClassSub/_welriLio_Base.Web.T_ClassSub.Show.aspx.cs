@@ -23,6 +23,7 @@ namespace _welriLio_Base.Web.T_ClassSub
             if (!this.Page.IsPostBack && ((Request.Params["id"] != null) && (Request.Params["id"].Trim() != "")))
             {
                 string str = Request.Params["id"];
+                this.ShowInfo(str);
             }
         }
 

@@ -24,6 +24,7 @@ namespace _welriLio_Base.Web.T_SysSet
 				if(this.Request.Params["id"]!=null && this.Request.Params["id"].Trim()!="")
 				{
 					string id=this.Request.Params["id"];
+					ShowInfo(id);
 				}
 			}
 		}

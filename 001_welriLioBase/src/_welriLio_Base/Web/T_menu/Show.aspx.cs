@@ -44,6 +44,7 @@ namespace _welriLio_Base.Web.T_menu
 				if(Request.Params["id"]!=null && Request.Params["id"].Trim()!="")
 				{
                     string id=Request.Params["id"];
+                    ShowInfo(id);
 				}
 			}
 		}

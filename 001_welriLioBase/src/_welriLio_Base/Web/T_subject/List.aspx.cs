@@ -43,7 +43,7 @@ namespace _welriLio_Base.Web.T_subject
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            string script = "<SCRIPT language='javascript'> window.showModalDialog('add.aspx','help','dialogWidth:560px;dialogHeight:350px;status:no;help:no;scroll:no;');window.location.href=document.URL;</SCRIPT>";
+            string script = "<SCRIPT language='javascript'> window.showModalDialog('Add.aspx','help','dialogWidth:560px;dialogHeight:350px;status:no;help:no;scroll:no;');window.location.href=document.URL;</SCRIPT>";
             ClientScript.RegisterStartupScript(this.GetType(), "SELF", script);   
         }
 

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" Inherits="_welriLio_Base.Web.T_Class.List" %>
+<html>
+<head><title>分类</title>
+<script type="text/javascript">if(!window.showModalDialog)window.showModalDialog=function(u){window.open(u);};</script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Button ID="Button1" runat="server" Text="添加" OnClick="Button1_Click" />
+<asp:Button ID="Button2" runat="server" Text="修改" OnClick="Button2_Click" />
+<asp:Button ID="Button3" runat="server" Text="删除" OnClick="Button3_Click" />
+<asp:Button ID="Button4" runat="server" Text="返回题库管理" OnClick="Button4_Click" />
+<asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="false">
+<Columns>
+<asp:TemplateColumn HeaderText="选择"><ItemTemplate><asp:CheckBox ID="chkid" runat="server" /></ItemTemplate></asp:TemplateColumn>
+<asp:BoundColumn DataField="bh" HeaderText="编号" />
+<asp:BoundColumn DataField="name" HeaderText="名称" />
+</Columns>
+</asp:DataGrid>
+</form>
+</body>
+</html>

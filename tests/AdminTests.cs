@@ -1,0 +1,140 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+
+public class AdminTests
+{
+    /// <summary>The name of the chkid box in the grid row that holds the text as a cell.</summary>
+    static string Tick(Browser b, string cell)
+    {
+        string row = Regex.Split(b.Html, "<tr").First(r => r.Contains(">" + cell + "<"));
+        return Regex.Match(row, "name=\"([^\"]*chkid)\"").Groups[1].Value;
+    }
+
+    [Fact]
+    public void SettingChangedInManageParameterIsReadByTheLoginPage()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("manage/Manage_parameter.aspx");
+        b.Post("Button2", "key", "SET00001");
+        b.Post("Button3", Tick(b, "SET00001"), "on");
+        Assert.Contains("'T_SysSet/Modify.aspx?id=SET00001'", b.Html);
+        b.Get("T_SysSet/Modify.aspx?id=SET00001");
+        b.Post("btnAdd", "txtrl", "0");
+        Assert.DoesNotContain("注册新用户", new Browser().Get("admin_login.aspx"));
+        b.Get("Modify.aspx?id=SET00001");
+        b.Post("btnAdd", "txtrl", "1");
+        Assert.Contains("注册新用户", new Browser().Get("admin_login.aspx"));
+    }
+
+    [Fact]
+    public void MenuRowAddedInManageFunctionShowsInLeftTopUntilDeleted()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("manage/Manage_function.aspx");
+        b.Post("Button1");
+        Assert.Contains("'T_menu/Add.aspx'", b.Html);
+        b.Get("T_menu/Add.aspx");
+        b.Post("btnAdd", "txttarget", "main", "txtShowSort", "99", "txtEnglish", "sys_test", "txtChinese", "测试菜单",
+            "txtLevel", "2", "txtTopLevel", "system", "txtFilename", "help/help.aspx", "txtUse", "超级管理员");
+        Assert.Contains("help/help.aspx target='main'>测试菜单</A>", b.Get("../../left_top.aspx"));
+
+        b.Get("manage/Manage_function.aspx");
+        b.Post("Button2", "key", "测试菜单");
+        b.Post("Button4", Tick(b, "sys_test"), "on");
+        Assert.DoesNotContain("测试菜单", b.Get("../left_top.aspx"));
+    }
+
+    [Fact]
+    public void SubjectAddedGetsItsDatabaseIsRecountedInDbmanageAndDeletedWithIt()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("manage/dbmanage.aspx");
+        b.Post("Button4");
+        b.Post("Button1");
+        Assert.Contains("'Add.aspx'", b.Html);
+        b.Get("Add.aspx");
+        string bh = Regex.Match(Regex.Match(b.Html, "<input[^>]*\"txtbh\"[^>]*>").Value, "KM\\d{4}").Value;
+        b.Post("btnAdd", "txtname", "测试科目", "txttopbh", "SUB001");
+        string file = Path.Combine(Browser.Web, "db", bh + ".asax");
+        Assert.True(File.Exists(file));
+
+        Browser.Query(bh + ".asax", "insert into question_single(question) values('一')");
+        Browser.Query(bh + ".asax", "insert into question_multi(question) values('二')");
+        b.Get("../dbmanage.aspx");
+        Assert.Contains("<td>测试科目</td>", b.Html);
+        b.Post("Button6");
+        Assert.Matches(bh + ".asax</td>(<td>[^<]*</td>){5}<td>2</td>", Regex.Replace(b.Html, "\\s", ""));
+
+        b.Post("Button4");
+        b.Post("Button3", Tick(b, bh), "on");
+        Assert.False(File.Exists(file));
+        Assert.Null(Browser.Scalar("OnlineDB.asax", "select bh from T_subject where bh='" + bh + "'"));
+
+        b.Get("../BatchCreateDB.aspx");
+        b.Post("Button1", "start", "98", "end", "99");
+        Assert.True(File.Exists(Path.Combine(Browser.Web, "db", "KM0099.asax")));
+    }
+
+    [Fact]
+    public void ExeSqlRunsOnEverySubjectDatabase()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("ExeSQL.aspx");
+        b.Post("Button1", "CheckBox1", "on", "TextBox1", "select bh,name from T_SysSet where bh='EXAM0001'");
+        Assert.Contains("<td>EXAM0001</td><td>判断题数量</td>", b.Html);
+        b.Post("Button1", "RBL1", "0", "CheckBox1", "on", "TextBox1", "update T_SysSet set rl=rl where bh='EXAM0001'");
+        Assert.Contains("影响 1 条记录", b.Html);
+    }
+
+    [Fact]
+    public void ReportRunsTheChosenSql()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("manage/ReportManage.aspx");
+        string sql = HttpUtility.HtmlDecode(Regex.Match(b.Html, "value=\"([^\"]*)\">科目题量<").Groups[1].Value);
+        b.Post("Button2", "DropDownList1", sql);
+        Assert.Contains("报表名称：科目题量", b.Html);
+        Assert.Contains("<td>KM0001</td><td>示例科目</td>", b.Html);
+    }
+
+    [Fact]
+    public void CreateHtmlWritesTheFetchedPage()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("manage/Create_Html.aspx");
+        b.PostBack("DropDownList1", "DropDownList1", "../Html_InFo/help.html");
+        b.Post("Button1");
+        Assert.Contains("已经生成", b.Html);
+        Assert.Contains("使用帮助", File.ReadAllText(Path.Combine(Browser.Web, "Html_InFo", "help.html")));
+    }
+
+    [Fact]
+    public void PayOptionOpensTheBillingStandInWhichAnswersUnpaid()
+    {
+        Browser b = new Browser();
+        b.Get("Help/Help_integral.aspx");
+        b.Post("Button1");
+        Assert.EndsWith("/pay.aspx", b.Url.AbsolutePath);
+        b.Post("Button1");
+        string url = Regex.Match(b.Html, "window.open \\('([^']*)'").Groups[1].Value;
+        Assert.Equal("billing.html?service=alipay", url);
+        Assert.Contains("未支付", b.Get(url));
+    }
+
+    [Fact]
+    public void LibraryExamplePageRendersItsControlsAndTheHandlerServesTheirBehaviours()
+    {
+        Browser b = new Browser();
+        b.Get("SellafenExample.aspx");
+        Assert.Contains("<SELLAFEN:COMBOBOX name=\"ComboBox1\"", b.Html);
+        Assert.Contains("<SELLAFEN:INPUTFILE name=\"InputFile1\"", b.Html);
+        b.PostFile("Button1", "InputFile1", "a.txt", Encoding.UTF8.GetBytes("x"), "ComboBox1", "数学", "DateControl1", "2024-01-02");
+        Assert.Contains("已选：数学 2024-01-02 a.txt", b.Html);
+        Assert.Contains("tagName=\"COMBOBOX\"", b.Get("Sellafen/combobox.ashx"));
+        Assert.Contains("tagName=\"INPUTFILE\"", b.Get("InputFile.ashx"));
+    }
+}
