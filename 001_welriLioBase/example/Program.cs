@@ -3,7 +3,7 @@ using System.Configuration;
 using Gateway;
 
 // Signs a payment request with Gateway.AliPay.CreatUrl and sends it with Get_Http to the billing
-// stand-in of the started site (web/billing.html). Its URL is the setting BillingUrl in App.config,
+// stand-in of the started site (stubs/Billing/billing.html, served as /billing.html). Its URL is the setting BillingUrl in App.config,
 // or the first argument.
 class Program
 {
