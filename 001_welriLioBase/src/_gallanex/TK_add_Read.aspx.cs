@@ -61,7 +61,7 @@ namespace _gallanex {
             conn.Open();
             string sql = "insert into question_read(question,ken,reason,addren,[check],examclass,optionid,diff) values(@question,@ken,@reason,@addren,@check,@examclass,@optionid,@diff)";
             OleDbCommand cmd = new OleDbCommand(sql, conn);
-            cmd.Parameters.Add("@question", OleDbType.LongVarChar).Value = soft.Encrypt(question.Text.Trim(), "YOUR_KEY");
+            cmd.Parameters.Add("@question", OleDbType.LongVarChar).Value = soft.Encrypt(question.Text.Trim(), "CHANGEME");
             cmd.Parameters.Add("@ken", OleDbType.VarChar, 10).Value = ken.SelectedValue.Trim();
             cmd.Parameters.Add("@reason", OleDbType.LongVarChar).Value = reason.Text.Trim();
             cmd.Parameters.Add("@addren", OleDbType.VarChar, 20).Value = Session["admin_name"].ToString();
@@ -85,7 +85,7 @@ namespace _gallanex {
         protected void Button2_Click(object sender, EventArgs e) {
             question.Text = "";
             reason.Text = "";
-            Response.Redirect("TK_add_Read_select.aspx");
+            Response.Redirect("TK_add_read_select.aspx");
         }
 
         protected void type_SelectedIndexChanged(object sender, EventArgs e) {

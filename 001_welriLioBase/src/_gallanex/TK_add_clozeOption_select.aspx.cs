@@ -24,7 +24,7 @@ namespace _gallanex
             string st="";
             try
             {
-                 st= file.Decrypt(str, "YOURKEY1");
+                 st= file.Decrypt(str, "CHANGEME");
             }
             catch
             {

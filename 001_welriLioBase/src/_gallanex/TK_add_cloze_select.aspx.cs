@@ -32,7 +32,7 @@ namespace _gallanex
 			{
 			 // If decryption fails, the user gets an error text in place of the question instead
 			 // of an exception.
-			 fun_info=ZD.Decrypt(str,"YOUR_KEY");
+			 fun_info=ZD.Decrypt(str,"CHANGEME");
 			}
 			catch
 			{
@@ -133,7 +133,7 @@ namespace _gallanex
   
  
 				if(Request.Cookies ["_key"]!=null)key.Text=Request.Cookies ["_key"].Value;
-				if(Request.Cookies ["DDList1"]!=null)DDList1.SelectedValue=Request.Cookies ["DDList1"].Value ;
+				if(Request.Cookies ["DDList1"]!=null)DDList1.SelectedValue=Server.UrlDecode(Request.Cookies ["DDList1"].Value);
 
 				//绑定用户科目组合框
 				_welriLio.Class_welriLio  ZD=new _welriLio.Class_welriLio (); 

@@ -28,7 +28,7 @@ namespace _gallanex
             adapter.Fill(ds, "question_cloze");
             examclass.SelectedValue = ds.Tables["question_cloze"].Rows[0]["examclass"].ToString();
             ken.SelectedValue = ds.Tables["question_cloze"].Rows[0]["ken"].ToString();
-            question.Text = classSoft.Decrypt(ds.Tables["question_cloze"].Rows[0]["question"].ToString(), "YOUR_KEY");
+            question.Text = classSoft.Decrypt(ds.Tables["question_cloze"].Rows[0]["question"].ToString(), "CHANGEME");
             reason.Text = ds.Tables["question_cloze"].Rows[0]["reason"].ToString();
             optionid.Text = ds.Tables["question_cloze"].Rows[0]["optionid"].ToString();
             classSoft.Dispose();
@@ -95,7 +95,7 @@ namespace _gallanex
             OleDbCommand cmdUpdate = new OleDbCommand(sql, myconn);
 
             cmdUpdate.Parameters.Add("@question", OleDbType.LongVarChar);
-            cmdUpdate.Parameters["@question"].Value = classSoft.Encrypt(question.Text.Trim(), "YOUR_KEY");
+            cmdUpdate.Parameters["@question"].Value = classSoft.Encrypt(question.Text.Trim(), "CHANGEME");
             cmdUpdate.Parameters.Add("@ken", OleDbType.VarChar, 10);
             cmdUpdate.Parameters["@ken"].Value = ken.SelectedValue.Trim();
             cmdUpdate.Parameters.Add("@reason", OleDbType.LongVarChar);

@@ -99,7 +99,7 @@ namespace gallanex
             myCmd.Parameters.Add("@question", OleDbType.LongVarChar);
             // The question text is stored encrypted with the same key that the list pages use to
             // decrypt it, so the two must match.
-            myCmd.Parameters["@question"].Value = cs.Encrypt(question.Text.Trim(), "WELRILIO.N");
+            myCmd.Parameters["@question"].Value = cs.Encrypt(question.Text.Trim(), "CHANGEME");
             myCmd.Parameters.Add("@ken", OleDbType.VarChar, 10);
             myCmd.Parameters["@ken"].Value = ken.SelectedValue.Trim();
             myCmd.Parameters.Add("@reason", OleDbType.LongVarChar);

@@ -23,7 +23,7 @@ namespace gallanex
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            base.Response.Redirect("TK_add_read.aspx");
+            base.Response.Redirect("TK_add_Read.aspx");
         }
 
         protected void Button2_Click(object sender, EventArgs e)
@@ -67,11 +67,11 @@ namespace gallanex
                     base.Response.Write("<script language='javascript'>self.location.href='TK_add_read_select.aspx'</script>");
                     base.Response.End();
                 }
-                base.Response.Redirect("TK_edit_read.aspx?id=" + str2 + "&url=" + str);
+                base.Response.Redirect("TK_edit_Read.aspx?id=" + str2 + "&url=" + str);
             }
             if (e.CommandName == "ReadOption_Button")
             {
-                string str4 = this.DataGrid1.Items[e.Item.ItemIndex].Cells[2].Text.ToString();
+                string str4 = this.DataGrid1.Items[e.Item.ItemIndex].Cells[3].Text.ToString();
                 base.Response.Redirect("TK_add_ReadOption_select.aspx?optionid=" + str4 + "&url=" + str);
             }
         }

@@ -29,7 +29,7 @@ namespace gallanex
             try
             {
 
-                str1 = Class1.Decrypt(str, "ENCRYPTION_KEY");
+                str1 = Class1.Decrypt(str, "CHANGEME");
             
             
 

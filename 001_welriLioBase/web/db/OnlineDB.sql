@@ -445,12 +445,8 @@ INSERT INTO T_menu (ShowSort, English, Chinese, "Level", TopLevel, Filename, tar
  (15, 'tk_simple_batch', '批量添加简答题', '2', 'tiku', 'TK_BatchAdd_simple.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (16, 'tk_cloze_add', '添加完形填空', '2', 'tiku', 'TK_add_cloze.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (17, 'tk_cloze_list', '完形填空列表', '2', 'tiku', 'TK_add_cloze_select.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
- (18, 'tk_clozeoption_add', '添加完形填空小题', '2', 'tiku', 'TK_add_clozeOption.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
- (19, 'tk_clozeoption_list', '完形填空小题列表', '2', 'tiku', 'TK_add_clozeOption_select.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (20, 'tk_read_add', '添加阅读理解', '2', 'tiku', 'TK_add_Read.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (21, 'tk_read_list', '阅读理解列表', '2', 'tiku', 'TK_add_read_select.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
- (22, 'tk_readoption_add', '添加阅读理解小题', '2', 'tiku', 'TK_add_ReadOption.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
- (23, 'tk_readoption_list', '阅读理解小题列表', '2', 'tiku', 'TK_add_ReadOption_select.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (24, 'tk_import', 'Excel导入试题', '2', 'tiku', 'DataIn.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
  (25, 'tk_ken', '知识点管理', '2', 'tiku', 'ken_List.aspx', 'main', '超级管理员系统管理员普通用户VIP用户', ''),
 

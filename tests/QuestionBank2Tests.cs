@@ -1,0 +1,166 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class QuestionBank2Tests
+{
+    /// <summary>The grid row (of the current page) that holds this text.</summary>
+    static string Row(Browser b, string text)
+    {
+        return Regex.Matches(b.Html, "<tr>(.*?)</tr>", RegexOptions.Singleline).Cast<Match>().First(r => r.Value.Contains(text)).Value;
+    }
+
+    /// <summary>The name of the button with this caption in the grid row that holds text.</summary>
+    static string RowButton(Browser b, string text, string caption)
+    {
+        return Regex.Match(Row(b, text), "name=\"([^\"]*)\" value=\"" + caption + "\"").Groups[1].Value;
+    }
+
+    static int Count(string db, string sql)
+    {
+        return int.Parse(Browser.Scalar(db, sql));
+    }
+
+    [Fact]
+    public void ClozePassageWithTwoOptionsIsAddedListedAndEdited()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("TK_add_cloze_select.aspx");
+        b.Post("Button1");
+        b.Post("Button1", "question", "完形短文一", "reason", "时态");
+        Assert.EndsWith("/TK_add_cloze_select.aspx", b.Url.AbsolutePath);
+        Assert.Contains("<td>完形短文一</td>", b.Html);
+        string optionid = Browser.Scalar("KM0001.asax", "select optionid from question_cloze where reason='时态'");
+        Assert.NotEqual("完形短文一", Browser.Scalar("KM0001.asax", "select question from question_cloze where optionid=" + optionid));
+
+        b.Post(RowButton(b, "完形短文一", "小题"));
+        Assert.Contains("TK_add_clozeOption_select.aspx?optionid=" + optionid, b.Url.PathAndQuery);
+        b.Post("Button1");
+        b.Post("Button1", "A", "went", "B", "goes", "answer", "A", "score", "2");
+        b.Post("Button1");
+        b.Post("Button1", "A", "sat", "B", "sits", "answer", "B", "score", "2");
+        Assert.Equal(2, Count("KM0001.asax", "select count(*) from question_clozeOption where optionid=" + optionid));
+        b.Post(RowButton(b, "sits", "修改"));
+        b.Post("Button1", "answer", "A", "score", "3");
+        Assert.Contains("<td>A</td><td>3</td>", Row(b, "sits"));
+
+        b.Post("Button3");
+        b.Post(RowButton(b, "完形短文一", "修改"));
+        Assert.Contains("完形短文一", b.Html);
+        b.Post("Button1", "question", "完形短文二");
+        Assert.EndsWith("/TK_add_cloze_select.aspx", b.Url.AbsolutePath);
+        Assert.Contains("<td>完形短文二</td>", b.Html);
+    }
+
+    [Fact]
+    public void ReadingPassageWithTwoOptionsIsAddedListedAndEdited()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("TK_add_read_select.aspx");
+        b.Post("Button1");
+        b.Post("Button1", "question", "阅读短文一", "reason", "细节", "diff", "较难");
+        Assert.EndsWith("/TK_add_read_select.aspx", b.Url.AbsolutePath);
+        Assert.Contains("<td>阅读短文一</td>", b.Html);
+        string id = Browser.Scalar("KM0001.asax", "select id from question_read where reason='细节'");
+        string optionid = Browser.Scalar("KM0001.asax", "select optionid from question_read where id=" + id);
+
+        b.Post(RowButton(b, "阅读短文一", "小题"));
+        Assert.Contains("TK_add_ReadOption_select.aspx?optionid=" + optionid, b.Url.PathAndQuery);
+        b.Post("Button1");
+        b.Post("Button1", "question", "他住在哪里？", "A", "巴黎", "B", "罗马", "cbb", "on", "score", "5");
+        b.Post("Button1");
+        b.Post("Button1", "question", "他喜欢什么？", "A", "面包", "B", "米饭", "cba", "on", "cbb", "on", "score", "5");
+        Assert.Contains("<td>A,B</td>", Row(b, "他喜欢什么？"));
+        Assert.Equal(2, Count("KM0001.asax", "select count(*) from question_ReadOption where optionid=" + optionid));
+        b.Post(RowButton(b, "他喜欢什么？", "修改"));
+        b.Post("Button1", "cbb", null);
+        Assert.Contains("<td>A</td>", Row(b, "他喜欢什么？"));
+
+        // Saved passages are approved, and the list locks them until a review sends them back.
+        b.Post("Button3");
+        b.Post(RowButton(b, "阅读短文一", "修改"));
+        Assert.Contains("已审核试题不能再修改！", b.Html);
+        Browser.Query("KM0001.asax", "update question_read set [check]='审核退回' where id=" + id);
+        b.Get("TK_add_read_select.aspx");
+        b.Post(RowButton(b, "阅读短文一", "修改"));
+        Assert.Contains("TK_edit_Read.aspx?id=" + id, b.Url.PathAndQuery);
+        b.Post("Button1", "question", "阅读短文二");
+        Assert.Contains("<td>阅读短文二</td>", b.Html);
+    }
+
+    [Fact]
+    public void KnowledgePointIsAddedEditedAndDeleted()
+    {
+        Browser b = Browser.LoggedIn();
+        b.Get("ken_List.aspx");
+        b.Post("Button1");
+        b.Post("Button1", "bh", "K901", "name", "定语从句");
+        Assert.EndsWith("/ken_List.aspx", b.Url.AbsolutePath);
+        Assert.Contains("<td>定语从句</td>", Row(b, "<td>K901</td>"));
+
+        string check = Regex.Match(Row(b, "<td>K901</td>"), "name=\"([^\"]*chkid)\"").Groups[1].Value;
+        b.Post("Button6", check, "on");
+        b.Post("Button1", "name", "状语从句");
+        Assert.Contains("<td>状语从句</td>", Row(b, "<td>K901</td>"));
+
+        check = Regex.Match(Row(b, "<td>K901</td>"), "name=\"([^\"]*chkid)\"").Groups[1].Value;
+        b.Post("Button4", check, "on");
+        Assert.Null(Browser.Scalar("KM0001.asax", "select id from t_ken where ken_id='K901'"));
+    }
+
+    [Fact]
+    public void SystemAdminApprovesAnotherMembersQuestion()
+    {
+        Browser.Query("OnlineDB.asax", "insert into T_member (id, Bh, Pwd, Name, email, Mark, popedom, ActiveDB, Integral, endtime) values " +
+            "(9901, 'checker9', '066093382F32D252', '审核员', '', '有效', '系统管理员', 'KM0001.asax', 0, '2099-12-31 23:59:59')," +
+            "(9902, 'author9', '066093382F32D252', '出题人', 'author9@example.com', '有效', '用户', 'KM0001.asax', 0, '2099-12-31 23:59:59')");
+        Browser.Query("KM0001.asax", "insert into question_single (question, a, b, answer, addren, [check], score) values " +
+            "('待审题甲', '红', '蓝', 'B', 'author9', '未审核', 1), ('待审题乙', '红', '蓝', 'A', 'author9', '未审核', 1)");
+        Func<string, double> points = bh => double.Parse(Browser.Scalar("OnlineDB.asax", "select Integral from T_member where bh='" + bh + "'"));
+        Func<string, double> setting = bh => double.Parse(Browser.Scalar("OnlineDB.asax", "select rl from T_SysSet where bh='" + bh + "'"));
+
+        Browser b = Browser.LoggedIn("checker9", "admin");
+        b.Get("TK_check_single.aspx");
+        Assert.DoesNotContain("value=\"删除\"", b.Html);
+        b.Post(RowButton(b, "待审题甲", "通过"));
+        Assert.Equal("已审核", Browser.Scalar("KM0001.asax", "select [check] from question_single where question='待审题甲'"));
+        Assert.Equal(setting("TK000002"), points("author9"));
+        Assert.Equal(setting("TK000013"), points("checker9"));
+
+        b.Get("TK_check_single.aspx");
+        Assert.DoesNotContain("待审题甲", b.Html);
+        b.Post(RowButton(b, "待审题乙", "退回"));
+        Assert.Equal("审核退回", Browser.Scalar("KM0001.asax", "select [check] from question_single where question='待审题乙'"));
+        Assert.Equal(setting("TK000002"), points("author9"));
+
+        string[] mails = Browser.Mails().Where(m => m.Contains("To: author9@example.com")).ToArray();
+        Assert.Equal(2, mails.Length);
+        Assert.Contains("你的试题已审核！", mails[0]);
+        Assert.Contains("审批人：checker9", mails[0]);
+        Assert.Contains("你的试题审核退回！", mails[1]);
+    }
+
+    [Fact]
+    public void CheckListCountsUnreviewedQuestionsPerSubject()
+    {
+        Browser.Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values ('KM0009', '第九科目', 'KM0009.asax', 1, 'SUB001')");
+        File.Copy(Path.Combine(Browser.Web, "db", "demo.asax"), Path.Combine(Browser.Web, "db", "KM0009.asax"), true);
+        Browser.Query("KM0009.asax", "insert into question_single (question, answer, addren, [check]) values ('一', 'A', 'u1', '未审核'), ('二', 'A', 'u1', '已审核')");
+        Browser b = Browser.LoggedIn();
+        try
+        {
+            b.Get("left_top.aspx");
+            Assert.Contains("tk_checklist.aspx?tablename=question_single", b.Html);
+            b.Get("tk_checklist.aspx?tablename=question_single");
+            Assert.Contains(">1</a>", Row(b, "KM0009.asax"));
+            b.Post(RowButton(b, "KM0009.asax", "设为当前科目"));
+            Assert.Equal("KM0009.asax", Browser.Scalar("OnlineDB.asax", "select activedb from T_member where bh='admin'"));
+        }
+        finally
+        {
+            Browser.Query("OnlineDB.asax", "update T_member set activedb='KM0001.asax' where bh='admin'");
+        }
+    }
+}
