@@ -111,8 +111,8 @@ namespace _gallanex
         {  
             
 
-            String  va1 =DataGrid1.Items[e.Item.ItemIndex].Cells[3].Text.ToString();//审核
-            String  va5 =DataGrid1.Items[e.Item.ItemIndex].Cells[5].Text.ToString().Replace("'", "''");//编号
+            String  va1 =DataGrid1.Items[e.Item.ItemIndex].Cells[1].Text.ToString();//审核
+            String  va5 =DataGrid1.Items[e.Item.ItemIndex].Cells[2].Text.ToString().Replace("'", "''");//编号
             
             String va0 =DataGrid1.DataKeys[e.Item.ItemIndex].ToString(); //id
              
@@ -153,7 +153,7 @@ namespace _gallanex
             if (e.Item.ItemIndex < 0)
                 return;
             String va0 = DataGrid1.DataKeys[e.Item.ItemIndex].ToString(); //id
-            String Va1 = DataGrid1.Items[e.Item.ItemIndex].Cells[3].Text.ToString();//审核
+            String Va1 = DataGrid1.Items[e.Item.ItemIndex].Cells[1].Text.ToString();//审核
             String url = System.Web.HttpContext.Current.Request.Url.Segments[System.Web.HttpContext.Current.Request.Url.Segments.Length - 1];
             if (e.CommandName == "Edit_Button")
             {
