@@ -37,7 +37,7 @@ namespace _gallanex
 			this.lblBh.Text=model.Bh;
 			this.lblName.Text=model.Name;
 			this.lblAbout.Text=model.About;
-            this.lblphoto.Text = "<img width=300 height=300 src=Upfile/photo/" + model.photo + "  />";
+            this.lblphoto.Text = "<img width=300 height=300 src=UpFile/photo/" + model.photo + "  />";
 		}
 
 		protected void Button1_Click(object sender, System.EventArgs e)

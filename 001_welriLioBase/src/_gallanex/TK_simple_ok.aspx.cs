@@ -101,7 +101,7 @@ namespace _gallanex
 
                         strHtmlSimple.Append("<table border=\"0\" cellspacing=\"1\" style=\"border-collapse: collapse\" bordercolor=\"#C0C0C0\" width=\"830px\" cellpadding=\"0\">");
 
-                        strHtmlSimple.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", i + 1, cs.HtmlCode(cs.Decrypt(ds.Tables["_simple"].Rows[i]["question"].ToString(), "KEYPLACE")));
+                        strHtmlSimple.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", i + 1, cs.HtmlCode(cs.Decrypt(ds.Tables["_simple"].Rows[i]["question"].ToString(), "CHANGEME")));
 
 
                         strHtmlSimple.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<b>正确答案：</b><br>&nbsp;&nbsp;&nbsp;&nbsp;{0}<br>&nbsp;&nbsp;&nbsp;&nbsp;<b>你的答案：</b><br>&nbsp;&nbsp;&nbsp;&nbsp;<textarea cols=\"80\" rows=\"6\" name=\"simple{1}\" >{2}</textarea><br>&nbsp;&nbsp;&nbsp;&nbsp;试题分数：<input type=\"text\" size=\"10\" readonly=\"true\"  value={3} name=\"SimpleReadDBScore{4}\"  />&nbsp;&nbsp;&nbsp;&nbsp;得分：<input type=\"text\" size=\"10\" onkeyup=\"if(isNaN(this.value)) this.value='0';\" value={5}  name=\"SimpleScore{6}\" /> </td></tr>",

@@ -96,7 +96,7 @@ namespace gallanex
                     {
                         StringBuilder sb_Temp = new StringBuilder(1000);
                         sb_Temp.Append("<table border=\"0\" cellspacing=\"1\" style=\"border-collapse: collapse\" bordercolor=\"#C0C0C0\" width=\"830px\" cellpadding=\"0\">");
-                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_truefalse"].Rows[i]["question"].ToString(), "WELRILIO.N"));
+                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_truefalse"].Rows[i]["question"].ToString(), "CHANGEME"));
                         sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"radio\" name=\"truefalse{0}\" value=\"Y\">{1}</td></tr>", i, "√");
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"radio\"  name=\"truefalse{0}\" value=\"N\">{1}</td></tr>", i, "×");
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;正确答案：{0}&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;你的答案：{1}&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<A href=javascript:ShowDialog({2},{3},{4},{5});>我要纠错</a> </td></tr>", ds.Tables["_truefalse"].Rows[i]["answer"], Server.HtmlEncode(result_truefalse_user[i]), ds.Tables["_truefalse"].Rows[i]["id"].ToString(), "'truefalse'", "'" + dbname + "'", "'" + admin_name + "'");
@@ -139,7 +139,7 @@ namespace gallanex
                     {
                         StringBuilder sb_Temp = new StringBuilder(1000);
                         sb_Temp.Append("<table border=\"0\" cellspacing=\"1\" style=\"border-collapse: collapse\" bordercolor=\"#C0C0C0\" width=\"830px\" cellpadding=\"0\">");
-                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_dan"].Rows[i]["question"].ToString(), "WELRILIO.N"));
+                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_dan"].Rows[i]["question"].ToString(), "CHANGEME"));
                         sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"radio\" name=\"Dan{0}\" value=\"A\">A、{1}</td></tr>", i, ds.Tables["_dan"].Rows[i]["a"]);
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"radio\"  name=\"Dan{0}\" value=\"B\">B、{1}</td></tr>", i, ds.Tables["_dan"].Rows[i]["b"]);
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"radio\"  name=\"Dan{0}\"  value=\"C\">C、{1}</td></tr>", i, ds.Tables["_dan"].Rows[i]["c"]);
@@ -192,7 +192,7 @@ namespace gallanex
                     {
                         StringBuilder sb_Temp = new StringBuilder(1000);
                         sb_Temp.Append("<table border=\"0\" cellspacing=\"1\" style=\"border-collapse: collapse\" bordercolor=\"#C0C0C0\" width=\"830px\" cellpadding=\"0\">");
-                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_multi"].Rows[i]["question"].ToString(), "WELRILIO.N"));
+                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_multi"].Rows[i]["question"].ToString(), "CHANGEME"));
                         sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"checkbox\" name=\"multi{0}\" value=\"A\">A、{1}</td></tr>", i, ds.Tables["_multi"].Rows[i]["a"]);
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"checkbox\"  name=\"multi{0}\" value=\"B\">B、{1}</td></tr>", i, ds.Tables["_multi"].Rows[i]["b"]);
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"checkbox\"  name=\"multi{0}\"  value=\"C\">C、{1}</td></tr>", i, ds.Tables["_multi"].Rows[i]["c"]);
@@ -246,7 +246,7 @@ namespace gallanex
                     {
                         StringBuilder sb_Temp = new StringBuilder(1000);
                         sb_Temp.Append("<table border=\"0\" cellspacing=\"1\" style=\"border-collapse: collapse\" bordercolor=\"#C0C0C0\" width=\"830px\" cellpadding=\"0\">");
-                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_fill"].Rows[i]["question"].ToString(), "WELRILIO.N").Replace("111", "<input type=text class=css name=fill" + i.ToString() + "  size=15>"));
+                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_fill"].Rows[i]["question"].ToString(), "CHANGEME").Replace("111", "<input type=text class=css name=fill" + i.ToString() + "  size=15>"));
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;正确答案：{0}&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;你的答案：{1}&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<A href=javascript:ShowDialog({2},{3},{4},{5});>我要纠错</a> </td></tr>", cs.tohtml(ds.Tables["_fill"].Rows[i]["answer"].ToString()), cs.tohtml(result_fill_user[i]), ds.Tables["_fill"].Rows[i]["id"].ToString(), "'fill'", "'" + dbname + "'", "'" + admin_name + "'");
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<b>参考解析：</b>{0}</td></tr>", ds.Tables["_fill"].Rows[i]["reason"]);
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;</td></tr>");
@@ -287,7 +287,7 @@ namespace gallanex
                         string ssid = ds.Tables["_cloze"].Rows[i]["optionid"].ToString();
                         StringBuilder sb_Temp = new StringBuilder(1000);
                         sb_Temp.Append("<table border=\"0\" cellspacing=\"1\" style=\"border-collapse: collapse\" bordercolor=\"#C0C0C0\" width=\"830px\" cellpadding=\"0\">");
-                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_cloze"].Rows[i]["question"].ToString(), "WELRILIO.N"));
+                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.Decrypt(ds.Tables["_cloze"].Rows[i]["question"].ToString(), "CHANGEME"));
                         sqlstr = "select  * from question_clozeOption where optionid=" + int.Parse(ssid) + " order by id asc";
                         myDataAdapter = new System.Data.OleDb.OleDbDataAdapter(sqlstr, conn);
                         myDataAdapter.Fill(ds, "_question_clozeOption");
@@ -345,13 +345,13 @@ namespace gallanex
                         string ssid = ds.Tables["_read"].Rows[i]["optionid"].ToString();
                         StringBuilder sb_Temp = new StringBuilder(1000);
                         sb_Temp.Append("<table border=\"0\" cellspacing=\"1\" style=\"border-collapse: collapse\" bordercolor=\"#C0C0C0\" width=\"830px\" cellpadding=\"0\">");
-                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.HtmlCode(cs.Decrypt(ds.Tables["_read"].Rows[i]["question"].ToString(), "WELRILIO.N")));
+                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.HtmlCode(cs.Decrypt(ds.Tables["_read"].Rows[i]["question"].ToString(), "CHANGEME")));
                         sqlstr = "select  * from question_ReadOption where optionid=" + int.Parse(ssid) + " order by id asc";
                         myDataAdapter = new System.Data.OleDb.OleDbDataAdapter(sqlstr, conn);
                         myDataAdapter.Fill(ds, "_question_ReadOption");
                         for (int j = 0; j < ds.Tables["_question_ReadOption"].Rows.Count; j++)
                         {
-                            sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEG\" height=\"20\">&nbsp;&nbsp;&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", Convert.ToString(i + 1) + '.' + Convert.ToString(j + 1), cs.Decrypt(ds.Tables["_question_ReadOption"].Rows[j]["question"].ToString(), "WELRILIO.N"));
+                            sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEG\" height=\"20\">&nbsp;&nbsp;&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", Convert.ToString(i + 1) + '.' + Convert.ToString(j + 1), cs.Decrypt(ds.Tables["_question_ReadOption"].Rows[j]["question"].ToString(), "CHANGEME"));
                             sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"checkbox\" name=\"ReadOption{0}{1}\" value=\"A\">A、{2}</td></tr>", i, j, ds.Tables["_question_ReadOption"].Rows[j]["a"]);
                             sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"checkbox\"  name=\"ReadOption{0}{1}\" value=\"B\">B、{2}</td></tr>", i, j, ds.Tables["_question_ReadOption"].Rows[j]["b"]);
                             sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<input type=\"checkbox\"  name=\"ReadOption{0}{1}\"  value=\"C\">C、{2}</td></tr>", i, j, ds.Tables["_question_ReadOption"].Rows[j]["c"]);
@@ -408,7 +408,7 @@ namespace gallanex
                     {
                         StringBuilder sb_Temp = new StringBuilder(1000);
                         sb_Temp.Append("<table border=\"0\" cellspacing=\"1\" style=\"border-collapse: collapse\" bordercolor=\"#C0C0C0\" width=\"830px\" cellpadding=\"0\">");
-                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.HtmlCode(cs.Decrypt(ds.Tables["_simple"].Rows[i]["question"].ToString(), "WELRILIO.N")));
+                        sb_Temp.AppendFormat("<tr><td width=\"100%\"  align=\"left\" bgcolor=\"#EFEFEF\" height=\"20\">&nbsp;&nbsp;<b>{0}、{1}</b></td></tr>", (i + 1), cs.HtmlCode(cs.Decrypt(ds.Tables["_simple"].Rows[i]["question"].ToString(), "CHANGEME")));
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<b>正确答案：</b><br>&nbsp;&nbsp;&nbsp;&nbsp;{0}<br>&nbsp;&nbsp;&nbsp;&nbsp;<b>你的答案：</b><br>&nbsp;&nbsp;&nbsp;&nbsp;<textarea cols=\"80\" rows=\"6\" >{1}</textarea><br>&nbsp;&nbsp;&nbsp;&nbsp;<A href=javascript:ShowDialog({2},{3},{4},{5});>我要纠错</a> </td></tr>", cs.HtmlCode(ds.Tables["_simple"].Rows[i]["answer"].ToString()), Server.HtmlEncode(result_simple_user[i].ToString()), ds.Tables["_simple"].Rows[i]["id"].ToString(), "'simple'", "'" + dbname + "'", "'" + admin_name + "'");
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;<b>参考解析：</b>{0}</td></tr>", ds.Tables["_simple"].Rows[i]["reason"]);
                         sb_Temp.AppendFormat("<tr><td width=\"100%\" align=\"left\">&nbsp;&nbsp;&nbsp;&nbsp;</td></tr>");
