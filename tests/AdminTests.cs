@@ -58,7 +58,7 @@ public class AdminTests
         Assert.Contains("'Add.aspx'", b.Html);
         b.Get("Add.aspx");
         string bh = Regex.Match(Regex.Match(b.Html, "<input[^>]*\"txtbh\"[^>]*>").Value, "KM\\d{4}").Value;
-        b.Post("btnAdd", "txtname", "测试科目", "txttopbh", "SUB001");
+        b.Post("btnAdd", "txtname", "测试科目", "txttopbh", "SUB002");
         string file = Path.Combine(Browser.Web, "db", bh + ".asax");
         Assert.True(File.Exists(file));
 

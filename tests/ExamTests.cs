@@ -103,8 +103,8 @@ public class ExamTests
             + "insert into question_single (question,a,b,c,d,answer,score,[check],examclass) values ('" + cs.Encrypt("一加一等于几", "CHANGEME") + "','1','2','3','4','B',5,'已审核','T10')");
         Browser b = Member("taker1");
         b.Get("ExamChoose.aspx");
-        b.PostBack("ListBox1", "ListBox1", "001");
-        b.PostBack("ListBox2", "ListBox2", "SUB001");
+        b.PostBack("ListBox1", "ListBox1", "CL002");
+        b.PostBack("ListBox2", "ListBox2", "SUB002");
         b.PostBack("ListBox3", "ListBox3", "KM0001.asax");
         b.Get(HttpUtility.HtmlDecode(Regex.Match(b.Html, "href=\"(Test\\.aspx\\?FromPaper=[^\"]*PaperBH=T10)\"").Groups[1].Value));
 

@@ -14,7 +14,7 @@ public class LayersTests
         model.name = "往返";
         model.dbname = "KM9901.asax";
         model.show = 1;
-        model.topbh = "SUB001";
+        model.topbh = "SUB002";
         bll.Add(model);
 
         model = bll.GetModel("KM9901");

@@ -106,7 +106,7 @@ public class PastExamTests
         string info = Exec("KM0001.asax", "T_TestInfo", "insert into T_TestInfo(infoid,title,content,[check]) values(1,'期末考试通知','六月一日上午九点','已审核')");
         Browser b = new Browser();
         b.Get("ExamInFoList.aspx");
-        b.PostBack("ListBox1", "ListBox1", "001");
+        b.PostBack("ListBox1", "ListBox1", "CL002");
         string link = "ExamInFoShow.aspx?id=" + info + "&amp;read_dbname=KM0001.asax";
         Assert.Contains(link, b.Html);
         Assert.Contains("期末考试通知", b.Html);
@@ -122,7 +122,7 @@ public class PastExamTests
     {
         Exec("OnlineDB.asax", "T_member", "insert into T_member(id,Bh,Name,UserType,Class,popedom,About) values(1104,'t1104','李老师','名人名师','','用户','语文特级教师')");
         Browser b = new Browser();
-        b.Get("ExamInFoList.aspx?classmax=001&classmin=SUB001");
+        b.Get("ExamInFoList.aspx?classmax=CL002&classmin=SUB002");
         Assert.Contains("ExamShowinfo.aspx?bh=t1104", b.Html);
         b.Get("ExamShowinfo.aspx?bh=t1104");
         Assert.Contains("语文特级教师", b.Html);

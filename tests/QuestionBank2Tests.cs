@@ -145,7 +145,7 @@ public class QuestionBank2Tests
     [Fact]
     public void CheckListCountsUnreviewedQuestionsPerSubject()
     {
-        Browser.Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values ('KM0009', '第九科目', 'KM0009.asax', 1, 'SUB001')");
+        Browser.Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values ('KM0009', '第九科目', 'KM0009.asax', 1, 'SUB002')");
         File.Copy(Path.Combine(Browser.Web, "db", "demo.asax"), Path.Combine(Browser.Web, "db", "KM0009.asax"), true);
         Browser.Query("KM0009.asax", "insert into question_single (question, answer, addren, [check]) values ('一', 'A', 'u1', '未审核'), ('二', 'A', 'u1', '已审核')");
         Browser b = Browser.LoggedIn();

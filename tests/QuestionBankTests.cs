@@ -34,7 +34,7 @@ public class QuestionBankTests
     [Fact]
     public void SwitchTheActiveSubject()
     {
-        Browser.Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values ('KM0002', '第二科目', 'KM0002.asax', 1, 'SUB001')");
+        Browser.Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values ('KM0002', '第二科目', 'KM0002.asax', 1, 'SUB002')");
         File.Copy(Path.Combine(Browser.Web, "db", "demo.asax"), Path.Combine(Browser.Web, "db", "KM0002.asax"), true);
         Browser.Query("KM0002.asax", "insert into t_ken (ken_id, ken_name) values ('K2', '第二科目知识点')");
         Browser b = Browser.LoggedIn();

@@ -395,9 +395,9 @@ INSERT INTO T_SysSet (id, bh, name, rl, "group", sort) VALUES
  (30, 'TK010049', '无积分且过期会员可见的试卷状态（SQL列表）', '''已审核''', '题库设置', 2);
 
 -- One class, sub-class and subject (its file is db/KM0001.asax).
-INSERT INTO T_Class (id, bh, name) VALUES (1, '001', '综合类');
-INSERT INTO T_ClassSub (ID, bh, name, topbh) VALUES (1, 'SUB001', '综合科目', '001');
-INSERT INTO T_subject (ID, bh, name, dbname, show, topbh, filepath, RCount) VALUES (1, 'KM0001', '示例科目', 'KM0001.asax', 1, 'SUB001', '', 0);
+INSERT INTO T_Class (id, bh, name) VALUES (2, 'CL002', '综合类');
+INSERT INTO T_ClassSub (ID, bh, name, topbh) VALUES (2, 'SUB002', '综合科目', 'CL002');
+INSERT INTO T_subject (ID, bh, name, dbname, show, topbh, filepath, RCount) VALUES (1, 'KM0001', '示例科目', 'KM0001.asax', 1, 'SUB002', '', 0);
 
 INSERT INTO T_zjlb (Id, Bh, Name) VALUES (1, '01', '身份证'), (2, '02', '护照'), (3, '03', '军官证');
 
