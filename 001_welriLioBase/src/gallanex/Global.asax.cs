@@ -35,6 +35,8 @@ namespace gallanex
                     Response.Write("<link   rel='stylesheet'  href='/css/all_003.css'>");
 
                 }
+                // 今天的浏览器没有 showModalDialog，由 dialog.js 补上
+                Response.Write("<script type='text/javascript' src='/dialog.js'></script>");
             }
         }
         protected void Application_Start(object sender, EventArgs e)

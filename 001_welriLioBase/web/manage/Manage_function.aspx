@@ -1,7 +1,6 @@
 <%@ Page Language="C#" Inherits="_gallanex.manage.Manage_function" %>
 <html>
 <head><title>菜单管理</title>
-<script type="text/javascript">if(!window.showModalDialog)window.showModalDialog=function(u){window.open(u);};</script>
 </head>
 <body>
 <form id="Form1" runat="server">

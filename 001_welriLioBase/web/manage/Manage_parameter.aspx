@@ -1,7 +1,6 @@
 <%@ Page Language="C#" Inherits="_gallanex.manage.Manage_parameter" %>
 <html>
 <head><title>参数设置</title>
-<script type="text/javascript">if(!window.showModalDialog)window.showModalDialog=function(u){window.open(u);};</script>
 </head>
 <body>
 <form id="Form1" runat="server">

@@ -1,7 +1,6 @@
 <%@ Page Language="C#" Inherits="_welriLio_Base.Web.T_ClassSub.Add" %>
 <html>
 <head><title>添加子分类</title>
-<script type="text/javascript">if(!window.showModalDialog)window.showModalDialog=function(u){window.open(u);};</script>
 </head>
 <body>
 <form id="form1" runat="server">

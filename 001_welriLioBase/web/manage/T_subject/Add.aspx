@@ -1,7 +1,6 @@
 <%@ Page Language="C#" Inherits="_welriLio_Base.Web.T_subject.Add" %>
 <html>
 <head><title>添加科目</title>
-<script type="text/javascript">if(!window.showModalDialog)window.showModalDialog=function(u){window.open(u);};</script>
 </head>
 <body>
 <form id="form1" runat="server">

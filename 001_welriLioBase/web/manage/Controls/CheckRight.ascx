@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="_welriLio_Base.Web.Controls.CheckRight" %>
