@@ -140,15 +140,24 @@ public class Browser
         return Html;
     }
 
-    /// <summary>Reads a database of the started site (file name under db/).</summary>
-    public static DataTable Query(string db, string sql)
+    /// <summary>Runs a statement on a database of the started site (file name under db/), with ? values.</summary>
+    public static DataTable Query(string db, string sql, params object[] values)
     {
         using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Web, "db", db)))
         {
             DataTable table = new DataTable();
-            new SqliteDataAdapter(sql, conn).Fill(table);
+            SqliteDataAdapter da = new SqliteDataAdapter(sql, conn);
+            foreach (object v in values) da.SelectCommand.Parameters.Add(new SqliteParameter { Value = v });
+            da.Fill(table);
             return table;
         }
+    }
+
+    /// <summary>A member account put in by SQL (registering is another job), password "admin" like the seeded admin's.</summary>
+    public static void AddMember(string bh, string popedom = "用户", string email = "")
+    {
+        Query("OnlineDB.asax", "insert into T_member(Bh,Pwd,Name,email,Mark,popedom,UserType,ActiveDB,Integral,LoginCount,endtime) " +
+            "select ?,Pwd,?,?,'有效',?,'普通用户','KM0001.asax',0,0,'2099-12-31 23:59:59' from T_member where Bh='admin'", bh, bh, email, popedom);
     }
 
     public static string Scalar(string db, string sql)

@@ -2,27 +2,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
-using Mono.Data.Sqlite;
 using Xunit;
 
 public class ExamTests
 {
-    static void Exec(string db, string sql)
-    {
-        using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Browser.Web, "db", db)))
-        {
-            conn.Open();
-            new SqliteCommand(sql, conn).ExecuteNonQuery();
-        }
-    }
-
-    /// <summary>A member account (registration is another job), logged in.</summary>
+    /// <summary>A member account, logged in.</summary>
     static Browser Member(string bh)
     {
-        string pwd = new _welriLio.Class_welriLio().Encrypt("pw", "YOURKEY2");
-        Exec("OnlineDB.asax", "insert into T_member (Bh,Pwd,Name,Mark,popedom,UserType,ActiveDB,Integral,LoginCount,endtime) values ('"
-            + bh + "','" + pwd + "','" + bh + "','有效','用户','普通用户','KM0001.asax',0,0,'2099-12-31 23:59:59')");
-        return Browser.LoggedIn(bh, "pw");
+        Browser.AddMember(bh);
+        return Browser.LoggedIn(bh, "admin");
     }
 
     static string Integral(string bh)
@@ -94,7 +82,7 @@ public class ExamTests
     public void MemberTakesAPaperAndSeesTheScoreOfTheAnswers()
     {
         _welriLio.Class_welriLio cs = new _welriLio.Class_welriLio();
-        Exec("KM0001.asax", "update T_SysSet set rl=case bh when 'EXAM0001' then '2' when 'EXAM0002' then '1' when 'EXAM0030' then '100'"
+        Browser.Query("KM0001.asax", "update T_SysSet set rl=case bh when 'EXAM0001' then '2' when 'EXAM0002' then '1' when 'EXAM0030' then '100'"
             + " when 'EXAM0007' then 'T10' when 'EXAM0008' then 'T10'"
             + " when 'EXAM0003' then '0' when 'EXAM0004' then '0' when 'EXAM0005' then '0' when 'EXAM0006' then '0' else '' end where bh between 'EXAM0001' and 'EXAM0024' or bh='EXAM0030';"
             + "insert into T_ExamClass (bh,name,testtime,showsort,[check]) values ('T10','模拟卷甲',60,1,'已审核');"
@@ -127,8 +115,8 @@ public class ExamTests
     public void AnExamPastTheAttemptLimitIsRefused()
     {
         Browser b = Member("taker2");
-        Exec("KM0001.asax", "update T_SysSet set rl='1' where bh='EXAM0030'");
-        Exec("OnlineDB.asax", "insert into T_Score (bh,dbname,score) values ('taker2','KM0001.asax',0)");
+        Browser.Query("KM0001.asax", "update T_SysSet set rl='1' where bh='EXAM0030'");
+        Browser.Query("OnlineDB.asax", "insert into T_Score (bh,dbname,score) values ('taker2','KM0001.asax',0)");
         b.Get("Test.aspx?FromPaper=1&read_dbname=KM0001.asax&PaperBH=1");
         Assert.Contains("您已经考过1次了！", b.Html);
         Assert.DoesNotContain("Button1", b.Html);

@@ -1,5 +1,4 @@
 using System.IO;
-using Mono.Data.Sqlite;
 using Xunit;
 using _welriLio;
 
@@ -9,15 +8,10 @@ public class PastExamTests
 
     // Runs an insert or update with ? parameters in a database of the started site; returns the
     // table's max(id).
+    // Runs an insert with ? values in a database of the started site; returns the table's max(id).
     static string Exec(string db, string table, string sql, params object[] values)
     {
-        using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Browser.Web, "db", db)))
-        {
-            conn.Open();
-            SqliteCommand cmd = new SqliteCommand(sql, conn);
-            foreach (object v in values) cmd.Parameters.Add(new SqliteParameter { Value = v });
-            cmd.ExecuteNonQuery();
-        }
+        Browser.Query(db, sql, values);
         return Browser.Scalar(db, "select max(id) from " + table);
     }
 
@@ -25,8 +19,7 @@ public class PastExamTests
     // answered wrong, a multiple choice answered "A,C", two short answers.
     static string Exam(string member, out string[] simple)
     {
-        Exec("OnlineDB.asax", "T_member", "insert into T_member(id,Bh,Pwd,Mark,popedom,UserType,Name) values(?,?,?,'有效','用户','普通用户',?)",
-            int.Parse(member.Substring(1)), member, cs.Encrypt("pw", "YOURKEY2"), member);
+        Browser.AddMember(member);
         string tf = Exec("KM0001.asax", "question_TrueFalse", "insert into question_TrueFalse(question,answer,reason,[check],score) values(?,'Y','地球是行星','已审核',2)", cs.Encrypt("地球绕太阳转", "CHANGEME"));
         string multi = Exec("KM0001.asax", "question_multi", "insert into question_multi(question,a,b,c,d,e,f,answer,reason,[check],score) values(?,'一','二','三','四','','','A|B','','已审核',3)", cs.Encrypt("哪些是数字", "CHANGEME"));
         simple = new[] {
@@ -42,7 +35,7 @@ public class PastExamTests
     {
         string[] simple;
         string id = Exam("u1101", out simple);
-        Browser b = Browser.LoggedIn("u1101", "pw");
+        Browser b = Browser.LoggedIn("u1101", "admin");
         b.Get("my_score.aspx");
         Assert.Contains("<td>示例科目</td><td><a href=\"loadMyExamPage.aspx?id=" + id + "\"", b.Html);
         b.Get("loadMyExamPage.aspx?id=" + id);
@@ -62,7 +55,7 @@ public class PastExamTests
         string[] simple;
         Exam("u1102", out simple);
         Exam("u1112", out simple);
-        Browser b = Browser.LoggedIn("u1102", "pw");
+        Browser b = Browser.LoggedIn("u1102", "admin");
         Exec("KM0001.asax", "T_SysSet", "update T_SysSet set rl='0' where bh='EXAM0025'");
         try
         {

@@ -113,9 +113,8 @@ public class QuestionBank2Tests
     [Fact]
     public void SystemAdminApprovesAnotherMembersQuestion()
     {
-        Browser.Query("OnlineDB.asax", "insert into T_member (id, Bh, Pwd, Name, email, Mark, popedom, ActiveDB, Integral, endtime) values " +
-            "(9901, 'checker9', '066093382F32D252', '审核员', '', '有效', '系统管理员', 'KM0001.asax', 0, '2099-12-31 23:59:59')," +
-            "(9902, 'author9', '066093382F32D252', '出题人', 'author9@example.com', '有效', '用户', 'KM0001.asax', 0, '2099-12-31 23:59:59')");
+        Browser.AddMember("checker9", "系统管理员");
+        Browser.AddMember("author9", "用户", "author9@example.com");
         Browser.Query("KM0001.asax", "insert into question_single (question, a, b, answer, addren, [check], score) values " +
             "('待审题甲', '红', '蓝', 'B', 'author9', '未审核', 1), ('待审题乙', '红', '蓝', 'A', 'author9', '未审核', 1)");
         Func<string, double> points = bh => double.Parse(Browser.Scalar("OnlineDB.asax", "select Integral from T_member where bh='" + bh + "'"));

@@ -5,13 +5,6 @@ public class SupportTests
 {
     const string Cph = "ctl00$ContentPlaceHolder1$";
 
-    /// <summary>A member (registering is another job) inserted by SQL; password admin, copied from the seeded admin.</summary>
-    static void Member(string bh)
-    {
-        Browser.Query("OnlineDB.asax", "insert into T_member(id,Bh,Pwd,Mark,popedom,UserType,ActiveDB,Integral,endtime) select (select max(id)+1 from T_member),'" + bh +
-            "',Pwd,'有效','用户','普通用户','KM0001.asax',0,'2000-01-01 00:00:00' from T_member where Bh='admin'");
-    }
-
     [Fact]
     public void ArticleAddedInAdminManageShowsOnDefaultAndOpensInNews()
     {
@@ -64,7 +57,7 @@ public class SupportTests
     [Fact]
     public void GuestbookEntryIsAnsweredAndTheAnswerShown()
     {
-        Member("guest1");
+        Browser.AddMember("guest1");
         Browser u = Browser.LoggedIn("guest1", "admin");
         u.Get("Guest.aspx");
         u.Post("Button1", "title", "题库问题", "content", "判断题太少");
@@ -107,7 +100,7 @@ public class SupportTests
     [Fact]
     public void UploadedFileIsListedApprovedAndTheUploaderGetsPoints()
     {
-        Member("up1");
+        Browser.AddMember("up1");
         Browser u = Browser.LoggedIn("up1", "admin");
         u.Get("FastUp.aspx");
         u.PostFile("Button1", "File1", "notes.txt", System.Text.Encoding.UTF8.GetBytes("hello"), "From", "自编", "reason", "复习资料");
@@ -127,7 +120,7 @@ public class SupportTests
     [Fact]
     public void UploadRefusesOtherTypesAndAReturnedFileIsDeletedWithItsFile()
     {
-        Member("up2");
+        Browser.AddMember("up2");
         Browser u = Browser.LoggedIn("up2", "admin");
         u.Get("FastUp.aspx");
         u.PostFile("Button1", "File1", "run.exe", new byte[] { 1 });
