@@ -324,10 +324,17 @@ namespace _welriLio
         #endregion
 
         #region 加密
-        private static byte[] DesKey(string key)
+        private static string Md5Hex(string text)
         {
-            byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(key));
-            return Encoding.ASCII.GetBytes(BitConverter.ToString(hash).Replace("-", "").Substring(0, 8));
+            return BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "");
+        }
+
+        private static DESCryptoServiceProvider Des(string key)
+        {
+            DESCryptoServiceProvider des = new DESCryptoServiceProvider();
+            des.Key = Encoding.ASCII.GetBytes(Md5Hex(key).Substring(0, 8));
+            des.IV = des.Key;
+            return des;
         }
 
         /// <summary>
@@ -335,11 +342,8 @@ namespace _welriLio
         /// </summary>
         public string Encrypt(string text, string key)
         {
-            DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-            des.Key = DesKey(key);
-            des.IV = des.Key;
             byte[] input = Encoding.UTF8.GetBytes(text);
-            byte[] output = des.CreateEncryptor().TransformFinalBlock(input, 0, input.Length);
+            byte[] output = Des(key).CreateEncryptor().TransformFinalBlock(input, 0, input.Length);
             StringBuilder sb = new StringBuilder();
             foreach (byte b in output) sb.AppendFormat("{0:X2}", b);
             return sb.ToString();
@@ -354,10 +358,7 @@ namespace _welriLio
             {
                 byte[] input = new byte[text.Length / 2];
                 for (int i = 0; i < input.Length; i++) input[i] = Convert.ToByte(text.Substring(i * 2, 2), 16);
-                DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-                des.Key = DesKey(key);
-                des.IV = des.Key;
-                return Encoding.UTF8.GetString(des.CreateDecryptor().TransformFinalBlock(input, 0, input.Length));
+                return Encoding.UTF8.GetString(Des(key).CreateDecryptor().TransformFinalBlock(input, 0, input.Length));
             }
             catch (Exception)
             {
@@ -370,8 +371,7 @@ namespace _welriLio
         /// </summary>
         public string Encrypt_soft(string code, string key)
         {
-            byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(key + code));
-            return BitConverter.ToString(hash).Replace("-", "").Substring(0, 20);
+            return Md5Hex(key + code).Substring(0, 20);
         }
 
         /// <summary>
@@ -380,8 +380,7 @@ namespace _welriLio
         public string GetCpuInfo()
         {
             string id = File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName;
-            byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(id));
-            return BitConverter.ToString(hash).Replace("-", "");
+            return Md5Hex(id);
         }
 
         /// <summary>
