@@ -21,6 +21,7 @@ public class ExamTests
     [Fact]
     public void PaperIsAddedEditedGivenHeadingsAndApproved()
     {
+        Browser.Query("KM0001.asax", "insert into T_ExamClass (bh,name,[check]) values ('1','第一卷','未审核')");
         Browser m = Member("author1");
         m.Get("ExamPaperAdd.aspx");
         m.Post("Button1", "name", "期中试卷", "testcount", "100", "testtime", "90");
@@ -41,10 +42,15 @@ public class ExamTests
         Assert.EndsWith("/ExamPaperList.aspx", a.Url.AbsolutePath);
         Assert.Equal("期末试卷|未审核", Browser.Scalar("KM0001.asax", "select name||'|'||[check] from T_ExamClass where id=" + id));
 
-        a.Get("ExamPaperStyle.aspx");
+        // The headings are the paper's own (T_Style class = its bh), not paper 1's.
+        string bh = Browser.Scalar("KM0001.asax", "select bh from T_ExamClass where id=" + id);
+        Assert.NotEqual("1", bh);
+        a.Post("Button5", Regex.Match(a.Html, "name=\"(DataGrid1\\$ctl\\d+\\$chkid)\" /><label[^>]*>" + id + "<").Groups[1].Value, "on");
+        Assert.EndsWith("/ExamPaperStyle.aspx?bh=" + bh, a.Url.PathAndQuery);
         Assert.Contains("一、判断题", a.Html);
         a.Post("Button6", "DataGrid1$ctl01$chkid", "on", "DataGrid1$ctl01$Explain", "一、是非题");
-        Assert.Equal("一、是非题", Browser.Scalar("KM0001.asax", "select Explain from T_Style where Class='1' and sort=1"));
+        Assert.Equal("一、是非题", Browser.Scalar("KM0001.asax", "select Explain from T_Style where Class='" + bh + "' and sort=1"));
+        Assert.Null(Browser.Scalar("KM0001.asax", "select Explain from T_Style where Class='1'"));
 
         double admin = double.Parse(Integral("admin"));
         a.Get("ExamPaperList_Check.aspx?id=" + id + "&State=" + HttpUtility.UrlEncode("未审核"));
@@ -53,6 +59,15 @@ public class ExamTests
         Assert.Equal("已审核", Browser.Scalar("KM0001.asax", "select [check] from T_ExamClass where id=" + id));
         Assert.Equal("5", Integral("author1"));
         Assert.Equal(admin + 2, double.Parse(Integral("admin")));
+
+        // 删除 on the state list deletes the row's own subject's paper, not the active subject's of that id.
+        Browser.Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values ('KM0008', '第八科目', 'KM0008.asax', 1, 'SUB002')");
+        File.Copy(Path.Combine(Browser.Web, "db", "demo.asax"), Path.Combine(Browser.Web, "db", "KM0008.asax"), true);
+        Browser.Query("KM0008.asax", "insert into T_ExamClass (id,bh,name,[check]) values (" + id + ",'1','他科试卷','未审核')");
+        a.Get("ExamPaperList_State.aspx");
+        a.PostBack(Regex.Match(a.Html, "他科试卷.*?__doPostBack\\(&#39;([^&]*)&#39;").Groups[1].Value);
+        Assert.Null(Browser.Scalar("KM0008.asax", "select id from T_ExamClass where id=" + id));
+        Assert.Equal("期末试卷", Browser.Scalar("KM0001.asax", "select name from T_ExamClass where id=" + id));
     }
 
     [Fact]

@@ -86,8 +86,9 @@ public class QuestionBank2Tests
         b.Get("TK_add_read_select.aspx");
         b.Post(RowButton(b, "阅读短文一", "修改"));
         Assert.Contains("TK_edit_Read.aspx?id=" + id, b.Url.PathAndQuery);
-        b.Post("Button1", "question", "阅读短文二");
+        b.Post("Button1", "question", "阅读短文二", "diff", "一般");
         Assert.Contains("<td>阅读短文二</td>", b.Html);
+        Assert.Equal("一般", Browser.Scalar("KM0001.asax", "select diff from question_read where id=" + id));
     }
 
     [Fact]
@@ -104,6 +105,10 @@ public class QuestionBank2Tests
         b.Post("Button6", check, "on");
         b.Post("Button1", "name", "状语从句");
         Assert.Contains("<td>状语从句</td>", Row(b, "<td>K901</td>"));
+        b.Post("Button2", "key", "定语");
+        Assert.DoesNotContain("<td>K901</td>", b.Html);
+        b.Post("Button2", "key", "状语");
+        Assert.Contains("<td>K901</td>", b.Html);
 
         check = Regex.Match(Row(b, "<td>K901</td>"), "name=\"([^\"]*chkid)\"").Groups[1].Value;
         b.Post("Button4", check, "on");
@@ -154,6 +159,7 @@ public class QuestionBank2Tests
             Assert.Contains("tk_checklist.aspx?tablename=question_single", b.Html);
             b.Get("tk_checklist.aspx?tablename=question_single");
             Assert.Contains(">1</a>", Row(b, "KM0009.asax"));
+            Assert.Contains("window.showModalDialog(&#39;TK_check_single.aspx&#39;", Row(b, "KM0009.asax"));
             b.Post(RowButton(b, "KM0009.asax", "设为当前科目"));
             Assert.Equal("KM0009.asax", Browser.Scalar("OnlineDB.asax", "select activedb from T_member where bh='admin'"));
         }

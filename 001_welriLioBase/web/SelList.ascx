@@ -4,6 +4,6 @@
 <asp:ButtonColumn CommandName="Select" Text="设为当前科目" ButtonType="PushButton" />
 <asp:BoundColumn DataField="dbname" HeaderText="科目库" />
 <asp:BoundColumn DataField="kmname" HeaderText="科目" />
-<asp:TemplateColumn HeaderText="待审试题"><ItemTemplate><asp:HyperLink ID="Hyperlink4" runat="server" Text='<%# Eval("Rcount") %>' /><asp:Label ID="PaperName4" runat="server" Visible="false" /></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="待审试题"><ItemTemplate><asp:HyperLink ID="Hyperlink4" runat="server" Text='<%# Eval("Rcount") %>' /><asp:Label ID="PaperName4" runat="server" Visible="false" Text='<%# "TK_check_" + tablename.Substring(9).ToLower().Replace("read", "Read") + ".aspx" %>' /></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>

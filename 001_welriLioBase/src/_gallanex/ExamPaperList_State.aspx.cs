@@ -142,8 +142,7 @@ namespace _gallanex
 			Class_welriLio helper = new Class_welriLio();
 			if (check!="已审核" ||helper.GetUserType()=="超级管理员") 
 			{
-				string dbname =helper.GetActiveDB();
-				// The delete targets the user's active database, not the dbname shown in the row.
+				string dbname =DataGrid1.Items[e.Item.ItemIndex].Cells[4].Text.ToString();
 				using (OleDbConnection del_conn = new OleDbConnection(helper.Return_Conn(dbname)))
 				{
 					OleDbCommand del_cmd = new OleDbCommand("delete from T_ExamClass where id=?", del_conn);

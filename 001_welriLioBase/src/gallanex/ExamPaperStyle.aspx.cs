@@ -39,7 +39,7 @@ namespace gallanex
             DataSet oDataSet = new DataSet();
             //判断是否查询
             string where_str = "";
-            string qclass = "1";          
+            string qclass = Request["bh"];
             string oSQLCommText = " select * from T_Style  where  class=  '"+ qclass + "'  order by sort asc";
             System.Data.OleDb.OleDbDataAdapter DataAdapter = new OleDbDataAdapter(oSQLCommText, Conn);
             oDataSet.Clear();

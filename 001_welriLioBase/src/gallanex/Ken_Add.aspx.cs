@@ -21,10 +21,9 @@ namespace gallanex
             Class_welriLio myClass = new Class_welriLio();
             OleDbConnection MyConnection = new OleDbConnection(myClass.Return_Conn(myClass.GetActiveDB()));
             MyConnection.Open();
-            OleDbCommand MyCommand = new OleDbCommand("insert into t_ken(ken_id,ken_name,name,addren,[check]) values(@ken_id,@ken_name,@name,@addren,@check)", MyConnection);
+            OleDbCommand MyCommand = new OleDbCommand("insert into t_ken(ken_id,ken_name,addren,[check]) values(@ken_id,@ken_name,@addren,@check)", MyConnection);
             MyCommand.Parameters.Add("@ken_id", OleDbType.VarChar, 20).Value = bh.Text.Trim();
             MyCommand.Parameters.Add("@ken_name", OleDbType.VarChar, 255).Value = name.Text.Trim();
-            MyCommand.Parameters.Add("@name", OleDbType.VarChar, 255).Value = name.Text.Trim();
             MyCommand.Parameters.Add("@addren", OleDbType.VarChar, 20).Value = Session["admin_name"].ToString();
             MyCommand.Parameters.Add("@check", OleDbType.VarChar, 20).Value = "未审核";
             try

@@ -126,7 +126,7 @@ typestr="";
   string strSQL; 
   strSQL = "";
      
-   strSQL = "update question_read set question=@question,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,optionid=@optionid where id=@id";
+   strSQL = "update question_read set question=@question,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,optionid=@optionid,diff=@diff where id=@id";
    
  
 
@@ -149,6 +149,8 @@ typestr="";
 
              objCmd.Parameters.Add("@optionid", OleDbType.Integer);
      objCmd.Parameters["@optionid"].Value =optionid.Text.ToString();
+     objCmd.Parameters.Add("@diff", OleDbType.VarChar, 20);
+     objCmd.Parameters["@diff"].Value = diff.SelectedValue.ToString();
  objCmd.Parameters.Add("@id", OleDbType.VarChar, 20);
      objCmd.Parameters["@id"].Value = Request["id"].ToString();
    try

@@ -55,7 +55,7 @@ namespace gallanex
 			
 			if (this.key.Text.Trim() != "") 
 			{ 
-				key=key+ " and [name] like '%"+SqlQuote(this.key.Text)+"%'";
+				key=key+ " and [ken_name] like '%"+SqlQuote(this.key.Text)+"%'";
 			}
             if (s.GetUserType() == "用户")
             {

@@ -168,12 +168,11 @@ CREATE TABLE T_Style (
   sort int
 );
 
--- Knowledge points (question_x.ken = ken_id); ken_List also filters name, addren and check.
+-- Knowledge points (question_x.ken = ken_id); ken_List also filters ken_name, addren and check.
 CREATE TABLE t_ken (
   id integer PRIMARY KEY AUTOINCREMENT,
   ken_id varchar(20) COLLATE NOCASE,
   ken_name varchar(255) COLLATE NOCASE,
-  name varchar(255) COLLATE NOCASE,
   addren varchar(20) COLLATE NOCASE,
   "check" varchar(20) COLLATE NOCASE
 );
