@@ -150,12 +150,17 @@ public class AccountTests
         Browser member = Browser.LoggedIn(bh, "pw");
         member.Get("manage/message_select.aspx");
         Assert.Contains("你好，" + bh, member.Html);
+        Assert.Contains("<select name=\"type\" disabled=\"disabled\"", member.Html);
         member.PostBack(RowLink(member.Html, "ctl01"));
         Assert.Contains("value=\"admin\"", member.Html);
 
         member.PostBack(RowLink(member.Html, "ctl00"));
         Assert.DoesNotContain("你好，" + bh, member.Html);
         Assert.Equal("0", Browser.Scalar("OnlineDB.asax", "select count(*) from T_message where bh='" + bh + "'"));
+
+        // The type list is disabled for a member: a posted 系统消息 is ignored.
+        member.Post("Button1", "bh", "admin", "message", "回信", "type", "系统消息");
+        Assert.Equal("个人消息", Browser.Scalar("OnlineDB.asax", "select type from T_message where addren='" + bh + "'"));
     }
 
     [Fact]
@@ -176,7 +181,8 @@ public class AccountTests
         Assert.EndsWith("/ExamStore.aspx", Browser.LoggedIn(bh, "pw2").Url.AbsolutePath);
 
         b.Post("Button4");
-        Assert.Contains(bh, b.Html);
+        Assert.Contains("<td>姓名</td>", b.Html);
+        Assert.Contains("<td>改名</td>", b.Html);
         Assert.DoesNotContain("__VIEWSTATE", b.Html);
 
         b.Get("Reg_Select.aspx");

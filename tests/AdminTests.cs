@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -77,6 +79,28 @@ public class AdminTests
         b.Get("../BatchCreateDB.aspx");
         b.Post("Button1", "start", "98", "end", "99");
         Assert.True(File.Exists(Path.Combine(Browser.Web, "db", "KM0099.asax")));
+    }
+
+    [Fact]
+    public void SelectBHPickerFillsTheCallersFieldsOnlyWhenARowIsChosen()
+    {
+        Browser.Query("OnlineDB.asax", "insert into T_Class (bh, name) values ('CL951', '理工类')");
+        Browser b = Browser.LoggedIn();
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "caller.html"), b.Get("manage/T_ClassSub/Add.aspx"));
+        b.Get("../SelectBH.aspx?type=T_Class");
+        File.WriteAllText(Path.Combine(dir, "closed.html"), b.Post("btnCancel"));
+        b.Get("SelectBH.aspx?type=T_Class");
+        File.WriteAllText(Path.Combine(dir, "chosen.html"), b.PostBack(Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">选择</a></td><td>CL951<").Groups[1].Value));
+
+        ProcessStartInfo node = new ProcessStartInfo("node", "dialogs.js \"" + Browser.Web + "\" \"" + dir + "/caller.html\" btnOpen \"" + dir + "/closed.html\" \"" + dir + "/chosen.html\"")
+        {
+            UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory
+        };
+        using (Process p = Process.Start(node))
+            Assert.Equal("|\nCL951|理工类\n", p.StandardOutput.ReadToEnd());
+        Directory.Delete(dir, true);
     }
 
     [Fact]

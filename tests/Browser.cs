@@ -130,8 +130,10 @@ public class Browser
         HttpWebResponse res;
         try { res = (HttpWebResponse)req.GetResponse(); }
         catch (WebException ex) when (ex.Response != null) { res = (HttpWebResponse)ex.Response; }
+        // The body in the charset the response declares, as a browser reads it.
+        Match charset = Regex.Match(res.ContentType ?? "", "charset=([\\w-]+)");
         using (res)
-        using (StreamReader r = new StreamReader(res.GetResponseStream(), Encoding.UTF8))
+        using (StreamReader r = new StreamReader(res.GetResponseStream(), charset.Success ? Encoding.GetEncoding(charset.Groups[1].Value) : Encoding.UTF8))
         {
             Status = res.StatusCode;
             Url = res.ResponseUri;

@@ -154,7 +154,7 @@ namespace _gallanex
 		private void ToExcel(System.Web.UI.Control ctl, string FileName)
 		{
 		    HttpContext.Current.Response.Charset="gb2312";
-			HttpContext.Current.Response.ContentEncoding = System.Text.Encoding.GetEncoding(0); 
+			HttpContext.Current.Response.ContentEncoding = System.Text.Encoding.GetEncoding("gb2312");
 			HttpContext.Current.Response.ContentType="application/ms-excel";
 			HttpContext.Current.Response.AppendHeader("Content-Disposition", "attachment;filename="+FileName);
 			ctl.Page.EnableViewState = false;

@@ -37,6 +37,8 @@ namespace gallanex
                 }
                 // 今天的浏览器没有 showModalDialog，由 dialog.js 补上
                 Response.Write("<script type='text/javascript' src='/dialog.js'></script>");
+                // Mono 的 Content-Type 不带字符集，浏览器会按 windows-1252 读页面
+                Response.Charset = Response.ContentEncoding.WebName;
             }
         }
         protected void Application_Start(object sender, EventArgs e)
