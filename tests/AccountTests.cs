@@ -211,14 +211,11 @@ public class AccountTests
     [Fact]
     public void LicencePagesRefuseAWrongKey()
     {
-        foreach (string page in new[] { "zc.aspx", "manage/zc.aspx" })
-        {
-            Browser b = new Browser();
-            b.Get(page);
-            Assert.Matches("value=\"[0-9A-F]{32}\"", b.Html);
-            b.Post("Button1", "TextBox2", "0123456789ABCDEF0123");
-            Assert.Contains("注册失败!", b.Html);
-        }
+        Browser b = new Browser();
+        b.Get("zc.aspx");
+        Assert.Matches("value=\"[0-9A-F]{32}\"", b.Html);
+        b.Post("Button1", "TextBox2", "0123456789ABCDEF0123");
+        Assert.Contains("注册失败!", b.Html);
         Assert.False(File.Exists(Path.Combine(Browser.Web, "manage", "UConfig.asax")));
     }
 }

@@ -64,8 +64,9 @@ public class AdminTests
         string file = Path.Combine(Browser.Web, "db", bh + ".asax");
         Assert.True(File.Exists(file));
 
-        Browser.Query(bh + ".asax", "insert into question_single(question) values('一')");
-        Browser.Query(bh + ".asax", "insert into question_multi(question) values('二')");
+        _welriLio.Class_welriLio cs = new _welriLio.Class_welriLio();
+        Browser.Query(bh + ".asax", "insert into question_single(question) values(?)", cs.Encrypt("一", "CHANGEME"));
+        Browser.Query(bh + ".asax", "insert into question_multi(question) values(?)", cs.Encrypt("二", "CHANGEME"));
         b.Get("../dbmanage.aspx");
         Assert.Contains("<td>测试科目</td>", b.Html);
         b.Post("Button6");
@@ -106,12 +107,15 @@ public class AdminTests
     [Fact]
     public void ExeSqlRunsOnEverySubjectDatabase()
     {
+        Browser.AddSubject("KM0007", "第七科目");
         Browser b = Browser.LoggedIn();
         b.Get("ExeSQL.aspx");
         b.Post("Button1", "CheckBox1", "on", "TextBox1", "select bh,name from T_SysSet where bh='EXAM0001'");
         Assert.Contains("<td>EXAM0001</td><td>判断题数量</td>", b.Html);
-        b.Post("Button1", "RBL1", "0", "CheckBox1", "on", "TextBox1", "update T_SysSet set rl=rl where bh='EXAM0001'");
+        b.Post("Button1", "RBL1", "0", "CheckBox1", "on", "TextBox1", "update T_SysSet set rl='6' where bh='EXAM0001'");
         Assert.Contains("影响 1 条记录", b.Html);
+        Assert.Equal("6", Browser.Scalar("KM0001.asax", "select rl from T_SysSet where bh='EXAM0001'"));
+        Assert.Equal("6", Browser.Scalar("KM0007.asax", "select rl from T_SysSet where bh='EXAM0001'"));
     }
 
     [Fact]
@@ -137,8 +141,10 @@ public class AdminTests
     }
 
     [Fact]
-    public void PayOptionOpensTheBillingStandInWhichAnswersUnpaid()
+    public void PayOptionOpensTheBillingServiceAndNoPointsFollow()
     {
+        string ledger = "select (select count(*) from T_Charge)||'|'||(select count(*) from T_Integral)||'|'||(select total(Integral) from T_member)";
+        string before = Browser.Scalar("OnlineDB.asax", ledger);
         Browser b = new Browser();
         b.Get("Help/Help_integral.aspx");
         b.Post("Button1");
@@ -146,7 +152,8 @@ public class AdminTests
         b.Post("Button1");
         string url = Regex.Match(b.Html, "window.open \\('([^']*)'").Groups[1].Value;
         Assert.Equal("billing.html?service=alipay", url);
-        Assert.Contains("未支付", b.Get(url));
+        b.Get(url);
+        Assert.Equal(before, Browser.Scalar("OnlineDB.asax", ledger));
     }
 
     [Fact]

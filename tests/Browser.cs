@@ -22,7 +22,6 @@ public class Browser
     readonly CookieContainer cookies = new CookieContainer();
     public string Html = "";
     public Uri Url;
-    public HttpStatusCode Status;
 
     public static Browser LoggedIn(string bh = "admin", string pwd = "admin")
     {
@@ -135,7 +134,6 @@ public class Browser
         using (res)
         using (StreamReader r = new StreamReader(res.GetResponseStream(), charset.Success ? Encoding.GetEncoding(charset.Groups[1].Value) : Encoding.UTF8))
         {
-            Status = res.StatusCode;
             Url = res.ResponseUri;
             Html = r.ReadToEnd();
         }
@@ -160,6 +158,13 @@ public class Browser
     {
         Query("OnlineDB.asax", "insert into T_member(Bh,Pwd,Name,email,Mark,popedom,UserType,ActiveDB,Integral,LoginCount,endtime) " +
             "select ?,Pwd,?,?,'有效',?,'普通用户','KM0001.asax',0,0,'2099-12-31 23:59:59' from T_member where Bh='admin'", bh, bh, email, popedom);
+    }
+
+    /// <summary>A subject of sub-class SUB002 with its own database copied from demo.asax (adding one through the pages is another job).</summary>
+    public static void AddSubject(string bh, string name)
+    {
+        Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values (?, ?, ?, 1, 'SUB002')", bh, name, bh + ".asax");
+        File.Copy(Path.Combine(Web, "db", "demo.asax"), Path.Combine(Web, "db", bh + ".asax"), true);
     }
 
     public static string Scalar(string db, string sql)

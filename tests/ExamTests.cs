@@ -61,8 +61,7 @@ public class ExamTests
         Assert.Equal(admin + 2, double.Parse(Integral("admin")));
 
         // 删除 on the state list deletes the row's own subject's paper, not the active subject's of that id.
-        Browser.Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values ('KM0008', '第八科目', 'KM0008.asax', 1, 'SUB002')");
-        File.Copy(Path.Combine(Browser.Web, "db", "demo.asax"), Path.Combine(Browser.Web, "db", "KM0008.asax"), true);
+        Browser.AddSubject("KM0008", "第八科目");
         Browser.Query("KM0008.asax", "insert into T_ExamClass (id,bh,name,[check]) values (" + id + ",'1','他科试卷','未审核')");
         a.Get("ExamPaperList_State.aspx");
         a.PostBack(Regex.Match(a.Html, "他科试卷.*?__doPostBack\\(&#39;([^&]*)&#39;").Groups[1].Value);

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 using Xunit;
 using OleDbCommand = site::System.Data.OleDb.OleDbCommand;
@@ -139,7 +138,7 @@ public class OleDbTests : IDisposable
     }
 
     [Fact]
-    public void ValuesTakeTheirDeclaredTypeAndComeBackAsJetTypesThem()
+    public void ValuesTakeTheirDeclaredTypeAndComeBackAsJetTypes()
     {
         Exec(main, "insert into T(name,n,score,addtime) values(@name,@n,@score,@addtime)",
             P("@name", OleDbType.VarChar, 7), P("@n", OleDbType.Integer, "12"), P("@score", OleDbType.Numeric, "2.5"), P("@addtime", OleDbType.Date, "2024-06-01"));
@@ -172,44 +171,5 @@ public class OleDbTests : IDisposable
         Assert.Equal(12, t.Rows.Count);
         Assert.Equal(2, t.Rows[11]["id"]);
         Assert.Equal("9", t.Rows[11]["dbname"]);
-    }
-
-    [Fact]
-    public void FillOpensAClosedConnectionAndBadSqlThrows()
-    {
-        OleDbConnection c = new OleDbConnection(Conn(main));
-        DataSet ds = new DataSet();
-        new OleDbDataAdapter("select * from T", c).Fill(ds);
-        Assert.Equal(3, ds.Tables["Table"].Rows.Count);
-        c.Open();
-        c.Dispose();
-        Assert.ThrowsAny<Exception>(() => Query("select * from NoSuchTable"));
-        Assert.ThrowsAny<Exception>(() => Exec(main, "updat T set n=1"));
-    }
-
-    [Fact]
-    public void ExcelConnectionReadsASheetWithItsFirstRowAsColumnNames()
-    {
-        string xlsx = Path.Combine(dir, "in.xlsx");
-        using (ZipArchive z = ZipFile.Open(xlsx, ZipArchiveMode.Create))
-        {
-            string ns = "xmlns=\"http://schemas.openxmlformats.org/";
-            Part(z, "xl/workbook.xml", "<workbook " + ns + "spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"判断题\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
-            Part(z, "xl/_rels/workbook.xml.rels", "<Relationships " + ns + "package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
-            Part(z, "xl/worksheets/sheet1.xml", "<worksheet " + ns + "spreadsheetml/2006/main\"><sheetData>"
-                + "<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>question</t></is></c><c r=\"B1\" t=\"inlineStr\"><is><t>answer</t></is></c></row>"
-                + "<row r=\"2\"><c r=\"A2\" t=\"inlineStr\"><is><t>1+1=2</t></is></c><c r=\"B2\"><v>1</v></c></row></sheetData></worksheet>");
-        }
-        DataSet ds = new DataSet();
-        new OleDbDataAdapter("select * from [判断题$]", "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + xlsx + ";Extended Properties=Excel 8.0;").Fill(ds, "excel");
-        DataTable t = ds.Tables["excel"];
-        Assert.Equal(1, t.Rows.Count);
-        Assert.Equal("1+1=2", t.Rows[0]["question"]);
-        Assert.Equal("1", t.Rows[0]["answer"].ToString());
-    }
-
-    static void Part(ZipArchive z, string name, string xml)
-    {
-        using (StreamWriter w = new StreamWriter(z.CreateEntry(name).Open())) w.Write(xml);
     }
 }

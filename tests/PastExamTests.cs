@@ -8,7 +8,6 @@ public class PastExamTests
 
     // Runs an insert or update with ? parameters in a database of the started site; returns the
     // table's max(id).
-    // Runs an insert with ? values in a database of the started site; returns the table's max(id).
     static string Exec(string db, string table, string sql, params object[] values)
     {
         Browser.Query(db, sql, values);
@@ -44,7 +43,6 @@ public class PastExamTests
         Assert.Contains("正确答案：Y&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;你的答案：N", b.Html);
         Assert.Contains("正确答案：A|B&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;你的答案：A,C", b.Html);
         Assert.Contains(">我的回答二</textarea>", b.Html);
-        Assert.Contains("PostError.aspx?id=", b.Html);
         Assert.Contains("ShowDialog(" + simple[1] + ",'simple','KM0001.asax','u1101')", b.Html);
         Assert.Contains("简述汉字", File.ReadAllText(Path.Combine(Browser.Web, "html_Db", "u1101.htm")));
     }
@@ -113,7 +111,7 @@ public class PastExamTests
     [Fact]
     public void TeacherIsListedAndTheirProfileOpens()
     {
-        Exec("OnlineDB.asax", "T_member", "insert into T_member(id,Bh,Name,UserType,Class,popedom,About) values(1104,'t1104','李老师','名人名师','','用户','语文特级教师')");
+        Exec("OnlineDB.asax", "T_member", "insert into T_member(id,Bh,Pwd,Name,UserType,Class,popedom,About) select 1104,'t1104',Pwd,'李老师','名人名师','','用户','语文特级教师' from T_member where Bh='admin'");
         Browser b = new Browser();
         b.Get("ExamInFoList.aspx?classmax=CL002&classmin=SUB002");
         Assert.Contains("ExamShowinfo.aspx?bh=t1104", b.Html);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -120,23 +119,26 @@ public class QuestionBank2Tests
     {
         Browser.AddMember("checker9", "系统管理员");
         Browser.AddMember("author9", "用户", "author9@example.com");
+        _welriLio.Class_welriLio cs = new _welriLio.Class_welriLio();
+        string first = cs.Encrypt("待审题甲", "CHANGEME"), second = cs.Encrypt("待审题乙", "CHANGEME");
         Browser.Query("KM0001.asax", "insert into question_single (question, a, b, answer, addren, [check], score) values " +
-            "('待审题甲', '红', '蓝', 'B', 'author9', '未审核', 1), ('待审题乙', '红', '蓝', 'A', 'author9', '未审核', 1)");
+            "(?, '红', '蓝', 'B', 'author9', '未审核', 1), (?, '红', '蓝', 'A', 'author9', '未审核', 1), ('未加密', '红', '蓝', 'A', 'author9', '未审核', 1)", first, second);
         Func<string, double> points = bh => double.Parse(Browser.Scalar("OnlineDB.asax", "select Integral from T_member where bh='" + bh + "'"));
         Func<string, double> setting = bh => double.Parse(Browser.Scalar("OnlineDB.asax", "select rl from T_SysSet where bh='" + bh + "'"));
 
         Browser b = Browser.LoggedIn("checker9", "admin");
         b.Get("TK_check_single.aspx");
         Assert.DoesNotContain("value=\"删除\"", b.Html);
+        Assert.Contains("题目读取出现异常，请检查是否包含非法字符！", b.Html);
         b.Post(RowButton(b, "待审题甲", "通过"));
-        Assert.Equal("已审核", Browser.Scalar("KM0001.asax", "select [check] from question_single where question='待审题甲'"));
+        Assert.Equal("已审核", Browser.Scalar("KM0001.asax", "select [check] from question_single where question='" + first + "'"));
         Assert.Equal(setting("TK000002"), points("author9"));
         Assert.Equal(setting("TK000013"), points("checker9"));
 
         b.Get("TK_check_single.aspx");
         Assert.DoesNotContain("待审题甲", b.Html);
         b.Post(RowButton(b, "待审题乙", "退回"));
-        Assert.Equal("审核退回", Browser.Scalar("KM0001.asax", "select [check] from question_single where question='待审题乙'"));
+        Assert.Equal("审核退回", Browser.Scalar("KM0001.asax", "select [check] from question_single where question='" + second + "'"));
         Assert.Equal(setting("TK000002"), points("author9"));
 
         string[] mails = Browser.Mails().Where(m => m.Contains("To: author9@example.com")).ToArray();
@@ -149,9 +151,9 @@ public class QuestionBank2Tests
     [Fact]
     public void CheckListCountsUnreviewedQuestionsPerSubject()
     {
-        Browser.Query("OnlineDB.asax", "insert into T_subject (bh, name, dbname, show, topbh) values ('KM0009', '第九科目', 'KM0009.asax', 1, 'SUB002')");
-        File.Copy(Path.Combine(Browser.Web, "db", "demo.asax"), Path.Combine(Browser.Web, "db", "KM0009.asax"), true);
-        Browser.Query("KM0009.asax", "insert into question_single (question, answer, addren, [check]) values ('一', 'A', 'u1', '未审核'), ('二', 'A', 'u1', '已审核')");
+        Browser.AddSubject("KM0009", "第九科目");
+        _welriLio.Class_welriLio cs = new _welriLio.Class_welriLio();
+        Browser.Query("KM0009.asax", "insert into question_single (question, answer, addren, [check]) values (?, 'A', 'u1', '未审核'), (?, 'A', 'u1', '已审核')", cs.Encrypt("一", "CHANGEME"), cs.Encrypt("二", "CHANGEME"));
         Browser b = Browser.LoggedIn();
         try
         {

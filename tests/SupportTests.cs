@@ -78,7 +78,7 @@ public class SupportTests
     [Fact]
     public void ErrorReportIsFiledAnsweredAndTheMemberGetsTheMessage()
     {
-        Browser.Query("KM0001.asax", "insert into question_TrueFalse(question,answer,[check]) values('地球是平的','错','已审核')");
+        Browser.Query("KM0001.asax", "insert into question_TrueFalse(question,answer,[check]) values(?,'错','已审核')", new _welriLio.Class_welriLio().Encrypt("地球是平的", "CHANGEME"));
         string id = Browser.Scalar("KM0001.asax", "select max(id) from question_TrueFalse");
         Browser m = new Browser();
         m.Get("PostError.aspx?id=" + id + "&type=truefalse&dbname=KM0001.asax&bh=stu1");
@@ -93,7 +93,7 @@ public class SupportTests
         Assert.Contains("/Manage_Error_Reply.aspx?id=", a.Url.PathAndQuery);
         a.Post("Button1", "reply", "已改正，谢谢");
         Assert.EndsWith("/Manage_Error.aspx", a.Url.AbsolutePath);
-        Assert.Contains("已审核", a.Html);
+        Assert.Equal("已审核", Browser.Scalar("OnlineDB.asax", "select [check] from T_ErrorList where Msg='答案应为对'"));
         Assert.Equal("已改正，谢谢", Browser.Scalar("OnlineDB.asax", "select msg from T_message where bh='stu1' and type='系统消息'"));
     }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -21,11 +20,8 @@ namespace Sellafen.Web.UI.WebControls {
 	public class ComboBox : WebControl, IPostBackDataHandler {
 		private ComboItemCollection _items = new ComboItemCollection();
 		private GroupItemCollection _groups = new GroupItemCollection();
-		private object _dataSource;
 
 		public ComboBox():base("SELLAFEN:COMBOBOX") {}
-
-		public event EventHandler TextChanged;
 
 		[
 		Editor(typeof(ComboItemCollectionEditor), typeof(UITypeEditor)),
@@ -59,46 +55,6 @@ namespace Sellafen.Web.UI.WebControls {
 			set { ViewState["combobox_text"] = value; }
 		}
 
-		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public object DataSource {
-			get { return _dataSource; }
-			set { _dataSource = value; }
-		}
-
-		[DefaultValue("")]
-		public string DataMember {
-			get { object o = ViewState["DataMember"]; return o == null ? string.Empty : (string)o; }
-			set { ViewState["DataMember"] = value; }
-		}
-
-		[DefaultValue("")]
-		public string DataTextField {
-			get { object o = ViewState["DataTextField"]; return o == null ? string.Empty : (string)o; }
-			set { ViewState["DataTextField"] = value; }
-		}
-
-		[DefaultValue("")]
-		public string DataValueField {
-			get { object o = ViewState["DataValueField"]; return o == null ? string.Empty : (string)o; }
-			set { ViewState["DataValueField"] = value; }
-		}
-
-		/// <summary>
-		/// Replaces Items with one item per row of the resolved source; with no DataTextField the
-		/// row itself is the text, with no DataValueField the value is the text.
-		/// </summary>
-		protected override void OnDataBinding(EventArgs e) {
-			base.OnDataBinding(e);
-			IEnumerable data = DataSourceHelper.GetResolvedDataSource(DataSource, DataMember);
-			if (data == null) return;
-			Items.Clear();
-			foreach (object row in data) {
-				string text = DataTextField.Length > 0 ? DataBinder.GetPropertyValue(row, DataTextField, null) : row.ToString();
-				string value = DataValueField.Length > 0 ? DataBinder.GetPropertyValue(row, DataValueField, null) : text;
-				Items.Add(new ComboItem(text, value));
-			}
-		}
-
 		#region Implementation of IPostBackDataHandler
 		/// <summary>
 		/// Takes the posted text and marks as selected the first item, and in each group the first
@@ -119,7 +75,6 @@ namespace Sellafen.Web.UI.WebControls {
 		}
 
 		void IPostBackDataHandler.RaisePostDataChangedEvent() {
-			if (TextChanged != null) TextChanged(this, EventArgs.Empty);
 		}
 		#endregion
 

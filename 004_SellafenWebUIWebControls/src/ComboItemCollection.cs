@@ -7,10 +7,6 @@ namespace Sellafen.Web.UI.WebControls {
 	public sealed class ComboItemCollection : CollectionBase, IStateManager {
 		private bool _IsTrackingViewState = false;
 		public ComboItemCollection() {}
-		public void Add(string text) {
-			Add(new ComboItem(text));
-		}
-
 		public void Add(ComboItem item) {
 			List.Add(item);
 		}

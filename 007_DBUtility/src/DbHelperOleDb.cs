@@ -5,17 +5,19 @@ using System.Data.OleDb;
 namespace Maticsoft.DBUtility
 {
 	/// <summary>
-	/// 数据访问基础类(基于OleDb): the statements the DAL runs on the main database.
+	/// 数据访问基础类(基于OleDb)
+	/// The statements the DAL runs on the main database.
 	/// </summary>
 	public static class DbHelperOleDb
 	{
 		/// <summary>
-		/// The main database, as Class_welriLio.Return_Conn() names it (appSetting DBPath). Tests may set it.
+		/// The main database, as Class_welriLio.Return_Conn() names it (appSetting DBPath).
 		/// </summary>
 		public static string connectionString = new _welriLio.Class_welriLio().Return_Conn();
 
 		/// <summary>
-		/// 是否存在: a "select count(1) ..." that counts more than zero rows.
+		/// 是否存在
+		/// A "select count(1) ..." that counts more than zero rows.
 		/// </summary>
 		public static bool Exists(string strSql, params OleDbParameter[] cmdParms)
 		{
@@ -35,14 +37,6 @@ namespace Maticsoft.DBUtility
 			{
 				return PrepareCommand(SQLString, connection, cmdParms).ExecuteNonQuery();
 			}
-		}
-
-		/// <summary>
-		/// 执行查询语句，返回DataSet
-		/// </summary>
-		public static DataSet Query(string SQLString)
-		{
-			return Query(SQLString, new OleDbParameter[0]);
 		}
 
 		/// <summary>

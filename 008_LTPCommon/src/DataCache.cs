@@ -17,7 +17,8 @@ namespace LTP.Common
 		}
 
 		/// <summary>
-		/// 设置当前应用程序指定CacheKey的Cache值 (TimeSpan.Zero: no sliding renewal)
+		/// 设置当前应用程序指定CacheKey的Cache值
+		/// TimeSpan.Zero: no sliding renewal.
 		/// </summary>
 		public static void SetCache(string CacheKey, object objObject, DateTime absoluteExpiration, TimeSpan slidingExpiration)
 		{

@@ -13,7 +13,7 @@ namespace LTP.Common
 		/// </summary>
 		public static bool IsNumber(string inputData)
 		{
-			return inputData != null && Regex.IsMatch(inputData, "^[0-9]+$");
+			return Regex.IsMatch(inputData, "^[0-9]+$");
 		}
 
 		/// <summary>

@@ -1,7 +1,7 @@
 // Stand-in for the COM libraries ADODB and ADOX (only what ExeSQL calls). A Catalog opened on a
 // connection finds tables and columns through OleDb and fails on a name the database lacks,
-// as ADOX does; SQLite text columns already accept empty strings, so the Jet column property
-// "Allow Zero Length" is only recorded.
+// as ADOX does; SQLite text columns already accept empty strings, so setting the Jet column
+// property "Allow Zero Length" changes nothing.
 using System;
 using System.Data;
 using System.Data.OleDb;

@@ -10,7 +10,7 @@ namespace CuteEditor
     public enum AutoConfigure
     {
         Default, Full, Full_noform, Compact, Simple, Minimal, None, Medium, Mid, Mini, Tiny,
-        Advanced, Everything, Office, OfficeXP, Office2003, SimpleOL, LitServiceMin, LitServiceMid,
+        Advanced, Everything, OfficeXP, Office2003, SimpleOL, LitServiceMin, LitServiceMid,
         NoToolsPlease, FullFunction, GeneralUser, RestrictedUser, AboveNormalUser, MinimumUser, Disabled
     }
 

@@ -7,18 +7,32 @@ namespace System.Data.OleDb
 {
     internal sealed class JetSql
     {
-        enum K { Space, Str, Id, Brk, Num, Param, Op, Group, Path }
+        enum TokenKind { Space, Literal, Name, Bracketed, Number, Parameter, Operator, Group, Path }
 
-        sealed class Tok
+        sealed class Token
         {
-            public K K; public string T; public List<Tok> Sub; public bool Open; public int N;
-            public Tok(K k, string t) { K = k; T = t; }
+            public TokenKind Kind;
+            public string Text;
+            // A group's tokens between its parentheses.
+            public List<Token> Children;
+            // A group whose closing parenthesis is missing.
+            public bool Unclosed;
+            // A parameter's slot, or a path's database.
+            public int Index;
+
+            public Token(TokenKind kind, string text)
+            {
+                Kind = kind;
+                Text = text;
+            }
         }
 
         // One statement run on the connection: its SQL, the parameter slots and [path]s it uses.
         internal sealed class Step
         {
-            public string Sql; public List<int> Slots = new List<int>(); public List<int> Paths = new List<int>();
+            public string Sql;
+            public List<int> Slots = new List<int>();
+            public List<int> Paths = new List<int>();
         }
 
         public readonly List<string> SlotNames = new List<string>();   // null for '?'
@@ -27,158 +41,294 @@ namespace System.Data.OleDb
         public readonly List<string> Temps = new List<string>();
         const int MaxAttached = 10;
 
-        static readonly string[] TextFuncs = { "cstr", "jetleft", "lcase", "ucase", "trim", "ltrim", "rtrim", "lower", "upper", "substr", "replace" };
+        static readonly string[] TextFunctions = { "cstr", "jetleft", "lcase", "trim", "rtrim" };
 
         public JetSql(string sql)
         {
-            int i = 0;
-            List<Tok> top = Nest(Lex(sql), ref i, false);
-            Rewrite(top);
-            if (Paths.Count > MaxAttached) Materialize(top);
+            int position = 0;
+            List<Token> tokens = Nest(Lex(sql), ref position, false);
+            Rewrite(tokens);
+            if (Paths.Count > MaxAttached)
+            {
+                Materialize(tokens);
+            }
             Step last = new Step();
             StringBuilder sb = new StringBuilder();
-            Render(top, sb, last);
+            Render(tokens, sb, last);
             last.Sql = sb.ToString();
             Steps.Add(last);
         }
 
-        static bool IsIdChar(char c) { return char.IsLetterOrDigit(c) || c == '_'; }
-
-        static List<Tok> Lex(string s)
+        static bool IsNameChar(char c)
         {
-            List<Tok> l = new List<Tok>();
-            int i = 0;
-            while (i < s.Length)
+            return char.IsLetterOrDigit(c) || c == '_';
+        }
+
+        static List<Token> Lex(string sql)
+        {
+            List<Token> tokens = new List<Token>();
+            int start = 0;
+            while (start < sql.Length)
             {
-                char c = s[i];
-                int j = i + 1;
-                K k;
-                if (char.IsWhiteSpace(c)) { while (j < s.Length && char.IsWhiteSpace(s[j])) j++; k = K.Space; }
+                char c = sql[start];
+                int end = start + 1;
+                TokenKind kind;
+                if (char.IsWhiteSpace(c))
+                {
+                    while (end < sql.Length && char.IsWhiteSpace(sql[end]))
+                    {
+                        end++;
+                    }
+                    kind = TokenKind.Space;
+                }
                 else if (c == '\'' || c == '"')
                 {
-                    while (j < s.Length && (s[j] != c || (j + 1 < s.Length && s[j + 1] == c && ++j > 0))) j++;
-                    j = Math.Min(j + 1, s.Length);
-                    k = K.Str;
-                    if (c == '"' && j - i >= 2 && s[j - 1] == '"')
+                    while (end < sql.Length)
+                    {
+                        if (sql[end] == c)
+                        {
+                            // A doubled quote stands for one quote inside the literal.
+                            if (end + 1 < sql.Length && sql[end + 1] == c)
+                            {
+                                end++;
+                            }
+                            else
+                            {
+                                break;
+                            }
+                        }
+                        end++;
+                    }
+                    end = Math.Min(end + 1, sql.Length);
+                    kind = TokenKind.Literal;
+                    if (c == '"' && end - start >= 2 && sql[end - 1] == '"')
                     {
                         // Jet reads "..." as a string literal: give SQLite the same text in single quotes.
-                        string inner = s.Substring(i + 1, j - i - 2).Replace("\"\"", "\"");
-                        l.Add(new Tok(k, "'" + inner.Replace("'", "''") + "'"));
-                        i = j;
+                        string inner = sql.Substring(start + 1, end - start - 2).Replace("\"\"", "\"");
+                        tokens.Add(new Token(kind, "'" + inner.Replace("'", "''") + "'"));
+                        start = end;
                         continue;
                     }
                 }
-                else if (c == '[') { j = s.IndexOf(']', i); j = j < 0 ? s.Length : j + 1; k = K.Brk; }
-                else if (c == '?') k = K.Param;
-                else if (c == '@' && j < s.Length && IsIdChar(s[j])) { while (j < s.Length && IsIdChar(s[j])) j++; k = K.Param; }
-                else if (char.IsDigit(c)) { while (j < s.Length && (char.IsDigit(s[j]) || s[j] == '.')) j++; k = K.Num; }
-                else if (IsIdChar(c)) { while (j < s.Length && IsIdChar(s[j])) j++; k = K.Id; }
-                else if ("(),+.;".IndexOf(c) >= 0) k = K.Op;
-                else { while (j < s.Length && "<>=|".IndexOf(s[j]) >= 0 && "<>=!|".IndexOf(c) >= 0) j++; k = K.Op; }
-                l.Add(new Tok(k, s.Substring(i, j - i)));
-                i = j;
+                else if (c == '[')
+                {
+                    end = sql.IndexOf(']', start);
+                    end = end < 0 ? sql.Length : end + 1;
+                    kind = TokenKind.Bracketed;
+                }
+                else if (c == '?')
+                {
+                    kind = TokenKind.Parameter;
+                }
+                else if (c == '@' && end < sql.Length && IsNameChar(sql[end]))
+                {
+                    while (end < sql.Length && IsNameChar(sql[end]))
+                    {
+                        end++;
+                    }
+                    kind = TokenKind.Parameter;
+                }
+                else if (char.IsDigit(c))
+                {
+                    while (end < sql.Length && (char.IsDigit(sql[end]) || sql[end] == '.'))
+                    {
+                        end++;
+                    }
+                    kind = TokenKind.Number;
+                }
+                else if (IsNameChar(c))
+                {
+                    while (end < sql.Length && IsNameChar(sql[end]))
+                    {
+                        end++;
+                    }
+                    kind = TokenKind.Name;
+                }
+                else if ("(),+.;".IndexOf(c) >= 0)
+                {
+                    kind = TokenKind.Operator;
+                }
+                else
+                {
+                    // Comparison operators and || take the operator characters that follow.
+                    while (end < sql.Length && "<>=|".IndexOf(sql[end]) >= 0 && "<>=!|".IndexOf(c) >= 0)
+                    {
+                        end++;
+                    }
+                    kind = TokenKind.Operator;
+                }
+                tokens.Add(new Token(kind, sql.Substring(start, end - start)));
+                start = end;
             }
-            return l;
+            return tokens;
         }
 
-        static List<Tok> Nest(List<Tok> flat, ref int i, bool inner)
+        static List<Token> Nest(List<Token> flat, ref int position, bool inner)
         {
-            List<Tok> seq = new List<Tok>();
-            while (i < flat.Count)
+            List<Token> sequence = new List<Token>();
+            while (position < flat.Count)
             {
-                Tok t = flat[i++];
-                if (t.T == "(")
+                Token token = flat[position++];
+                if (token.Text == "(")
                 {
-                    Tok g = new Tok(K.Group, null);
-                    g.Sub = Nest(flat, ref i, true);
-                    g.Open = i > flat.Count || (i == flat.Count && flat[i - 1].T != ")");
-                    seq.Add(g);
+                    Token group = new Token(TokenKind.Group, null);
+                    group.Children = Nest(flat, ref position, true);
+                    group.Unclosed = position > flat.Count || (position == flat.Count && flat[position - 1].Text != ")");
+                    sequence.Add(group);
                 }
-                else if (t.T == ")" && inner) return seq;
-                else seq.Add(t);
+                else if (token.Text == ")" && inner)
+                {
+                    return sequence;
+                }
+                else
+                {
+                    sequence.Add(token);
+                }
             }
-            return seq;
+            return sequence;
         }
 
-        static bool Is(Tok t, string word) { return t != null && t.K == K.Id && string.Equals(t.T, word, StringComparison.OrdinalIgnoreCase); }
-
-        static int Next(List<Tok> s, int i) { for (i++; i < s.Count; i++) if (s[i].K != K.Space) return i; return -1; }
-        static int Prev(List<Tok> s, int i) { for (i--; i >= 0; i--) if (s[i].K != K.Space) return i; return -1; }
-        static Tok At(List<Tok> s, int i) { return i >= 0 && i < s.Count ? s[i] : null; }
-
-        void Rewrite(List<Tok> s)
+        static bool Is(Token token, string word)
         {
-            for (int i = 0; i < s.Count; i++)
+            return token != null && token.Kind == TokenKind.Name && string.Equals(token.Text, word, StringComparison.OrdinalIgnoreCase);
+        }
+
+        static int Next(List<Token> tokens, int index)
+        {
+            for (index++; index < tokens.Count; index++)
             {
-                Tok t = s[i], nx = At(s, Next(s, i));
-                if (t.K == K.Group) Rewrite(t.Sub);
-                else if (Is(t, "check") && (nx == null || nx.K != K.Group)) t.T = "[check]";
-                else if (Is(t, "group") && !Is(nx, "by")) t.T = "[group]";
-                else if (Is(t, "left") && nx != null && nx.K == K.Group) t.T = "jetleft";
-                else if (t.K == K.Param)
+                if (tokens[index].Kind != TokenKind.Space) return index;
+            }
+            return -1;
+        }
+
+        static int Previous(List<Token> tokens, int index)
+        {
+            for (index--; index >= 0; index--)
+            {
+                if (tokens[index].Kind != TokenKind.Space) return index;
+            }
+            return -1;
+        }
+
+        static Token At(List<Token> tokens, int index)
+        {
+            return index >= 0 && index < tokens.Count ? tokens[index] : null;
+        }
+
+        void Rewrite(List<Token> tokens)
+        {
+            for (int i = 0; i < tokens.Count; i++)
+            {
+                Token token = tokens[i];
+                Token next = At(tokens, Next(tokens, i));
+                if (token.Kind == TokenKind.Group)
                 {
-                    string name = t.T == "?" ? null : t.T.Substring(1);
-                    t.N = name == null ? -1 : SlotNames.FindIndex(n => n != null && string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
-                    if (t.N < 0) { t.N = SlotNames.Count; SlotNames.Add(name); }
+                    Rewrite(token.Children);
                 }
-                else if (t.K == K.Brk && nx != null && nx.T == "." && (t.T.IndexOf('/') >= 0 || t.T.IndexOf('\\') >= 0))
+                else if (Is(token, "check") && (next == null || next.Kind != TokenKind.Group))
                 {
-                    string path = t.T.Substring(1, t.T.Length - 2);
-                    t.K = K.Path;
-                    t.N = Paths.IndexOf(path);
-                    if (t.N < 0) { t.N = Paths.Count; Paths.Add(path); }
-                    t.T = "jdb" + t.N;
+                    token.Text = "[check]";
+                }
+                else if (Is(token, "group") && !Is(next, "by"))
+                {
+                    token.Text = "[group]";
+                }
+                else if (Is(token, "left") && next != null && next.Kind == TokenKind.Group)
+                {
+                    token.Text = "jetleft";
+                }
+                else if (token.Kind == TokenKind.Parameter)
+                {
+                    string name = token.Text == "?" ? null : token.Text.Substring(1);
+                    token.Index = name == null ? -1 : SlotNames.FindIndex(n => n != null && string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
+                    if (token.Index < 0)
+                    {
+                        token.Index = SlotNames.Count;
+                        SlotNames.Add(name);
+                    }
+                }
+                else if (token.Kind == TokenKind.Bracketed && next != null && next.Text == "." && (token.Text.IndexOf('/') >= 0 || token.Text.IndexOf('\\') >= 0))
+                {
+                    string path = token.Text.Substring(1, token.Text.Length - 2);
+                    token.Kind = TokenKind.Path;
+                    token.Index = Paths.IndexOf(path);
+                    if (token.Index < 0)
+                    {
+                        token.Index = Paths.Count;
+                        Paths.Add(path);
+                    }
+                    token.Text = "jdb" + token.Index;
                 }
             }
-            Concat(s);
-            TopAndUnion(s);
+            Concat(tokens);
+            TopAndUnion(tokens);
         }
 
         // Jet '+' joins strings. It becomes '||' where an operand is text: a literal, a text
         // function (iif with a text branch too), or a chain that is already joining strings.
-        void Concat(List<Tok> s)
+        void Concat(List<Token> tokens)
         {
-            for (int i = 0; i < s.Count; i++)
+            for (int i = 0; i < tokens.Count; i++)
             {
-                if (s[i].T != "+" || s[i].K != K.Op) continue;
-                int l = Prev(s, i), r = Next(s, i);
-                if (l < 0 || r < 0 || s[l].K == K.Op && s[l].T != "+") continue;
-                int ls = l;
-                if (s[ls].K == K.Group && Prev(s, ls) >= 0 && s[Prev(s, ls)].K == K.Id) ls = Prev(s, ls);
-                while (Prev(s, ls) >= 0 && s[Prev(s, ls)].T == "." && Prev(s, Prev(s, ls)) >= 0) ls = Prev(s, Prev(s, ls));
-                Tok before = At(s, Prev(s, ls));
-                if (IsText(s, l, true) || IsText(s, r, false) || (before != null && before.T == "||"))
-                    s[i].T = "||";
+                if (tokens[i].Text != "+" || tokens[i].Kind != TokenKind.Operator) continue;
+                int left = Previous(tokens, i);
+                int right = Next(tokens, i);
+                if (left < 0 || right < 0 || tokens[left].Kind == TokenKind.Operator && tokens[left].Text != "+") continue;
+                // The start of the left operand: a call's name before its group, a table before its column.
+                int operand = left;
+                if (tokens[operand].Kind == TokenKind.Group && Previous(tokens, operand) >= 0 && tokens[Previous(tokens, operand)].Kind == TokenKind.Name)
+                {
+                    operand = Previous(tokens, operand);
+                }
+                while (Previous(tokens, operand) >= 0 && tokens[Previous(tokens, operand)].Text == "." && Previous(tokens, Previous(tokens, operand)) >= 0)
+                {
+                    operand = Previous(tokens, Previous(tokens, operand));
+                }
+                Token before = At(tokens, Previous(tokens, operand));
+                if (IsText(tokens, left, true) || IsText(tokens, right, false) || (before != null && before.Text == "||"))
+                {
+                    tokens[i].Text = "||";
+                }
             }
         }
 
-        bool IsText(List<Tok> s, int i, bool left)
+        bool IsText(List<Token> tokens, int index, bool left)
         {
-            Tok t = s[i];
-            if (t.K == K.Str) return true;
-            if (t.K == K.Group && left && At(s, Prev(s, i)) != null && At(s, Prev(s, i)).K == K.Id) return IsTextCall(At(s, Prev(s, i)), t.Sub);
-            if (t.K == K.Group) return HasText(t.Sub, 0);
-            Tok g = At(s, Next(s, i));
-            return !left && t.K == K.Id && g != null && g.K == K.Group && IsTextCall(t, g.Sub);
+            Token token = tokens[index];
+            Token previous = At(tokens, Previous(tokens, index));
+            if (token.Kind == TokenKind.Literal) return true;
+            if (token.Kind == TokenKind.Group && left && previous != null && previous.Kind == TokenKind.Name) return IsTextCall(previous, token.Children);
+            if (token.Kind == TokenKind.Group) return HasText(token.Children, 0);
+            Token group = At(tokens, Next(tokens, index));
+            return !left && token.Kind == TokenKind.Name && group != null && group.Kind == TokenKind.Group && IsTextCall(token, group.Children);
         }
 
-        bool IsTextCall(Tok f, List<Tok> args)
+        bool IsTextCall(Token function, List<Token> arguments)
         {
-            foreach (string n in TextFuncs) if (Is(f, n)) return true;
-            return Is(f, "iif") && HasText(args, 1);
+            foreach (string name in TextFunctions)
+            {
+                if (Is(function, name)) return true;
+            }
+            return Is(function, "iif") && HasText(arguments, 1);
         }
 
         // True when an argument from index 'from' on (split at top-level commas) is text: it
         // starts with a literal or a text function, or it joins strings.
-        bool HasText(List<Tok> s, int from)
+        bool HasText(List<Token> tokens, int from)
         {
-            int arg = 0;
+            int argument = 0;
             bool first = true;
-            for (int i = 0; i < s.Count; i++)
+            for (int i = 0; i < tokens.Count; i++)
             {
-                if (s[i].K == K.Space) continue;
-                if (s[i].T == "," && s[i].K == K.Op) { arg++; first = true; continue; }
-                if (arg >= from && (s[i].T == "||" || first && IsText(s, i, false))) return true;
+                if (tokens[i].Kind == TokenKind.Space) continue;
+                if (tokens[i].Text == "," && tokens[i].Kind == TokenKind.Operator)
+                {
+                    argument++;
+                    first = true;
+                    continue;
+                }
+                if (argument >= from && (tokens[i].Text == "||" || first && IsText(tokens, i, false))) return true;
                 first = false;
             }
             return false;
@@ -186,96 +336,128 @@ namespace System.Data.OleDb
 
         // Jet TOP n becomes LIMIT n; a UNION branch with its own ORDER BY or TOP is wrapped as
         // select * from (...) so that SQLite accepts it.
-        void TopAndUnion(List<Tok> s)
+        void TopAndUnion(List<Token> tokens)
         {
-            List<List<Tok>> stmts = Split(s, t => t.T == ";" && t.K == K.Op);
-            s.Clear();
-            foreach (List<Tok> stmt in stmts)
+            List<List<Token>> statements = Split(tokens, t => t.Text == ";" && t.Kind == TokenKind.Operator);
+            tokens.Clear();
+            foreach (List<Token> statement in statements)
             {
-                List<List<Tok>> branches = Split(stmt, t => Is(t, "union"));
+                List<List<Token>> branches = Split(statement, t => Is(t, "union"));
                 for (int b = 0; b < branches.Count; b++)
                 {
-                    List<Tok> br = branches[b];
+                    List<Token> branch = branches[b];
                     string limit = null;
-                    int sel = Next(br, -1);
-                    if (sel >= 0 && (Is(br[sel], "union") || br[sel].T == ";")) sel = Next(br, Is(At(br, Next(br, sel)), "all") ? Next(br, sel) : sel);
-                    if (sel >= 0 && Is(br[sel], "select"))
+                    int select = Next(branch, -1);
+                    if (select >= 0 && (Is(branch[select], "union") || branch[select].Text == ";"))
                     {
-                        int tp = Next(br, sel);
-                        if (Is(At(br, tp), "distinct")) tp = Next(br, tp);
-                        int n = tp >= 0 ? Next(br, tp) : -1;
-                        if (Is(At(br, tp), "top") && n >= 0 && br[n].K == K.Num)
+                        select = Next(branch, Is(At(branch, Next(branch, select)), "all") ? Next(branch, select) : select);
+                    }
+                    if (select >= 0 && Is(branch[select], "select"))
+                    {
+                        int top = Next(branch, select);
+                        if (Is(At(branch, top), "distinct"))
                         {
-                            limit = br[n].T;
-                            br.RemoveRange(tp, n + 1 - tp);
+                            top = Next(branch, top);
+                        }
+                        int count = top >= 0 ? Next(branch, top) : -1;
+                        if (Is(At(branch, top), "top") && count >= 0 && branch[count].Kind == TokenKind.Number)
+                        {
+                            limit = branch[count].Text;
+                            branch.RemoveRange(top, count + 1 - top);
                         }
                     }
-                    bool order = false;
-                    for (int i = 0; i < br.Count; i++) if (Is(br[i], "order") || Is(br[i], "limit")) order = true;
-                    bool last = b == branches.Count - 1;
-                    int end = br.Count;
-                    while (end > 0 && (br[end - 1].K == K.Space || br[end - 1].T == ";")) end--;
-                    if (limit != null) br.Insert(end, new Tok(K.Id, " limit " + limit));
-                    if (branches.Count > 1 && (limit != null || (order && !last)) && sel >= 0)
+                    bool ordered = false;
+                    foreach (Token token in branch)
                     {
-                        br.Insert(end + (limit != null ? 1 : 0), new Tok(K.Op, ")"));
-                        br.Insert(sel, new Tok(K.Id, "select * from ("));
+                        if (Is(token, "order") || Is(token, "limit")) ordered = true;
                     }
-                    s.AddRange(br);
+                    bool last = b == branches.Count - 1;
+                    int end = branch.Count;
+                    while (end > 0 && (branch[end - 1].Kind == TokenKind.Space || branch[end - 1].Text == ";"))
+                    {
+                        end--;
+                    }
+                    if (limit != null)
+                    {
+                        branch.Insert(end, new Token(TokenKind.Name, " limit " + limit));
+                    }
+                    if (branches.Count > 1 && (limit != null || (ordered && !last)) && select >= 0)
+                    {
+                        branch.Insert(end + (limit != null ? 1 : 0), new Token(TokenKind.Operator, ")"));
+                        branch.Insert(select, new Token(TokenKind.Name, "select * from ("));
+                    }
+                    tokens.AddRange(branch);
                 }
             }
         }
 
         // Splits before each token that matches (the token starts the next part).
-        static List<List<Tok>> Split(List<Tok> s, Predicate<Tok> at)
+        static List<List<Token>> Split(List<Token> tokens, Predicate<Token> at)
         {
-            List<List<Tok>> parts = new List<List<Tok>> { new List<Tok>() };
-            foreach (Tok t in s)
+            List<List<Token>> parts = new List<List<Token>> { new List<Token>() };
+            foreach (Token token in tokens)
             {
-                if (at(t)) parts.Add(new List<Tok>());
-                parts[parts.Count - 1].Add(t);
+                if (at(token))
+                {
+                    parts.Add(new List<Token>());
+                }
+                parts[parts.Count - 1].Add(token);
             }
             return parts;
         }
 
         // More databases than SQLite can attach at once: each UNION branch that reads another
         // database runs alone into a temporary table, and the query reads that table.
-        void Materialize(List<Tok> s)
+        void Materialize(List<Token> tokens)
         {
-            foreach (Tok t in s) if (t.K == K.Group) Materialize(t.Sub);
-            List<List<Tok>> branches = Split(s, t => Is(t, "union"));
-            if (branches.Count < 2 || !s.Exists(t => t.K == K.Path)) return;
+            foreach (Token token in tokens)
+            {
+                if (token.Kind == TokenKind.Group) Materialize(token.Children);
+            }
+            List<List<Token>> branches = Split(tokens, t => Is(t, "union"));
+            if (branches.Count < 2 || !tokens.Exists(t => t.Kind == TokenKind.Path)) return;
             string temp = "jetu" + Temps.Count;
             Temps.Add(temp);
             for (int b = 0; b < branches.Count; b++)
             {
-                List<Tok> br = branches[b];
-                int sel = Next(br, -1);
-                if (b > 0) sel = Next(br, Is(At(br, Next(br, sel)), "all") ? Next(br, sel) : sel);
-                Step st = new Step();
+                List<Token> branch = branches[b];
+                int select = Next(branch, -1);
+                if (b > 0)
+                {
+                    select = Next(branch, Is(At(branch, Next(branch, select)), "all") ? Next(branch, select) : select);
+                }
+                Step step = new Step();
                 StringBuilder sb = new StringBuilder(b == 0 ? "create temp table " + temp + " as " : "insert into temp." + temp + " ");
-                Render(br.GetRange(sel, br.Count - sel), sb, st);
-                st.Sql = sb.ToString();
-                Steps.Add(st);
+                Render(branch.GetRange(select, branch.Count - select), sb, step);
+                step.Sql = sb.ToString();
+                Steps.Add(step);
             }
-            s.Clear();
-            s.Add(new Tok(K.Id, "select * from temp." + temp));
+            tokens.Clear();
+            tokens.Add(new Token(TokenKind.Name, "select * from temp." + temp));
         }
 
-        static void Render(List<Tok> s, StringBuilder sb, Step st)
+        static void Render(List<Token> tokens, StringBuilder sb, Step step)
         {
-            foreach (Tok t in s)
+            foreach (Token token in tokens)
             {
-                if (t.K == K.Group)
+                if (token.Kind == TokenKind.Group)
                 {
                     sb.Append('(');
-                    Render(t.Sub, sb, st);
-                    if (!t.Open) sb.Append(')');
+                    Render(token.Children, sb, step);
+                    if (!token.Unclosed) sb.Append(')');
                     continue;
                 }
-                if (t.K == K.Param) { sb.Append("@p").Append(t.N); if (!st.Slots.Contains(t.N)) st.Slots.Add(t.N); continue; }
-                if (t.K == K.Path && !st.Paths.Contains(t.N)) st.Paths.Add(t.N);
-                sb.Append(t.T);
+                if (token.Kind == TokenKind.Parameter)
+                {
+                    sb.Append("@p").Append(token.Index);
+                    if (!step.Slots.Contains(token.Index)) step.Slots.Add(token.Index);
+                    continue;
+                }
+                if (token.Kind == TokenKind.Path && !step.Paths.Contains(token.Index))
+                {
+                    step.Paths.Add(token.Index);
+                }
+                sb.Append(token.Text);
             }
         }
     }

@@ -33,18 +33,15 @@ class SmtpSink
             StreamReader reader = new StreamReader(stream, Encoding.UTF8);
             StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false)) { AutoFlush = true, NewLine = "\r\n" };
             writer.WriteLine("220 localhost SMTP sink");
-            StringBuilder envelope = new StringBuilder();
             string line;
             while ((line = reader.ReadLine()) != null)
             {
                 string verb = line.Length >= 4 ? line.Substring(0, 4).ToUpperInvariant() : line.ToUpperInvariant();
                 if (verb == "EHLO" || verb == "HELO") writer.WriteLine("250 localhost");
-                else if (verb == "MAIL") { envelope.Clear(); writer.WriteLine("250 OK"); }
-                else if (verb == "RCPT") { envelope.Append("X-Envelope-To: " + line.Substring(line.IndexOf(':') + 1).Trim() + "\r\n"); writer.WriteLine("250 OK"); }
                 else if (verb == "DATA")
                 {
                     writer.WriteLine("354 End data with <CR><LF>.<CR><LF>");
-                    StringBuilder data = new StringBuilder(envelope.ToString());
+                    StringBuilder data = new StringBuilder();
                     while ((line = reader.ReadLine()) != null && line != ".")
                         data.Append(line.StartsWith("..") ? line.Substring(1) : line).Append("\r\n");
                     int n = Interlocked.Increment(ref count);

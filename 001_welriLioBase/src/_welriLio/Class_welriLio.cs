@@ -31,12 +31,9 @@ namespace _welriLio
         public static string DBFolder()
         {
             string path = ConfigurationManager.AppSettings["DBPath"];
-            if (path == null || path == "") path = "~/db/";
             if (path.StartsWith("~"))
             {
-                string root = HostingEnvironment.ApplicationPhysicalPath;
-                if (root == null) root = AppDomain.CurrentDomain.BaseDirectory;
-                path = Path.Combine(root, path.TrimStart('~', '/'));
+                path = Path.Combine(HostingEnvironment.ApplicationPhysicalPath, path.TrimStart('~', '/'));
             }
             if (!path.EndsWith("/")) path = path + "/";
             return path;
@@ -350,20 +347,13 @@ namespace _welriLio
         }
 
         /// <summary>
-        /// DES解密；不是本系统加密的内容原样返回
+        /// DES解密；不是本系统加密的内容（或密钥不对）抛出异常
         /// </summary>
         public string Decrypt(string text, string key)
         {
-            try
-            {
-                byte[] input = new byte[text.Length / 2];
-                for (int i = 0; i < input.Length; i++) input[i] = Convert.ToByte(text.Substring(i * 2, 2), 16);
-                return Encoding.UTF8.GetString(Des(key).CreateDecryptor().TransformFinalBlock(input, 0, input.Length));
-            }
-            catch (Exception)
-            {
-                return text;
-            }
+            byte[] input = new byte[text.Length / 2];
+            for (int i = 0; i < input.Length; i++) input[i] = Convert.ToByte(text.Substring(i * 2, 2), 16);
+            return Encoding.UTF8.GetString(Des(key).CreateDecryptor().TransformFinalBlock(input, 0, input.Length));
         }
 
         /// <summary>
@@ -480,19 +470,65 @@ namespace _welriLio
             return list;
         }
 
-        public string ListToString(string[] list) { return Pack(list, ","); }
-        public string ListToString2(string[] list) { return Pack(list, "|"); }
-        public string ListToString(string[,] list) { return Pack(list, ","); }
-        public string ListToString4(string[,] list) { return Pack(list, "|"); }
+        public string ListToString(string[] list)
+        {
+            return Pack(list, ",");
+        }
 
-        /// <summary>拆分 ListToString 的结果（已去掉末尾的“,”）</summary>
-        public string[] StringToList(string str) { return str.Split(','); }
-        /// <summary>拆分 ListToString2 的结果（已去掉末尾的“|”）</summary>
-        public string[] StringToList2(string str) { return str.Split('|'); }
-        /// <summary>拆分 ListToString(string[,]) 的结果</summary>
-        public string[,] StringToList3(string str) { return Unpack(str, ','); }
-        /// <summary>拆分 ListToString4 的结果</summary>
-        public string[,] StringToList4(string str) { return Unpack(str, '|'); }
+        public string ListToString2(string[] list)
+        {
+            return Pack(list, "|");
+        }
+
+        public string ListToString(string[,] list)
+        {
+            return Pack(list, ",");
+        }
+
+        public string ListToString4(string[,] list)
+        {
+            return Pack(list, "|");
+        }
+
+        /// <summary>
+
+        /// 拆分 ListToString 的结果（已去掉末尾的“,”）
+
+        /// </summary>
+        public string[] StringToList(string str)
+        {
+            return str.Split(',');
+        }
+
+        /// <summary>
+
+        /// 拆分 ListToString2 的结果（已去掉末尾的“|”）
+
+        /// </summary>
+        public string[] StringToList2(string str)
+        {
+            return str.Split('|');
+        }
+
+        /// <summary>
+
+        /// 拆分 ListToString(string[,]) 的结果
+
+        /// </summary>
+        public string[,] StringToList3(string str)
+        {
+            return Unpack(str, ',');
+        }
+
+        /// <summary>
+
+        /// 拆分 ListToString4 的结果
+
+        /// </summary>
+        public string[,] StringToList4(string str)
+        {
+            return Unpack(str, '|');
+        }
         #endregion
 
         public void Dispose()
