@@ -491,9 +491,7 @@ namespace _welriLio
         }
 
         /// <summary>
-
         /// 拆分 ListToString 的结果（已去掉末尾的“,”）
-
         /// </summary>
         public string[] StringToList(string str)
         {
@@ -501,9 +499,7 @@ namespace _welriLio
         }
 
         /// <summary>
-
         /// 拆分 ListToString2 的结果（已去掉末尾的“|”）
-
         /// </summary>
         public string[] StringToList2(string str)
         {
@@ -511,9 +507,7 @@ namespace _welriLio
         }
 
         /// <summary>
-
         /// 拆分 ListToString(string[,]) 的结果
-
         /// </summary>
         public string[,] StringToList3(string str)
         {
@@ -521,9 +515,7 @@ namespace _welriLio
         }
 
         /// <summary>
-
         /// 拆分 ListToString4 的结果
-
         /// </summary>
         public string[,] StringToList4(string str)
         {
