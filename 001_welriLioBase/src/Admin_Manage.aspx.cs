@@ -78,10 +78,15 @@ public class Admin_Manage : _welriLio.MyBasePage
              myconn.Dispose();
          }
     }
+    private static string SqlId(string value)
+    {
+        int id;
+        return int.TryParse(value, out id) ? id.ToString(System.Globalization.CultureInfo.InvariantCulture) : "NULL";
+    }
     protected void Button3_Click(object sender, EventArgs e)
     {
         _welriLio.Class_welriLio file = new _welriLio.Class_welriLio ();
-        string strsql="delete from T_News where title_id="+DropDownList2.SelectedValue;
+        string strsql="delete from T_News where title_id="+SqlId(DropDownList2.SelectedValue);
         file.Execsql(file.Return_Conn(),strsql); 
          try
          {
@@ -126,7 +131,7 @@ public class Admin_Manage : _welriLio.MyBasePage
     protected void Button4_Click(object sender, EventArgs e)
     {
         _welriLio.Class_welriLio file = new _welriLio.Class_welriLio();
-        string strsql = "delete from T_NewsType where type_id=" + DropDownList3.SelectedValue;
+        string strsql = "delete from T_NewsType where type_id=" + SqlId(DropDownList3.SelectedValue);
         file.Execsql(file.Return_Conn(), strsql);
         try
         {
@@ -144,7 +149,7 @@ public class Admin_Manage : _welriLio.MyBasePage
     protected void DropDownList2_SelectedIndexChanged(object sender, EventArgs e)
     {
         _welriLio.Class_welriLio file = new _welriLio.Class_welriLio();
-        Editor1.Text = file.SearchID(file.Return_Conn(), "select content from T_News where title_id=" + DropDownList2.SelectedValue);
+        Editor1.Text = file.SearchID(file.Return_Conn(), "select content from T_News where title_id=" + SqlId(DropDownList2.SelectedValue));
         try
         {
 
