@@ -25,7 +25,11 @@ public class _Default : System.Web.UI.Page
     protected Button Button3;
     protected Button Button4;
 
-    private static int pageIndex = 0;
+    private int pageIndex
+    {
+        get { return ViewState["pageIndex"] == null ? 0 : (int)ViewState["pageIndex"]; }
+        set { ViewState["pageIndex"] = value; }
+    }
 
     protected void Page_Load(object sender, EventArgs e)
     {
