@@ -226,7 +226,7 @@ namespace _gallanex
 				catch (Exception ex) 
 				{
 					msg.Text= ex.Message.ToString();
-					return;
+					throw;
 				}
 						
 				finally
@@ -331,7 +331,7 @@ namespace _gallanex
 				catch (Exception ex) 
 				{
 					msg.Text= ex.Message.ToString();
-					return;
+					throw;
 				}
 						
 				finally
@@ -436,7 +436,7 @@ namespace _gallanex
 				catch (Exception ex) 
 				{
 					msg.Text= ex.Message.ToString();
-					return;
+					throw;
 				}
 						
 				finally
@@ -514,7 +514,7 @@ namespace _gallanex
 				catch (Exception ex) 
 				{
 					msg.Text= ex.Message.ToString();
-					return;
+					throw;
 				}
 						
 				finally
@@ -592,7 +592,7 @@ namespace _gallanex
 				catch (Exception ex) 
 				{
 					msg.Text= ex.Message.ToString();
-					return;
+					throw;
 				}
 						
 				finally
