@@ -70,7 +70,7 @@ namespace _gallanex
             ds.Clear();
             odda.Fill(ds, "T_ExamClass");
 
-            if (ds.Tables["T_ExamClass"].Rows.Count <= DataGrid1.PageSize)
+            if (ds.Tables["T_ExamClass"].Rows.Count <= DataGrid1.PageSize || DataGrid1.CurrentPageIndex * DataGrid1.PageSize >= ds.Tables["T_ExamClass"].Rows.Count)
                 DataGrid1.CurrentPageIndex = 0;
 
             DataGrid1.DataKeyField = "id";
