@@ -42,6 +42,8 @@ namespace _gallanex {
             ds.Clear();
             adapter.Fill(ds, "T_UpFile");
             if (ds.Tables["T_UpFile"].Rows.Count <= DataGrid1.PageSize) DataGrid1.CurrentPageIndex = 0;
+            int pageCount = (ds.Tables["T_UpFile"].Rows.Count + DataGrid1.PageSize - 1) / DataGrid1.PageSize;
+            if (DataGrid1.CurrentPageIndex >= pageCount) DataGrid1.CurrentPageIndex = Math.Max(pageCount - 1, 0);
             DataGrid1.DataKeyField = "id";
             DataGrid1.DataSource = ds.Tables["T_UpFile"].DefaultView;
             DataGrid1.DataBind();
@@ -107,6 +109,7 @@ namespace _gallanex {
         }
 
         protected void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e) {
+            if (e.Item.ItemIndex < 0) return;
             string id = DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
             if (e.CommandName == "check_ok_Button") {
                 check_state("已审核", id, e.Item.ItemIndex);
