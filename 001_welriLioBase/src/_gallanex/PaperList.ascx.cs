@@ -113,9 +113,9 @@ namespace _gallanex
 		{
 			if( e.Item.ItemType != ListItemType.Header && e.Item.ItemType != ListItemType.Footer )
 			{
-                // The label text is placed inside a single-quoted script string, so a quote in it
-                // would break the onclick handler.
-                string filename = ((Label)(e.Item.FindControl("PaperName4"))).Text;
+                // The label text is placed inside a single-quoted script string, so it is
+                // encoded for script before use in the onclick handler.
+                string filename = HttpUtility.JavaScriptStringEncode(((Label)(e.Item.FindControl("PaperName4"))).Text);
                 HyperLink mydelHyperLink4 = (HyperLink)(e.Item.FindControl("Hyperlink4"));
                 mydelHyperLink4.Attributes.Add("onclick", "window.showModalDialog('" + filename + "','help','dialogWidth:1000px;dialogHeight:650px;status:no;help:no;scroll:yes;')");
             }
