@@ -20,10 +20,12 @@ namespace _gallanex
         {
             _welriLio.Class_welriLio cl = new _welriLio.Class_welriLio();
             DataSet ds = new DataSet();
-            string ls_sql = " select * from T_member  where bh='" + Session["admin_name"].ToString() + "'";
+            string ls_sql = " select * from T_member  where bh=@bh";
             OleDbConnection MyCon = new OleDbConnection(cl.Return_Conn());
             MyCon.Open();
             OleDbDataAdapter MyCom = new OleDbDataAdapter(ls_sql, MyCon);
+            MyCom.SelectCommand.Parameters.Add("@bh", OleDbType.VarChar, 20);
+            MyCom.SelectCommand.Parameters["@bh"].Value = Session["admin_name"].ToString();
             ds.Clear();
             MyCom.Fill(ds, "T_member");
             string Line = cl.Decrypt(ds.Tables["T_member"].Rows[0]["pwd"].ToString(), "YOURKEY2");
