@@ -135,7 +135,7 @@ namespace _gallanex
                 Class_welriLio soft = new Class_welriLio();
                 // Occurrences are counted in the text with its last idto.Text.Length + 1
                 // characters cut off. For example, idto "5" cuts 2 characters.
-                int n = soft.GetStrCount(question.Text.Trim().Substring(0, question.Text.Length - idto.Text.Length - 1), strFirstFix + i + ".");
+                int n = soft.GetStrCount(question.Text.Trim().Substring(0, question.Text.Trim().Length - idto.Text.Length - 1), strFirstFix + i + ".");
                 soft.Dispose();
                 // A question whose marker appears zero times or more than once is reported in red
                 // and skipped. Nothing is inserted for it.
@@ -197,7 +197,7 @@ namespace _gallanex
                     }
                 }
 
-                qs = Strs[i - iFrom].Substring(0, iThird).Trim();  //题目
+                qs = Strs[i - iFrom].Substring(0, answerKey.SelectedIndex > 0 ? iThird : (ReasonKey.SelectedIndex > 0 ? iFirstLeng : Strs[i - iFrom].Length)).Trim();  //题目
 
                 ana = "";
                 if (answerKey.SelectedIndex > 0)
@@ -215,7 +215,7 @@ namespace _gallanex
                 }
                 else
                 {
-                    ana = "";
+                    ana = answer.Text.Trim();
                 }
 
                 reason = "";
