@@ -61,9 +61,9 @@ namespace _gallanex
             for (int j = startId; j < endId; j++)
             {
                 int pos = -1;
-                pos = this.question.Text.IndexOf(mark + j + ".");
+                pos = FindNumber(this.question.Text, mark + j + ".");
                 Class_welriLio counter = new Class_welriLio();
-                int count = counter.GetStrCount(this.question.Text.Trim().Substring(0, this.question.Text.Length - this.idto.Text.Length - 1), mark + j + ".");
+                int count = counter.GetStrCount(this.question.Text.Trim().Substring(0, this.question.Text.Trim().Length - this.idto.Text.Length - 1), mark + j + ".");
                 counter.Dispose();
                 if (count != 1)
                 {
@@ -244,7 +244,7 @@ namespace _gallanex
                                 }
                                 else
                                 {
-                                    answerText = "";
+                                    answerText = this.answer.Text.Trim().ToUpper();
                                 }
                                 if (answerText == "")
                                 {
@@ -395,6 +395,16 @@ namespace _gallanex
 
         protected void question_TextChanged(object sender, EventArgs e)
         {
+        }
+
+        private static int FindNumber(string text, string key)
+        {
+            int p = text.IndexOf(key);
+            while (p > 0 && char.IsDigit(key[0]) && char.IsDigit(text[p - 1]))
+            {
+                p = text.IndexOf(key, p + 1);
+            }
+            return p;
         }
     }
 }

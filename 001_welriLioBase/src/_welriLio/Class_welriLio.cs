@@ -424,12 +424,13 @@ namespace _welriLio
         }
 
         /// <summary>
-        /// 子串出现的次数
+        /// 子串出现的次数；以数字开头的子串（题号）不计紧跟在数字后的出现，如“11.”中的“1.”
         /// </summary>
         public int GetStrCount(string str, string sub)
         {
             int count = 0;
-            for (int i = str.IndexOf(sub); i >= 0; i = str.IndexOf(sub, i + sub.Length)) count++;
+            for (int i = str.IndexOf(sub); i >= 0; i = str.IndexOf(sub, i + sub.Length))
+                if (i == 0 || !char.IsDigit(sub[0]) || !char.IsDigit(str[i - 1])) count++;
             return count;
         }
         #endregion
