@@ -49,7 +49,7 @@ namespace _gallanex
 
                     String strWhere = "";
 
-                    string _option = Session["optionid"].ToString();
+                    string _option = Convert.ToString(Session["optionid"]);
                     int optionId;
                     int.TryParse(_option, out optionId);
                     strWhere = strWhere + " and a.optionid= "+optionId;
@@ -175,7 +175,11 @@ namespace _gallanex
 
         protected void Button3_Click(object sender, EventArgs e)
         {
-            Response.Redirect(Request.Cookies["url"].Value.ToString());
+            string backUrl = Request.Cookies["url"].Value.ToString();
+            if (Uri.IsWellFormedUriString(backUrl, UriKind.Relative) && !backUrl.StartsWith("//") && !backUrl.StartsWith("\\") && !backUrl.StartsWith("/\\"))
+            {
+                Response.Redirect(backUrl);
+            }
         }
 
         protected System.Web.UI.WebControls.Button Edit_Button = new System.Web.UI.WebControls.Button();
