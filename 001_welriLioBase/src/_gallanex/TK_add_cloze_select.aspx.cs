@@ -105,9 +105,9 @@ namespace _gallanex
 							
 							ds.Clear();
 							MyAdapter.Fill(ds,"question_cloze");
-							// Jumps back to page 0 when the results fit on one page, so a stale
-							// page index cannot point past the end.
-							if(ds.Tables["question_cloze"].Rows.Count<=DataGrid1.PageSize )
+							// Jumps back to page 0 when the current page lies past the last page,
+							// so a stale page index cannot point past the end.
+							if(DataGrid1.CurrentPageIndex*DataGrid1.PageSize>=ds.Tables["question_cloze"].Rows.Count )
   							DataGrid1.CurrentPageIndex=0;
 
 							DataGrid1.DataKeyField = "id";
@@ -195,6 +195,7 @@ namespace _gallanex
 		protected void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			//定义要处理的两个按钮事件   
+			if(e.Item.ItemIndex<0) return;
 			string sid=DataGrid1.DataKeys[e.Item.ItemIndex].ToString(); //记录
             // The current page's file name goes along as url, so the target page can send the user
             // back here.
