@@ -59,7 +59,8 @@ namespace _gallanex
             {
                 pw_value = pw_value + " and a.examclass like '%" + examclass.SelectedValue.Trim().ToString().Replace("'", "''") + "%'";
             }
-            if (key.Text.Trim() != "")
+            int keyId;
+            if (int.TryParse(key.Text.Trim(), out keyId))
             {
                 pw_value = pw_value + " and a.id " + SearchType.SelectedItem.Text.Trim() + " @key";
             }
@@ -75,10 +76,10 @@ namespace _gallanex
 
             string mm_value = " select   a.id,a.check,a.question,a.a,a.b,a.c,a.d,a.answer,a.ken,a.reason,b.ken_name,a.addren,a.addtime,c.name as examclassname,a.score  from ( ( question_multi a left join t_ken b on a.ken=b.ken_id )  left join T_ExamClass c on a.examclass=c.bh)  where 1=1  " + pw_value;
             OleDbDataAdapter myDataAdapter0 = new OleDbDataAdapter(mm_value, m_conn0);
-            if (key.Text.Trim() != "")
+            if (int.TryParse(key.Text.Trim(), out keyId))
             {
-                myDataAdapter0.SelectCommand.Parameters.Add("@key", OleDbType.VarChar, 255);
-                myDataAdapter0.SelectCommand.Parameters["@key"].Value = key.Text.Trim();
+                myDataAdapter0.SelectCommand.Parameters.Add("@key", OleDbType.Integer);
+                myDataAdapter0.SelectCommand.Parameters["@key"].Value = keyId;
             }
 
             myds0.Clear();
