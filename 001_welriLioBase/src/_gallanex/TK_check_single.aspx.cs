@@ -157,14 +157,14 @@ namespace _gallanex
             }
             if (State == "已审核")
             {
-                cl.Execsql(cl.Return_Conn(), "update T_member set Integral=Integral+" + Integral + " where bh='" + addren + "'");
+                cl.Execsql(cl.Return_Conn(), "update T_member set Integral=Integral+" + Integral + " where bh='" + addren.Replace("'", "''") + "'");
                 //审核时判断是否也需要增加
                 string IntegralCheck = cl.GetSysSet("TK000013");
-                cl.Execsql(cl.Return_Conn(), "update T_member set Integral=Integral+" + IntegralCheck + " where bh='" + Session["admin_name"].ToString() + "'");
+                cl.Execsql(cl.Return_Conn(), "update T_member set Integral=Integral+" + IntegralCheck + " where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");
             }
             //以下改为邮件推动
             string e_add;
-            e_add = cl.SearchID(cl.Return_Conn(), "select email from T_member where bh='" + addren + "'");
+            e_add = cl.SearchID(cl.Return_Conn(), "select email from T_member where bh='" + addren.Replace("'", "''") + "'");
             if (e_add != "")
             {
                 string strBody;
