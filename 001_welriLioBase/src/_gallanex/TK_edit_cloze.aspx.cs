@@ -92,6 +92,11 @@ namespace _gallanex
             string sql = "";
 
             sql = "update question_cloze set question=@question,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,optionid=@optionid where id=@id";
+            bool limitToOwner = classSoft.GetUserType() != "超级管理员" && classSoft.GetUserType() != "系统管理员";
+            if (limitToOwner)
+            {
+                sql += " and addren=@addren";
+            }
             OleDbCommand cmdUpdate = new OleDbCommand(sql, myconn);
 
             cmdUpdate.Parameters.Add("@question", OleDbType.LongVarChar);
@@ -108,6 +113,10 @@ namespace _gallanex
             cmdUpdate.Parameters["@optionid"].Value = optionid.Text.ToString();
             cmdUpdate.Parameters.Add("@id", OleDbType.VarChar, 20);
             cmdUpdate.Parameters["@id"].Value = Request["id"].ToString();
+            if (limitToOwner)
+            {
+                cmdUpdate.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
+            }
             try
             {
                 cmdUpdate.ExecuteNonQuery();
