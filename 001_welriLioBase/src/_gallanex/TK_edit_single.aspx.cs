@@ -145,7 +145,8 @@ namespace _gallanex
 			{
 				myCommand.ExecuteNonQuery();
                 msg.Text = "保存成功!";
-                Response.Redirect(Request["url"].ToString());
+                if (IsLocalUrl(Request["url"]))
+                    Response.Redirect(Request["url"]);
             }
 			catch (Exception ex)
 			{
@@ -162,7 +163,19 @@ namespace _gallanex
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect(Request["url"].ToString());
+            if (IsLocalUrl(Request["url"]))
+                Response.Redirect(Request["url"]);
+        }
+
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url))
+                return false;
+            url = url.Trim();
+            if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+                return false;
+            Uri u;
+            return !Uri.TryCreate(url, UriKind.Absolute, out u);
         }
 
         protected void type_SelectedIndexChanged(object sender, EventArgs e)
