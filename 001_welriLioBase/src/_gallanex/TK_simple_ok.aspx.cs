@@ -41,6 +41,8 @@ namespace _gallanex
 
             ds.Clear();
             AdapterEcxel.Fill(ds, "t_score");
+            AdapterEcxel.Dispose();
+            ExcelConn.Dispose();
 
             string _dbname = ds.Tables["t_score"].Rows[0]["dbname"].ToString();
 
