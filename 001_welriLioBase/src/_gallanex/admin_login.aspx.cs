@@ -68,12 +68,21 @@ namespace _gallanex
         {
         }
 
+        // The guard of MyBasePage passes the full URL of the page asked for.
+        private bool IsLocalUrl(string url)
+        {
+            Uri target;
+            return Uri.TryCreate(Request.Url, url, out target)
+                && (target.Scheme == Uri.UriSchemeHttp || target.Scheme == Uri.UriSchemeHttps)
+                && string.Equals(target.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase);
+        }
+
         protected void Button3_Click1(object sender, EventArgs e)
         {
             _welriLio.Class_welriLio file = new _welriLio.Class_welriLio();
             string adminname = TextBox1.Text.Trim().Replace("'","''");
 
-            string adminword = file.Encrypt(TextBox2.Text.Trim().Replace("'", "''"), "YOURKEY2");
+            string adminword = file.Encrypt(TextBox2.Text.Trim(), "YOURKEY2").Replace("'", "''");
 
             string select_sql;
 
@@ -130,6 +139,8 @@ namespace _gallanex
                 string url = "ExamStore.aspx";
                 if(Request.QueryString["url"]!=null)
                 url = Request.QueryString["url"].ToString();
+                if (!IsLocalUrl(url))
+                url = "ExamStore.aspx";
 
                 if(url != "/admin_login.aspx")
                 Response.Redirect(url);
