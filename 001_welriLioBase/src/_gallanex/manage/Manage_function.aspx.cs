@@ -61,7 +61,7 @@ namespace _gallanex.manage
                     string aa = DataGrid1.Items[Dr.ItemIndex].Cells[1].Text.ToString();
                     string bb = myck.Text;
                     myscript = "<SCRIPT language='javascript'>";
-                    myscript += " window.showModalDialog('T_menu/Modify.aspx?id=" + aa + "','help','dialogWidth:660px;dialogHeight:550px;status:no;help:no;scroll:no;');";
+                    myscript += " window.showModalDialog('T_menu/Modify.aspx?id=" + HttpUtility.JavaScriptStringEncode(aa) + "','help','dialogWidth:660px;dialogHeight:550px;status:no;help:no;scroll:no;');";
                     myscript += "window.location.href=document.URL; ";
                     myscript += "</SCRIPT>";
                     ClientScript.RegisterStartupScript(this.GetType(), "NEW", myscript);
