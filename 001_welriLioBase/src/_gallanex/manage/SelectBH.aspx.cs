@@ -58,7 +58,7 @@ namespace _gallanex.manage
             string sFactoryId = DataGrid1.SelectedItem.Cells[1].Text.ToString();
             string sFactoryName = DataGrid1.SelectedItem.Cells[2].Text.ToString();
             //将获取的值写到Javascript，供父窗口调用 
-            Response.Write("<script language=javascript>var arrArgs = new Array('" + sFactoryId + "','" + sFactoryName + "');window.returnValue=arrArgs;window.close();</script>");
+            Response.Write("<script language=javascript>var arrArgs = new Array('" + HttpUtility.JavaScriptStringEncode(sFactoryId) + "','" + HttpUtility.JavaScriptStringEncode(sFactoryName) + "');window.returnValue=arrArgs;window.close();</script>");
             
         }
 
