@@ -88,7 +88,7 @@ namespace _gallanex
             string sql = "";
 
             Class_welriLio mysoft = new Class_welriLio();
-            mysoft.Execsql(mysoft.Return_Conn(), "update T_message set mark='已读' where mark<>'已读' ");
+            mysoft.Execsql(mysoft.Return_Conn(), "update T_message set mark='已读' where mark<>'已读' and bh='" + Session["admin_name"].ToString().Replace("'", "''") + "' ");
             OleDbConnection conn = new OleDbConnection(mysoft.Return_Conn());
             conn.Open();
             DataSet da = new DataSet();
