@@ -79,7 +79,13 @@ namespace _gallanex
             }
             else
             {
-                for (int i = 0; i < Convert.ToInt32(UserCount.Text); i++)
+                int count;
+                if (!int.TryParse(UserCount.Text, out count))
+                {
+                    msg.Text = "数量必须为数字！";
+                    return;
+                }
+                for (int i = 0; i < count; i++)
                 {
                     Class_welriLio my07Soft = new Class_welriLio();
                     OleDbConnection conn = new OleDbConnection(my07Soft.Return_Conn());
@@ -89,6 +95,8 @@ namespace _gallanex
                     if (my07Soft.SearchID(my07Soft.Return_Conn(), "select count(*) from  T_member where bh='" + bh.Text.Trim().Replace("'", "''") + "'") == "1")
                     {
                         msg.Text = "账号" + bh.Text.Trim() + "已存在，请换个名称！";
+                        my07Soft.Dispose();
+                        conn.Dispose();
                         return;
                     }
 
