@@ -83,6 +83,7 @@ namespace _welriLio_Base.Web.T_Charge
             _welriLio_Base.BLL.T_Charge bll = new _welriLio_Base.BLL.T_Charge();
             _welriLio_Base.Model.T_Charge model = new _welriLio_Base.Model.T_Charge();
             string strErr="";
+            float _f;
             if(!PageValidate.IsNumber(this.txtid.Text))
 	        {
 		        strErr+="id不是数字！\\n";	
@@ -111,6 +112,10 @@ namespace _welriLio_Base.Web.T_Charge
 	        {
 		        strErr+="charge不能为空！\\n";	
 	        }
+            if(this.txtcharge.Text !="" && !float.TryParse(this.txtcharge.Text, out _f))
+            {
+                strErr+="charge不是数字！\\n";
+            }
             if(this.txtchargetype.Text =="")
 	        {
 		        strErr+="chargetype不能为空！\\n";	
@@ -125,6 +130,10 @@ namespace _welriLio_Base.Web.T_Charge
 	        {
 		        strErr+="old_Integral不能为空！\\n";	
 	        }
+            if(this.txtold_Integral.Text !="" && !float.TryParse(this.txtold_Integral.Text, out _f))
+            {
+                strErr+="old_Integral不是数字！\\n";
+            }
             if(!PageValidate.IsDateTime(this.txtadd_endtime.Text))
 	        {
 		        strErr+="add_endtime不是时间格式！\\n";	
@@ -133,6 +142,10 @@ namespace _welriLio_Base.Web.T_Charge
 	        {
 		        strErr+="add_Integral不能为空！\\n";	
 	        }
+            if(this.txtadd_Integral.Text !="" && !float.TryParse(this.txtadd_Integral.Text, out _f))
+            {
+                strErr+="add_Integral不是数字！\\n";
+            }
             if(this.txtaddren.Text =="")
 	        {
 		        strErr+="addren不能为空！\\n";	
