@@ -56,7 +56,7 @@ namespace _welriLio_Base.Web.T_Charge
             {
                 msgText = msgText + "bh不能为空！\\n";
             }
-            if (this.txtcharge.Text == "")
+            if (!IsFloat(this.txtcharge.Text))
             {
                 msgText = msgText + "charge不能为空！\\n";
             }
@@ -68,7 +68,7 @@ namespace _welriLio_Base.Web.T_Charge
             {
                 msgText = msgText + "old_endtime不是时间格式！\\n";
             }
-            if (this.txtold_Integral.Text == "")
+            if (!IsFloat(this.txtold_Integral.Text))
             {
                 msgText = msgText + "old_Integral不能为空！\\n";
             }
@@ -76,7 +76,7 @@ namespace _welriLio_Base.Web.T_Charge
             {
                 msgText = msgText + "add_endtime不是时间格式！\\n";
             }
-            if (this.txtadd_Integral.Text == "")
+            if (!IsFloat(this.txtadd_Integral.Text))
             {
                 msgText = msgText + "add_Integral不能为空！\\n";
             }
@@ -124,6 +124,12 @@ namespace _welriLio_Base.Web.T_Charge
 
         protected void Page_Load(object sender, EventArgs e)
         {
+        }
+
+        private static bool IsFloat(string text)
+        {
+            float value;
+            return float.TryParse(text, out value);
         }
     }
 }
