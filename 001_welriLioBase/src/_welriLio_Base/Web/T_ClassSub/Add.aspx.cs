@@ -20,7 +20,7 @@ namespace _welriLio_Base.Web.T_ClassSub
             _welriLio_Base.BLL.T_ClassSub bll = new _welriLio_Base.BLL.T_ClassSub();
             DataSet ds = new DataSet();
             ds = bll.GetList("1=1 order by id desc");
-            txtid.Text = Convert.ToString ( (int.Parse( ds.Tables[0].Rows[0]["id"].ToString()) + 1 ));
+            txtid.Text = Convert.ToString ( ds.Tables[0].Rows.Count > 0 ? (int.Parse( ds.Tables[0].Rows[0]["id"].ToString()) + 1 ) : 1 );
             string sss = "000"+txtid.Text.Trim();
             txtbh.Text = "SUB" + sss.Substring(sss.Length - 3, 3);
         }
