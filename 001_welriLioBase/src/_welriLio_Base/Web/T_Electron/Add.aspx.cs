@@ -57,6 +57,14 @@ namespace _welriLio_Base.Web.T_Electron
             {
                 strErr += "DayOrIntegral不能为空！\\n";	
             }
+            else
+            {
+                float dayOrIntegralValue;
+                if (!float.TryParse(this.txtDayOrIntegral.Text, out dayOrIntegralValue))
+                {
+                    strErr += "DayOrIntegral不是数字！\\n";	
+                }
+            }
             // EndTime must pass IsDateTime because it is read with DateTime.Parse below.
             if (!PageValidate.IsDateTime(txtEndTime.Text))
             {
