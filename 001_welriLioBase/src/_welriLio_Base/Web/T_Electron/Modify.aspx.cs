@@ -36,6 +36,7 @@ namespace _welriLio_Base.Web.T_Electron
 				{
                     string _electron=Request.Params["id"];
                     ShowInfo(_electron);
+                    ShowInfo(_electron);
 				}
 			}
 		}
@@ -84,6 +85,14 @@ namespace _welriLio_Base.Web.T_Electron
 	        {
 		        strErr+="DayOrIntegral不能为空！\\n";	
 	        }
+            else
+            {
+                float _dayCheck;
+                if(!float.TryParse(this.txtDayOrIntegral.Text, out _dayCheck))
+                {
+                    strErr+="DayOrIntegral不是数字！\\n";
+                }
+            }
             if(!PageValidate.IsDateTime(this.txtEndTime.Text))
 	        {
 		        strErr+="EndTime不是时间格式！\\n";	
