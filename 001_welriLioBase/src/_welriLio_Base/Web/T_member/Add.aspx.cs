@@ -83,7 +83,8 @@ namespace _welriLio_Base.Web.T_member
             {
                 strErr+="addtime不是时间格式！\\n";	
             }
-            if(this.txtIntegral.Text == "")
+            float integralValue;
+            if(!float.TryParse(this.txtIntegral.Text, out integralValue))
             {
                 strErr+="Integral不能为空！\\n";	
             }
