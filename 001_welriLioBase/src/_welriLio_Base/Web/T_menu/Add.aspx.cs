@@ -73,6 +73,14 @@ namespace _welriLio_Base.Web.T_menu
 			strErr+="Use不能为空！\\n";	
 		}
 
+		if(!PageValidate.IsNumber(this.txtAdd3.Text))
+		{
+			strErr+="Add3不是数字！\\n";
+		}
+		if(!PageValidate.IsNumber(this.txtAdd4.Text))
+		{
+			strErr+="Add4不是数字！\\n";
+		}
 		if(strErr!="")
 		{
 			MessageBox.Show(this,strErr);
