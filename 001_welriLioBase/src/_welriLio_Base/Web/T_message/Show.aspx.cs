@@ -48,19 +48,19 @@ public class Show : System.Web.UI.Page
     //bh
     
 
-    lblbh.Text=model.bh;
+    lblbh.Text=HttpUtility.HtmlEncode(model.bh);
     //msg
     
 
-    lblmsg.Text=model.msg;
+    lblmsg.Text=HttpUtility.HtmlEncode(model.msg);
     //mark
     
 
-    lblmark.Text=model.mark;
+    lblmark.Text=HttpUtility.HtmlEncode(model.mark);
     //type
     
 
-    lbltype.Text=model.type;
+    lbltype.Text=HttpUtility.HtmlEncode(model.type);
     //addtime
     
 
@@ -68,15 +68,15 @@ public class Show : System.Web.UI.Page
     //addren
     
 
-    lbladdren.Text=model.addren;
+    lbladdren.Text=HttpUtility.HtmlEncode(model.addren);
     //ip
     
 
-    lblip.Text=model.ip;
+    lblip.Text=HttpUtility.HtmlEncode(model.ip);
     //Reason
     
 
-    lblReason.Text=model.Reason;
+    lblReason.Text=HttpUtility.HtmlEncode(model.Reason);
     
 
   }
