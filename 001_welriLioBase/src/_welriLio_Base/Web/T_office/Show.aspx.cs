@@ -30,14 +30,14 @@ namespace _welriLio_Base.Web.T_office
 		this.lblT7N1.Text=Model.T7N1.ToString();
 		this.lblT7N2.Text=Model.T7N2.ToString();
 		this.lblT7N3.Text=Model.T7N3.ToString();
-		this.lblBmbh.Text=Model.Bmbh;
-		this.lblBmname.Text=Model.Bmname;
-		this.lblHead.Text=Model.Head;
-		this.lblTelephone.Text=Model.Telephone;
-		this.lblAddress.Text=Model.Address;
-		this.lblT7C1.Text=Model.T7C1;
-		this.lblT7C2.Text=Model.T7C2;
-		this.lblT7C3.Text=Model.T7C3;
+		this.lblBmbh.Text=HttpUtility.HtmlEncode(Model.Bmbh);
+		this.lblBmname.Text=HttpUtility.HtmlEncode(Model.Bmname);
+		this.lblHead.Text=HttpUtility.HtmlEncode(Model.Head);
+		this.lblTelephone.Text=HttpUtility.HtmlEncode(Model.Telephone);
+		this.lblAddress.Text=HttpUtility.HtmlEncode(Model.Address);
+		this.lblT7C1.Text=HttpUtility.HtmlEncode(Model.T7C1);
+		this.lblT7C2.Text=HttpUtility.HtmlEncode(Model.T7C2);
+		this.lblT7C3.Text=HttpUtility.HtmlEncode(Model.T7C3);
 
 	}
 
