@@ -59,6 +59,14 @@ namespace _welriLio_Base.Web.T_subject
 			{
 				strErr+="dbname不能为空！\\n";	
 			}
+			else if(System.IO.Path.GetFileName(txtdbname.Text.Trim()) != txtdbname.Text.Trim() || txtdbname.Text.Trim().Trim('.') == "")
+			{
+				strErr+="dbname无效！\\n";	
+			}
+			else if(System.IO.File.Exists(Server.MapPath("../../db/" + txtdbname.Text.Trim())))
+			{
+				strErr+="dbname已存在！\\n";	
+			}
 			if(!LTP.Common.PageValidate.IsNumber(txtshow.Text))
 			{
 				strErr+="show不是数字！\\n";	
