@@ -254,9 +254,9 @@ namespace gallanex
                         string txt = ((CheckBox)di.FindControl("chkid")).Text;
                         string ActiveDB = cls.GetActiveDB();
                         //删除题库记录
-                        cls.Execsql(cls.Return_Conn(ActiveDB), "delete from T_ExamClass where bh=" + name);
+                        cls.Execsql(cls.Return_Conn(ActiveDB), "delete from T_ExamClass where bh='" + name + "'");
                         //删除题库样式
-                        cls.Execsql(cls.Return_Conn(ActiveDB), "delete from T_Style where Class=" + name);
+                        cls.Execsql(cls.Return_Conn(ActiveDB), "delete from T_Style where Class='" + name + "'");
                         cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_TrueFalse where examclass='" + name + "'");
                         cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_single where examclass='" + name + "'");
                         cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_simple where examclass='" + name + "'");
