@@ -51,6 +51,10 @@ namespace gallanex
                         {
                             System.IO.Directory.CreateDirectory(CreateDir);
                         }
+                        if (System.IO.File.Exists(CreateDir + "/" + FileName))
+                        {
+                            FileName = System.Guid.NewGuid().ToString("N") + "_" + FileName;
+                        }
                         PostedFile.SaveAs(CreateDir + "/" + FileName);
                         //文件入库记录
                         InsertTableMsg(NewFolder + "/" + FileName);
@@ -89,10 +93,6 @@ namespace gallanex
             {
                 insertcommand.ExecuteNonQuery();               
 
-            }
-            catch (Exception)
-            {
-               
             }
             finally
             {
