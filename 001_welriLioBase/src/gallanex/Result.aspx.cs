@@ -396,13 +396,14 @@ namespace gallanex
                 myCmd.Parameters["@papername"].Value = papername;
                 try
                 {
-                    // Insert errors are swallowed, so the page still redirects even when nothing
-                    // was saved.
+                    // Insert errors propagate, so the page does not redirect when nothing was
+                    // saved.
                     myCmd.ExecuteNonQuery();
                 }
-                catch (Exception)
+                finally
                 {
-
+                    myCmd.Dispose();
+                    myConn.Close();
                 }
                 myBuff.AppendFormat("总分：{0}", score3);
                 lalResultText.InnerHtml = myBuff.ToString();
@@ -414,8 +415,7 @@ namespace gallanex
                 #endregion
 
                 #region 返回主界面
-                // Finds the newest score row for this user to pass to the completion page; if the
-                // insert failed, this is an older exam's id.
+                // Finds the newest score row for this user to pass to the completion page.
                 string lsMaxId = cs.SearchID(cs.Return_Conn(), "select max(id) from T_Score where bh='" + username.Replace("'", "''") + "'");
                 cs.Dispose();
                 Response.Redirect("completed.aspx?id=" + lsMaxId);
