@@ -129,7 +129,7 @@ namespace gallanex
                 primary = question.Text.IndexOf(fm + k.ToString() + ".");
 
                 _welriLio.Class_welriLio dd = new _welriLio.Class_welriLio();
-                int a_number = dd.GetStrCount(question.Text.Trim().Substring(0,question.Text.Length-idto.Text.Length-1), fm + k.ToString() + ".");
+                int a_number = dd.GetStrCount(question.Text.Trim().Substring(0,question.Text.Trim().Length-idto.Text.Length-1), fm + k.ToString() + ".");
                 dd.Dispose();
                 if (a_number != 1)
                 {
@@ -345,7 +345,7 @@ namespace gallanex
                 }
                 else
                 {
-                    question_answer = "";
+                    question_answer = GetLetter(answer.Text.Trim()).ToUpper();
                 }
 
                 //判断题目数据是否符合录入标准
