@@ -146,7 +146,7 @@ if (Request.Cookies["examclass"] !=null)
              //判断此题是否有特殊字符
              int m;
              _welriLio.Class_welriLio cbbsoft5=new _welriLio.Class_welriLio();
-             m= cbbsoft5.GetStrCount(question.Text.Trim().Substring(0, question.Text.Length-idto.Text.Length-1),firstmarktemp+k+".");
+             m= cbbsoft5.GetStrCount(question.Text.Trim().Substring(0, question.Text.Trim().Length-idto.Text.Length-1),firstmarktemp+k+".");
              cbbsoft5.Dispose();
 
            
@@ -234,7 +234,7 @@ if (Request.Cookies["examclass"] !=null)
                }
             }
              string quesbak,answerbak,rebak;
-             quesbak=imar[k-idf].Substring(0,answerkeylocation).Trim();
+             quesbak=imar[k-idf].Substring(0,answerKey.SelectedIndex>0?answerkeylocation:(ReasonKey.SelectedIndex>0?reasonkeylocation:imar[k-idf].Length)).Trim();
              
             
           
@@ -252,7 +252,7 @@ if (Request.Cookies["examclass"] !=null)
               }
              }else
              {
-              answerbak="";
+              answerbak=GetAnswer(answer.Text.Trim());
              }
             
              rebak="";
