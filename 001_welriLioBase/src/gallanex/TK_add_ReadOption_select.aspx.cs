@@ -187,7 +187,11 @@ namespace gallanex
 
 		protected void Button3_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect(Request.Cookies["url"].Value.ToString());
+			string url=Request.Cookies["url"].Value.ToString();
+			if (Uri.IsWellFormedUriString(url, UriKind.Relative) && !url.StartsWith("//") && url.IndexOf('\\') < 0)
+			{
+				Response.Redirect(url);
+			}
 		}
 	}
 }
