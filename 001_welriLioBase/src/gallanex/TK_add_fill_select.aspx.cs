@@ -100,8 +100,8 @@ namespace gallanex
             mycom1.Fill(myds, "question_fill");
 
 
-            if (myds.Tables["question_fill"].Rows.Count <= DataGrid1.PageSize)
-                DataGrid1.CurrentPageIndex = 0;//跳到当前页
+            if (DataGrid1.CurrentPageIndex * DataGrid1.PageSize >= myds.Tables["question_fill"].Rows.Count)
+                DataGrid1.CurrentPageIndex = myds.Tables["question_fill"].Rows.Count > 0 ? (myds.Tables["question_fill"].Rows.Count - 1) / DataGrid1.PageSize : 0;//跳到当前页
             DataGrid1.DataKeyField = "id";                          //设置WEB服务器反馈给客户端的key字段
 
             DataGrid1.DataSource = myds.Tables["question_fill"].DefaultView;
