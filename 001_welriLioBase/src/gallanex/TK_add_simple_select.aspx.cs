@@ -85,7 +85,7 @@ namespace gallanex
 
             oDataSet.Clear();
             myCommand.Fill(oDataSet, "question_simple");
-            if (oDataSet.Tables["question_simple"].Rows.Count <= DataGrid1.PageSize)//设置datagrid的当前页索引
+            if (oDataSet.Tables["question_simple"].Rows.Count <= DataGrid1.PageSize || DataGrid1.CurrentPageIndex * DataGrid1.PageSize >= oDataSet.Tables["question_simple"].Rows.Count)//设置datagrid的当前页索引
             {
                 DataGrid1.CurrentPageIndex = 0;
             }
