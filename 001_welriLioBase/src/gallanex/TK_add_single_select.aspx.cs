@@ -85,9 +85,9 @@ namespace gallanex
             myDataSet.Clear();
             myCommand.Fill(myDataSet, "question_single"); 
 
-            // Goes back to page 0 when the result fits on one page, so a smaller result never
-            // leaves the grid on a page that no longer exists.
-            if (myDataSet.Tables["question_single"].Rows.Count <= DataGrid1.PageSize)         
+            // Goes back to page 0 when the result fits on one page or no longer reaches the
+            // current page, so a smaller result never leaves the grid on a page that no longer exists.
+            if (myDataSet.Tables["question_single"].Rows.Count <= DataGrid1.PageSize || DataGrid1.CurrentPageIndex * DataGrid1.PageSize >= myDataSet.Tables["question_single"].Rows.Count)         
                DataGrid1.CurrentPageIndex = 0;                          //只有1页数据时执行
             //设置数据表的主键
             DataGrid1.DataKeyField = "id";
