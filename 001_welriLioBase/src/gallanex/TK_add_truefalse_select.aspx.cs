@@ -73,9 +73,13 @@ namespace gallanex
 				strwhere+=" and a.ken = ?";
 			}
 
+			int keyId;
 			if (key.Text.Trim()!="")
 			{
-				strwhere+=" and a.id "+SearchType.SelectedItem.Text.Trim()+" "+Convert.ToInt32(key.Text.Trim());
+				if (int.TryParse(key.Text.Trim(), out keyId))
+					strwhere+=" and a.id "+SearchType.SelectedItem.Text.Trim()+" "+keyId;
+				else
+					strwhere+=" and 1=0";
 			}
 	
 			string strSql=" select top 100 a.id,a.check,a.question,a.answer,a.ken,a.reason,b.ken_name,a.addren,a.addtime,c.name as examclassname,a.score,a.diff  from ( ( question_TrueFalse a left join t_ken b on a.ken=b.ken_id )  left join T_ExamClass c on a.examclass=c.bh)  where 1=1 "+strwhere+"    order by a.id desc";
