@@ -160,11 +160,11 @@ namespace gallanex
             }
             if (State == "已审核")
             {
-                mytool.Execsql(mytool.Return_Conn(), "update T_member set Integral=Integral+" + score + " where bh='" + UserBh + "'");
+                mytool.Execsql(mytool.Return_Conn(), "update T_member set Integral=Integral+" + score + " where bh='" + UserBh.Replace("'", "''") + "'");
                 string jfsc = mytool.GetSysSet("TK000013");
-                mytool.Execsql(mytool.Return_Conn(), "update T_member set Integral=Integral+" + jfsc + " where bh='" + Session["admin_name"].ToString() + "'");
+                mytool.Execsql(mytool.Return_Conn(), "update T_member set Integral=Integral+" + jfsc + " where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");
             }
-           string email = mytool.SearchID(mytool.Return_Conn(), "select email from T_member where bh='" + UserBh + "'");
+           string email = mytool.SearchID(mytool.Return_Conn(), "select email from T_member where bh='" + UserBh.Replace("'", "''") + "'");
            if (email != "")
            {
                s = "尊敬的" + UserBh + "：\n　　你好！\n　　你的试题" + State + "！（试题编号：" + id + "，审批人：" + Session["admin_name"].ToString() + "）\n";
