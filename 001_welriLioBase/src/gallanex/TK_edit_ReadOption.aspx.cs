@@ -221,7 +221,7 @@ namespace gallanex
                 Cmd.ExecuteNonQuery();
                 msg.Text = "保存成功!";
 
-                Response.Redirect(Request["url"].ToString());
+                if (IsLocalUrl(Request["url"].ToString())) Response.Redirect(Request["url"].ToString());
 
             }
             catch (Exception e1)
@@ -240,9 +240,23 @@ namespace gallanex
         
         }
 
+        //判断是否为站内地址
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return false;
+            StringBuilder sb = new StringBuilder();
+            foreach (char ch in url)
+                if (!char.IsControl(ch) && !char.IsWhiteSpace(ch)) sb.Append(ch == '\\' ? '/' : ch);
+            string u = sb.ToString();
+            if (u.StartsWith("//")) return false;
+            int colon = u.IndexOf(':');
+            int end = u.IndexOfAny(new char[] { '/', '?', '#' });
+            return colon < 0 || (end >= 0 && colon > end);
+        }
+
         protected void Button2_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect(Request["url"].ToString());
+            if (IsLocalUrl(Request["url"].ToString())) Response.Redirect(Request["url"].ToString());
         }
 
         protected void type_SelectedIndexChanged(object sender, System.EventArgs e)
