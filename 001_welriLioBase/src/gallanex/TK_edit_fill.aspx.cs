@@ -143,6 +143,11 @@ namespace gallanex
                 //试题分类
                 String kenstr = "";
                 kenstr = "update question_fill set question=@question,answer=@answer,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,score=@score,diff=@diff where id=@id";
+                bool ownerOnly = Class1.GetUserType() != "超级管理员" && Class1.GetUserType() != "系统管理员";
+                if (ownerOnly)
+                {
+                    kenstr += " and addren=@addren";
+                }
 
                 System.Data.OleDb.OleDbCommand comd = new System.Data.OleDb.OleDbCommand(kenstr, MyConnection);
 
@@ -173,11 +178,18 @@ namespace gallanex
 
                 comd.Parameters.Add("@id", System.Data.OleDb.OleDbType.VarChar, 20);
                 comd.Parameters["@id"].Value = Request["id"].ToString();
+                if (ownerOnly)
+                {
+                    comd.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
+                }
                 try
                 {
                     comd.ExecuteNonQuery();
                     msg.Text = "保存成功!";
-                    Response.Redirect(Request["url"].ToString());
+                    if (IsLocalUrl(Request["url"]))
+                    {
+                        Response.Redirect(Request["url"].ToString());
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -198,7 +210,23 @@ namespace gallanex
         }
         protected void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect(Request["url"].ToString());
+            if (IsLocalUrl(Request["url"]))
+            {
+                Response.Redirect(Request["url"].ToString());
+            }
+        }
+        private bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return false;
+            foreach (char c in url)
+            {
+                if (c < ' ') return false;
+            }
+            string u = url.Trim().Replace('\\', '/');
+            if (u.StartsWith("//")) return false;
+            int q = u.IndexOfAny(new char[] { '?', '#' });
+            string path = q >= 0 ? u.Substring(0, q) : u;
+            return path.IndexOf(':') < 0;
         }
         protected void type_SelectedIndexChanged(object sender, EventArgs e)
         {
