@@ -49,6 +49,8 @@ namespace gallanex
 			Class_welriLio M_Class=new Class_welriLio();
 			DataSet myds=new DataSet();
 			string sql=" select * from question_multi  where id="+Convert.ToInt32(id);
+			if (M_Class.GetUserType()!="超级管理员" && M_Class.GetUserType()!="系统管理员")
+				sql+=" and addren='"+Session["admin_name"].ToString().Replace("'", "''")+"'";
 
             string activeDB = M_Class.SearchID(M_Class.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");           
 
@@ -58,6 +60,14 @@ namespace gallanex
 			OleDbDataAdapter myda=new OleDbDataAdapter(sql,myConn);
 			myds.Clear();
 			myda.Fill(myds,"question_multi");
+			if (myds.Tables["question_multi"].Rows.Count==0)
+			{
+				M_Class.Dispose();
+				myds.Dispose();
+				myConn.Dispose();
+				myda.Dispose();
+				return;
+			}
 			
 			examclass.SelectedValue=myds.Tables["question_multi"].Rows[0]["examclass"].ToString();
 			ken.SelectedValue=myds.Tables["question_multi"].Rows[0]["ken"].ToString();
@@ -153,6 +163,8 @@ namespace gallanex
 		
 
 			strSql="update question_multi set question=@question,a=@a,b=@b,c=@c,d=@d,e=@e,f=@f,answer=@answer,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,score=@score,diff=@diff where id=@id";
+			bool ownOnly=(M_Class.GetUserType()!="超级管理员" && M_Class.GetUserType()!="系统管理员");
+			if (ownOnly) strSql+=" and addren=@addren";
 			OleDbCommand myCommand=new OleDbCommand(strSql, Conn);
 			myCommand.Parameters.Add("@question", System.Data.OleDb.OleDbType.LongVarChar);
 			myCommand.Parameters["@question"].Value=M_Class.Encrypt(question.Text.Trim(),"CHANGEME");
@@ -222,9 +234,14 @@ namespace gallanex
 
 			myCommand.Parameters.Add("@id", System.Data.OleDb.OleDbType.VarChar, 20);
 			myCommand.Parameters["@id"].Value=Request["id"].ToString();
+			if (ownOnly) myCommand.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
 			try
 			{
-				myCommand.ExecuteNonQuery();
+				if (myCommand.ExecuteNonQuery()==0)
+				{
+					msg.Text="无权修改该试题！";
+					return ;
+				}
 				msg.Text="保存成功!";
 				Response.Redirect(Request["url"].ToString());//影响备选试题默认页面，所以采用了这样的方式
 				
