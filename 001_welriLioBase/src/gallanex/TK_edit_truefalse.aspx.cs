@@ -54,12 +54,21 @@ namespace gallanex
             Class_welriLio cs = new Class_welriLio();
             DataSet Myds = new DataSet();
             string viewsql = " select * from question_TrueFalse  where id=@id";
+            bool own = !IsAdminUser(cs);
+            if (own)
+            {
+                viewsql += " and addren=@addren";
+            }
             //判断数据库
             string con = cs.SearchID(cs.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");
             OleDbConnection myconn = new OleDbConnection(cs.Return_Conn(con));
             myconn.Open();
             OleDbDataAdapter myda = new OleDbDataAdapter(viewsql, myconn);
             myda.SelectCommand.Parameters.AddWithValue("@id", id.ToString());
+            if (own)
+            {
+                myda.SelectCommand.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
+            }
             Myds.Clear();
             myda.Fill(Myds, "question_TrueFalse");
 
@@ -95,6 +104,11 @@ namespace gallanex
             myconn.Open();
             string insertsql = "";
             insertsql = "update question_TrueFalse set question=@question,answer=@answer,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,score=@score,diff=@diff where id=@id";
+            bool own = !IsAdminUser(cs);
+            if (own)
+            {
+                insertsql += " and addren=@addren";
+            }
             OleDbCommand insertcommand = new OleDbCommand(insertsql, myconn);
             insertcommand.Parameters.Add("@question", OleDbType.LongVarChar);
             insertcommand.Parameters["@question"].Value = cs.Encrypt(question.Text.Trim(), "CHANGEME");
@@ -114,6 +128,10 @@ namespace gallanex
             insertcommand.Parameters["@diff"].Value = diff.SelectedValue.ToString();
             insertcommand.Parameters.Add("@id", OleDbType.VarChar, 20);
             insertcommand.Parameters["@id"].Value = Request["id"].ToString();
+            if (own)
+            {
+                insertcommand.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
+            }
             try
             {
                 insertcommand.ExecuteNonQuery();
@@ -130,6 +148,11 @@ namespace gallanex
                 cs.Dispose();
                 myconn.Dispose();
             }
+        }
+        private bool IsAdminUser(Class_welriLio cs)
+        {
+            string t = cs.GetUserType();
+            return t == "超级管理员" || t == "系统管理员";
         }
         protected void Button2_Click(object sender, EventArgs e)
         {
