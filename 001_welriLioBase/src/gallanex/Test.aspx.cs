@@ -534,6 +534,7 @@ namespace gallanex
 				{
 					//取完形填空题
 
+					sqlRand = "";
 					str="select top "+clozecount+ " * from question_cloze where "+
 						" check='已审核' "+sqlRand+" order by "+sqlOrdSet;
 						 
