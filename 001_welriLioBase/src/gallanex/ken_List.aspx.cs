@@ -67,7 +67,7 @@ namespace gallanex
 			OleDbDataAdapter myDataAdapter = new OleDbDataAdapter(SQL,Conn);
 			myDataSet.Clear();
 			myDataAdapter.Fill(myDataSet,"T_ken");
-			if (myDataSet.Tables["T_ken"].Rows.Count >DataGrid1. PageSize ) {} else {DataGrid1.CurrentPageIndex=0;}
+			if (DataGrid1.CurrentPageIndex * DataGrid1.PageSize < myDataSet.Tables["T_ken"].Rows.Count ) {} else {DataGrid1.CurrentPageIndex=0;}
 			DataGrid1.DataKeyField = "id";
 			DataGrid1.DataSource = myDataSet.Tables["T_ken"].DefaultView;
 			DataGrid1.DataBind(); 
