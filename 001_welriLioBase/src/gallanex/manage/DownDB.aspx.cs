@@ -55,7 +55,7 @@ namespace gallanex.manage
             Class_welriLio mytool = new Class_welriLio();
             string SQL;
             string keyText = key.Text.Replace("'", "''");
-            SQL = "SELECT a.bh as kmbh,a.name as kmname,dbname,b.bh as subbh,b.name as subname,c.bh as classbh,c.name as classname,a.filepath,a.rcount  FROM ((T_subject as a  left join t_classsub as b on a.topbh=b.bh)   left join t_class as c on b.topbh=c.bh)   where a.show=1 and a.name like '%" + keyText + "%' or dbname like '%" + keyText + "%' order by c.bh,b.bh,a.bh";
+            SQL = "SELECT a.bh as kmbh,a.name as kmname,dbname,b.bh as subbh,b.name as subname,c.bh as classbh,c.name as classname,a.filepath,a.rcount  FROM ((T_subject as a  left join t_classsub as b on a.topbh=b.bh)   left join t_class as c on b.topbh=c.bh)   where a.show=1 and (a.name like '%" + keyText + "%' or dbname like '%" + keyText + "%') order by c.bh,b.bh,a.bh";
             mytool.select(mytool.Return_Conn(), SQL, DataGrid1);
             mytool.Dispose();
         }
