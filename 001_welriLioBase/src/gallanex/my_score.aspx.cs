@@ -46,7 +46,7 @@ namespace gallanex
             }
             else if (mytool.GetUserType() == "用户")
             {
-                strwhere = " and a.bh = '" + Session["admin_name"].ToString() + "'";
+                strwhere = " and a.bh = '" + Session["admin_name"].ToString().Replace("'", "''") + "'";
                 Button2.Enabled = false;
             }
             DataSet ds = new DataSet();
