@@ -83,7 +83,7 @@ namespace _gallanex
             MyDataSet.Clear();
             myCommand.Fill(MyDataSet, "question_multi");
 
-            if ((MyDataSet.Tables["question_multi"].Rows.Count > DataGrid1.PageSize) == false)
+            if ((MyDataSet.Tables["question_multi"].Rows.Count > DataGrid1.PageSize) == false || DataGrid1.CurrentPageIndex * DataGrid1.PageSize >= MyDataSet.Tables["question_multi"].Rows.Count)
                 DataGrid1.CurrentPageIndex = 0;
             DataGrid1.DataKeyField = "id";
             DataGrid1.DataSource = MyDataSet.Tables["question_multi"].DefaultView;

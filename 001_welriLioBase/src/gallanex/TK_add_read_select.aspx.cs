@@ -162,7 +162,7 @@ namespace gallanex
             adapter.SelectCommand.Parameters.AddRange(parameters.ToArray());
             dataSet.Clear();
             adapter.Fill(dataSet, "question_read");
-            if (dataSet.Tables["question_read"].Rows.Count <= this.DataGrid1.PageSize)
+            if (dataSet.Tables["question_read"].Rows.Count <= this.DataGrid1.PageSize || this.DataGrid1.CurrentPageIndex * this.DataGrid1.PageSize >= dataSet.Tables["question_read"].Rows.Count)
             {
                 this.DataGrid1.CurrentPageIndex = 0;
             }

@@ -94,7 +94,7 @@ namespace gallanex
 			}
 			myDataSet.Clear();
 			myDataAdapter.Fill(myDataSet,"question_truefalse");
-			if(myDataSet.Tables["question_truefalse"].Rows.Count<=DataGrid1.PageSize)
+			if(myDataSet.Tables["question_truefalse"].Rows.Count<=DataGrid1.PageSize || DataGrid1.CurrentPageIndex*DataGrid1.PageSize>=myDataSet.Tables["question_truefalse"].Rows.Count)
 			{
 				DataGrid1.CurrentPageIndex=0;
 			}
