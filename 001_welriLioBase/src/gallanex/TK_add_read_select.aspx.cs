@@ -150,12 +150,11 @@ namespace gallanex
                 strTmp = strTmp + " and a.ken = ?";
                 parameters.Add(new OleDbParameter("@ken", this.ken.SelectedValue.Trim().ToString()));
             }
-            if (this.key.Text.Trim() != "")
+            long idValue;
+            if (long.TryParse(this.key.Text.Trim(), out idValue))
             {
                 strTmp = strTmp + " and a.id " + this.SearchType.SelectedItem.Text.Trim() + " ?";
-                long idValue;
-                object idParam = long.TryParse(this.key.Text.Trim(), out idValue) ? (object)idValue : this.key.Text.Trim();
-                parameters.Add(new OleDbParameter("@id", idParam));
+                parameters.Add(new OleDbParameter("@id", idValue));
             }
             string selectCommandText = " select top 100 a.id,a.check,a.question,a.optionid,a.ken,a.reason,b.ken_name,a.addren,a.addtime,c.name as examclassname,a.diff  from ( ( question_read a left join t_ken b on a.ken=b.ken_id )  left join T_ExamClass c on a.examclass=c.bh) where  1=1 " + strTmp + "    order by a.id desc";
             OleDbDataAdapter adapter = new OleDbDataAdapter(selectCommandText, connection);

@@ -66,7 +66,8 @@ namespace gallanex
             {
                 where_str = where_str + " and a.ken = '" + ken.SelectedValue.Trim().ToString().Replace("'", "''") + "'";
             }
-            if (key.Text.Trim() != "")
+            int keyId;
+            if (int.TryParse(key.Text.Trim(), out keyId))
             {
                 where_str = where_str + " and a.id " + SearchType.SelectedItem.Text.Trim() + " ?";
             }
@@ -78,9 +79,9 @@ namespace gallanex
 
 
             System.Data.OleDb.OleDbDataAdapter myCommand = new System.Data.OleDb.OleDbDataAdapter(cmdTreeText, Conn);
-            if (key.Text.Trim() != "")
+            if (int.TryParse(key.Text.Trim(), out keyId))
             {
-                myCommand.SelectCommand.Parameters.AddWithValue("@key", key.Text.Trim());
+                myCommand.SelectCommand.Parameters.AddWithValue("@key", keyId);
             }
 
             oDataSet.Clear();

@@ -77,7 +77,8 @@ namespace gallanex
             }
 
 
-            if (key.Text.Trim() != "")
+            int keyId;
+            if (int.TryParse(key.Text.Trim(), out keyId))
             {
                 sqlstr = sqlstr + " and a.id " + SearchType.SelectedItem.Text.Trim() + " @key";
             }
@@ -95,9 +96,9 @@ namespace gallanex
             SqlStr = " select  a.id,a.check,a.question,a.optionid,a.ken,a.reason,b.ken_name,a.addren,a.addtime,c.name as examclassname  from ( ( question_read a left join t_ken b on a.ken=b.ken_id )  left join T_ExamClass c on a.examclass=c.bh)  where 1=1  " + sqlstr;
 
             System.Data.OleDb.OleDbDataAdapter MyAdapter = new System.Data.OleDb.OleDbDataAdapter(SqlStr, MyConnection);
-            if (key.Text.Trim() != "")
+            if (int.TryParse(key.Text.Trim(), out keyId))
             {
-                MyAdapter.SelectCommand.Parameters.Add("@key", System.Data.OleDb.OleDbType.VarChar, 20).Value = key.Text.Trim();
+                MyAdapter.SelectCommand.Parameters.Add("@key", System.Data.OleDb.OleDbType.Integer).Value = keyId;
             }
             Mydataset.Clear();
             //激活连接
