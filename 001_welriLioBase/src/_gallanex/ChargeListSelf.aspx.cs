@@ -24,9 +24,9 @@ namespace _gallanex
             
             string SelectBH = Session["admin_name"].ToString();
             bh.Text = SelectBH;
-            string Integral = cl.SearchID(cl.Return_Conn(), "select Integral from t_member a where a.bh='" + SelectBH + "'");
+            string Integral = cl.SearchID(cl.Return_Conn(), "select Integral from t_member a where a.bh='" + SelectBH.Replace("'", "''") + "'");
             Integral_read.Text = Integral;
-            string endtime = cl.SearchID(cl.Return_Conn(), "select endtime from t_member a where a.bh='" + SelectBH + "'");
+            string endtime = cl.SearchID(cl.Return_Conn(), "select endtime from t_member a where a.bh='" + SelectBH.Replace("'", "''") + "'");
             endtime_read.Text = endtime; 
             string mytxt = "";
             if (cl.GetUserType() == "超级管理员")
@@ -37,12 +37,12 @@ namespace _gallanex
             }
             else if (cl.GetUserType() == "系统管理员")
             {
-                mytxt = " and bh = '" + Session["admin_name"].ToString() + "'";
+                mytxt = " and bh = '" + Session["admin_name"].ToString().Replace("'", "''") + "'";
                 bh.Enabled = false;
             }
             else if (cl.GetUserType() == "用户")
             {
-                mytxt = " and bh = '" + Session["admin_name"].ToString() + "'";
+                mytxt = " and bh = '" + Session["admin_name"].ToString().Replace("'", "''") + "'";
                 bh.Enabled = false; 
             }
   

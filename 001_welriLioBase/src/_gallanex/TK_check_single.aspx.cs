@@ -66,7 +66,7 @@ namespace _gallanex
             }
             else if (cl.GetUserType() == "系统管理员")
             {
-                mytxt = mytxt + " and a.check<>'已审核' and a.addren<>'" + Session["admin_name"].ToString() + "'   order by Rnd(a.id)";
+                mytxt = mytxt + " and a.check<>'已审核' and a.addren<>'" + Session["admin_name"].ToString().Replace("'", "''") + "'   order by Rnd(a.id)";
             }
             string ls_sql = "";
             ls_sql = " select  a.id,a.check,a.question,a.a,a.b,a.c,a.d,a.answer,a.ken,a.reason,b.ken_name,a.addren,a.addtime,c.name as examclassname,a.score  from ( ( question_single a left join t_ken b on a.ken=b.ken_id )  left join T_ExamClass c on a.examclass=c.bh)  where 1=1  " + mytxt + "";

@@ -62,7 +62,7 @@ namespace _gallanex
                 {
                     type.SelectedIndex = 0;
                     type.Enabled = false;
-                    sql = " and addren='" + Session["admin_name"].ToString() + "'";
+                    sql = " and addren='" + Session["admin_name"].ToString().Replace("'", "''") + "'";
                     string mystr = mysoft.GetSysSet("SET00002");
                     if (mystr == "0")
                     {

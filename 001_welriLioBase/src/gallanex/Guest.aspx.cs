@@ -58,7 +58,7 @@ namespace gallanex
                 }
                 else
                 {
-                    s = " and addren='" + Session["admin_name"].ToString() + "'";
+                    s = " and addren='" + Session["admin_name"].ToString().Replace("'", "''") + "'";
                 }
 
                 Class1.Dispose();

@@ -30,7 +30,7 @@ namespace gallanex
         {
             Class_welriLio mytool = new Class_welriLio();
             string str1 = " select  iif(MAX(id) is null,0,max(id)) +1 from T_ExamClass";
-            string dbname = mytool.SearchID(mytool.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString() + "'");
+            string dbname = mytool.SearchID(mytool.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");
             bh.Text = mytool.SearchID(mytool.Return_Conn(dbname), str1);
             str1 = " select  iif(MAX(showsort) is null,0,max(showsort)) +1 from T_ExamClass";
             showsort.Text = mytool.SearchID(mytool.Return_Conn(dbname), str1);
@@ -54,7 +54,7 @@ namespace gallanex
             }
 
             Class_welriLio mytool = new Class_welriLio();
-            string dbname = mytool.SearchID(mytool.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString() + "'");
+            string dbname = mytool.SearchID(mytool.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");
             OleDbConnection cn = new OleDbConnection(mytool.Return_Conn(dbname));
             cn.Open();
             string strsql;

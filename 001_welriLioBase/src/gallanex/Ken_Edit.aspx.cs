@@ -26,7 +26,7 @@ namespace gallanex
             MyStrSql = " select * from t_ken  where id=@id";
 
             //读数据库
-            string activedb = myClass.SearchID(myClass.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString() + "'");
+            string activedb = myClass.SearchID(myClass.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");
 
             System.Data.OleDb.OleDbConnection MyConnection;
             MyConnection = new System.Data.OleDb.OleDbConnection(myClass.Return_Conn(activedb));
@@ -71,7 +71,7 @@ namespace gallanex
 
             Class_welriLio myClass = new Class_welriLio();
 
-            string activedb = myClass.SearchID(myClass.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString() + "'");
+            string activedb = myClass.SearchID(myClass.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");
 
             System.Data.OleDb.OleDbConnection MyConnection;
             MyConnection = new System.Data.OleDb.OleDbConnection(myClass.Return_Conn(activedb));

@@ -54,7 +54,7 @@ namespace gallanex
 				else
 				{
 					question.SecurityPolicyFile="Guest.config";
-					strWhere=" and addren='"+Session["admin_name"].ToString()+"'";
+					strWhere=" and addren='"+Session["admin_name"].ToString().Replace("'", "''")+"'";
 				}
 				M_Class.SetUserFolder(question);
 				M_Class.Dispose();

@@ -43,7 +43,7 @@ namespace gallanex
                 }
                 else
                 {
-                    sqlstr = " and addren='" + Session["admin_name"].ToString() + "'";
+                    sqlstr = " and addren='" + Session["admin_name"].ToString().Replace("'", "''") + "'";
                 }
 
                 Class1.Dispose();

@@ -41,7 +41,7 @@ namespace gallanex
                     question.SecurityPolicyFile = "Guest.config";
                     answer.SecurityPolicyFile = "Guest.config";
 
-                    mystring = " and addren='" + Session["admin_name"].ToString() + "'";
+                    mystring = " and addren='" + Session["admin_name"].ToString().Replace("'", "''") + "'";
                 }
 
                 myClass.SetUserFolder(question);
@@ -105,7 +105,7 @@ namespace gallanex
             }
 
             Class_welriLio myClass = new Class_welriLio();
-            string activedb = myClass.SearchID(myClass.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString() + "'");
+            string activedb = myClass.SearchID(myClass.Return_Conn(), "select activedb from T_member where bh='" + Session["admin_name"].ToString().Replace("'", "''") + "'");
 
             System.Data.OleDb.OleDbConnection MyConnection;
             MyConnection = new System.Data.OleDb.OleDbConnection(myClass.Return_Conn(activedb));

@@ -47,7 +47,7 @@ namespace gallanex
             }
             else if (myClass.GetUserType() == "用户")
             {
-                mywhere = " and a.bh = '" + Session["admin_name"].ToString() + "'";
+                mywhere = " and a.bh = '" + Session["admin_name"].ToString().Replace("'", "''") + "'";
 
                 //隐藏编辑列和删除列
                 DataGrid1.Columns[0].Visible = false;
