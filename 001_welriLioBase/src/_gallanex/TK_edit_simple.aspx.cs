@@ -110,6 +110,11 @@ namespace _gallanex
             string sql = "";
 
             sql = "update question_simple set question=@question,answer=@answer,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,score=@score,diff=@diff where id=@id";
+            bool limitToOwner = classSoft.GetUserType() != "超级管理员" && classSoft.GetUserType() != "系统管理员";
+            if (limitToOwner)
+            {
+                sql += " and addren=@addren";
+            }
             OleDbCommand cmdUpdate = new OleDbCommand(sql, myconn);
 
             cmdUpdate.Parameters.Add("@question", OleDbType.LongVarChar);
@@ -130,6 +135,10 @@ namespace _gallanex
             cmdUpdate.Parameters["@diff"].Value = diff.SelectedValue.ToString();
             cmdUpdate.Parameters.Add("@id", OleDbType.VarChar, 20);
             cmdUpdate.Parameters["@id"].Value = Request["id"].ToString();
+            if (limitToOwner)
+            {
+                cmdUpdate.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
+            }
             try
             {
                 cmdUpdate.ExecuteNonQuery();

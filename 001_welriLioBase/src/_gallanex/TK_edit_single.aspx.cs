@@ -108,6 +108,11 @@ namespace _gallanex
 
             SqlStr = "update question_single set question=@question,a=@a,b=@b,c=@c,d=@d,e=@e,f=@f,answer=@answer,ken=@ken," +
                      "reason=@reason,[check]=@check,examclass=@examclass,score=@score,diff=@diff where id=@id";
+            bool limitToOwner = cl0.GetUserType() != "超级管理员" && cl0.GetUserType() != "系统管理员";
+            if (limitToOwner)
+            {
+                SqlStr += " and addren=@addren";
+            }
 
             OleDbCommand myCommand = new OleDbCommand(SqlStr,m_conn);
             myCommand.Parameters.Add("@question", OleDbType.LongVarChar);
@@ -140,6 +145,10 @@ namespace _gallanex
             myCommand.Parameters["@diff"].Value = diff.SelectedValue.ToString();
             myCommand.Parameters.Add("@id", OleDbType.VarChar, 20);
             myCommand.Parameters["@id"].Value = Request["id"].ToString();
+            if (limitToOwner)
+            {
+                myCommand.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
+            }
            
 			try
 			{

@@ -127,6 +127,11 @@ typestr="";
   strSQL = "";
      
    strSQL = "update question_read set question=@question,ken=@ken,reason=@reason,[check]=@check,examclass=@examclass,optionid=@optionid,diff=@diff where id=@id";
+   bool limitToOwner = cbbsoft.GetUserType() != "超级管理员" && cbbsoft.GetUserType() != "系统管理员";
+   if (limitToOwner)
+   {
+    strSQL += " and addren=@addren";
+   }
    
  
 
@@ -153,6 +158,10 @@ typestr="";
      objCmd.Parameters["@diff"].Value = diff.SelectedValue.ToString();
  objCmd.Parameters.Add("@id", OleDbType.VarChar, 20);
      objCmd.Parameters["@id"].Value = Request["id"].ToString();
+     if (limitToOwner)
+     {
+      objCmd.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
+     }
    try
    {
     objCmd.ExecuteNonQuery();
