@@ -90,7 +90,7 @@ namespace gallanex
             {
                 MyCommand.ExecuteNonQuery();
                 msg.Text = "保存成功!";
-                this.Response.Redirect(Request["url"].ToString());
+                if (IsLocalUrl(Request["url"])) this.Response.Redirect(Request["url"].ToString());
             }
             catch (System.Exception Err)
             {
@@ -113,5 +113,12 @@ namespace gallanex
       
 
       
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+                return false;
+            Uri parsed;
+            return Uri.TryCreate(url, UriKind.Relative, out parsed);
+        }
     }
 }

@@ -61,7 +61,7 @@ namespace gallanex
             try
             {
                 msg.Text = "操作成功!";
-                Response.Redirect(Request["url"].ToString());
+                if (IsLocalUrl(Request["url"])) Response.Redirect(Request["url"].ToString());
             }
             catch (Exception ex)
             {
@@ -74,9 +74,17 @@ namespace gallanex
             }
         }
 
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+                return false;
+            Uri parsed;
+            return Uri.TryCreate(url, UriKind.Relative, out parsed);
+        }
+
         protected void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect(Request["url"].ToString());
+            if (IsLocalUrl(Request["url"])) Response.Redirect(Request["url"].ToString());
         }
     }
 }

@@ -243,7 +243,7 @@ namespace gallanex
 					return ;
 				}
 				msg.Text="保存成功!";
-				Response.Redirect(Request["url"].ToString());//影响备选试题默认页面，所以采用了这样的方式
+				if (IsLocalUrl(Request["url"])) Response.Redirect(Request["url"].ToString());//影响备选试题默认页面，所以采用了这样的方式
 				
 			}
 			catch (Exception ex)
@@ -260,9 +260,17 @@ namespace gallanex
 
 		}
 
+		private static bool IsLocalUrl(string url)
+		{
+			if (string.IsNullOrEmpty(url) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+				return false;
+			Uri parsed;
+			return Uri.TryCreate(url, UriKind.Relative, out parsed);
+		}
+
 		protected void Button2_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect(Request["url"].ToString());//影响备选试题默认页面，所以采用了这样的方式
+			if (IsLocalUrl(Request["url"])) Response.Redirect(Request["url"].ToString());//影响备选试题默认页面，所以采用了这样的方式
 		}
 
 		protected void type_SelectedIndexChanged(object sender, System.EventArgs e)

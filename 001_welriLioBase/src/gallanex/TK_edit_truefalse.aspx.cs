@@ -136,7 +136,7 @@ namespace gallanex
             {
                 insertcommand.ExecuteNonQuery();
                 msg.Text = "保存成功!";
-                Response.Redirect(Request["url"].ToString());
+                if (IsLocalUrl(Request["url"])) Response.Redirect(Request["url"].ToString());
             }
             catch (Exception ex)
             {
@@ -154,9 +154,17 @@ namespace gallanex
             string t = cs.GetUserType();
             return t == "超级管理员" || t == "系统管理员";
         }
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url) || url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+                return false;
+            Uri parsed;
+            return Uri.TryCreate(url, UriKind.Relative, out parsed);
+        }
+
         protected void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect(Request["url"].ToString());
+            if (IsLocalUrl(Request["url"])) Response.Redirect(Request["url"].ToString());
         }
 
         protected void type_SelectedIndexChanged(object sender, EventArgs e)
