@@ -37,6 +37,11 @@ public class AccountTests
 
         b = Browser.LoggedIn(bh, "p@ss1");
         Assert.EndsWith("/ExamStore.aspx", b.Url.AbsolutePath);
+
+        // A password with an apostrophe logs in as it was registered.
+        bh = NewBh();
+        Register(bh, "it's");
+        Assert.EndsWith("/ExamStore.aspx", Browser.LoggedIn(bh, "it's").Url.AbsolutePath);
     }
 
     [Fact]
@@ -146,6 +151,8 @@ public class AccountTests
         admin.Get("manage/message_select.aspx?bh=" + bh);
         admin.Post("Button1", "message", "你好，" + bh);
         Assert.Contains("你好，" + bh, admin.Html);
+        // The admin's list marks only the admin's own messages read.
+        Assert.Equal("未读", Browser.Scalar("OnlineDB.asax", "select mark from T_message where bh='" + bh + "'"));
 
         Browser member = Browser.LoggedIn(bh, "pw");
         member.Get("manage/message_select.aspx");

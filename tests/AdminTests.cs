@@ -63,6 +63,13 @@ public class AdminTests
         b.Post("btnAdd", "txtname", "测试科目", "txttopbh", "SUB002");
         string file = Path.Combine(Browser.Web, "db", bh + ".asax");
         Assert.True(File.Exists(file));
+        // The database name of an existing subject is refused, and its database kept.
+        string questions = Browser.Scalar("KM0001.asax", "select count(*) from question_single");
+        b.Get("Add.aspx");
+        b.Post("btnAdd", "txtname", "重名科目", "txttopbh", "SUB002", "txtdbname", "KM0001.asax");
+        Assert.Contains("dbname已存在", b.Html);
+        Assert.Null(Browser.Scalar("OnlineDB.asax", "select bh from T_subject where name='重名科目'"));
+        Assert.Equal(questions, Browser.Scalar("KM0001.asax", "select count(*) from question_single"));
 
         _welriLio.Class_welriLio cs = new _welriLio.Class_welriLio();
         Browser.Query(bh + ".asax", "insert into question_single(question) values(?)", cs.Encrypt("一", "CHANGEME"));

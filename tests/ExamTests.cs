@@ -126,6 +126,27 @@ public class ExamTests
     }
 
     [Fact]
+    public void ClozeQuestionsAreNotDrawnByTheFillSettings()
+    {
+        _welriLio.Class_welriLio cs = new _welriLio.Class_welriLio();
+        Browser.Query("KM0001.asax", "insert into question_fill (question,answer,score,[check],examclass) values (?,'北京',1,'已审核','F77')", cs.Encrypt("首都是111", "CHANGEME"));
+        Browser.Query("KM0001.asax", "insert into question_cloze (question,optionid,[check],examclass) values (?,7701,'已审核','C77')", cs.Encrypt("完形短文", "CHANGEME"));
+        Browser.Query("KM0001.asax", "insert into question_clozeOption (a,b,c,d,answer,score,optionid) values ('甲','乙','丙','丁','A',1,7701)");
+        Browser.Query("KM0001.asax", "update T_SysSet set rl='F77' where bh='EXAM0010'");
+        try
+        {
+            Browser b = Member("taker3");
+            b.Get("Test.aspx?read_dbname=KM0001.asax&singlecount=0&multicount=0&fillcount=1&judgecount=0&readcount=0&clozecount=1&answerscount=0&testtime=60");
+            Assert.DoesNotContain("完形填空题试题不足", b.Html);
+            Assert.Contains("完形短文", b.Html);
+        }
+        finally
+        {
+            Browser.Query("KM0001.asax", "update T_SysSet set rl='' where bh='EXAM0010'");
+        }
+    }
+
+    [Fact]
     public void AnExamPastTheAttemptLimitIsRefused()
     {
         Browser b = Member("taker2");

@@ -21,6 +21,8 @@ public class LoginTests
 
         b.Get("left_top.aspx");
         Assert.Contains("/admin_login.aspx?url=", b.Url.PathAndQuery);
+        b.Post("Button3", "TextBox1", "admin", "TextBox2", "admin");
+        Assert.EndsWith("/left_top.aspx", b.Url.AbsolutePath);
 
         b = Browser.LoggedIn();
         b.Get("manage/quit.aspx");

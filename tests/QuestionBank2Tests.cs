@@ -51,6 +51,15 @@ public class QuestionBank2Tests
         b.Post("Button1", "question", "完形短文二");
         Assert.EndsWith("/TK_add_cloze_select.aspx", b.Url.AbsolutePath);
         Assert.Contains("<td>完形短文二</td>", b.Html);
+
+        // Ten newer passages push it to the second page, which the pager opens.
+        _welriLio.Class_welriLio cs = new _welriLio.Class_welriLio();
+        for (int i = 0; i < 10; i++)
+            Browser.Query("KM0001.asax", "insert into question_cloze (question, optionid, [check], addren) values (?, ?, '未审核', 'admin')", cs.Encrypt("后来的短文", "CHANGEME"), 7800 + i);
+        b.Get("TK_add_cloze_select.aspx");
+        Assert.DoesNotContain("<td>完形短文二</td>", b.Html);
+        b.PostBack(Regex.Match(b.Html, "__doPostBack\\(&#39;(DataGrid1[^&]*)&#39;").Groups[1].Value);
+        Assert.Contains("<td>完形短文二</td>", b.Html);
     }
 
     [Fact]

@@ -115,6 +115,24 @@ public class QuestionBankTests
         Assert.Contains(paste.Substring(2, 4), b.Html);
     }
 
+    [Theory]
+    [InlineData("truefalse", "对", "Y")]
+    [InlineData("single", "b", "B")]
+    [InlineData("multi", "ab", "A,B")]
+    [InlineData("simple", "散射", "散射")]
+    public void BatchPasteOfElevenQuestionsWithoutAnswerKeywordTakesTheTypedAnswer(string type, string typed, string stored)
+    {
+        string options = type == "single" || type == "multi" ? "A.红 B.蓝 C.绿 D.黑" : "";
+        string paste = string.Join("\n", Enumerable.Range(1, 11).Select(i => i + ".第" + i + "题？" + options));
+        int before = Count(type);
+        Browser b = Browser.LoggedIn();
+        b.Get("TK_BatchAdd_" + type + ".aspx");
+        b.Post("Button1", "question", paste, "idfrom", "1", "idto", "11", "answer", typed, "score", "1");
+        Assert.Equal(before + 11, Count(type));
+        Assert.Contains("<td>第11题？</td>", b.Html);
+        Assert.Equal(stored, Browser.Scalar("KM0001.asax", "select answer from " + Table(type) + " order by id desc limit 1"));
+    }
+
     /// <summary>A workbook (xlsx) with one sheet of inline-string cells, the first row the column names.</summary>
     static byte[] Workbook(string sheet, params string[][] rows)
     {
@@ -166,6 +184,10 @@ public class QuestionBankTests
         Assert.Contains("导入失败，导入文件类型只能是：xls", b.Html);
         b.PostFile("Button1", "File1", "questions.xls", book);
         Assert.Contains("导入完成！", b.Html);
+        Assert.Equal(before + 2, Count(type));
+        // A row that cannot be stored (a score that is no number) is reported, not "导入完成".
+        b.PostFile("Button1", "File1", "questions.xls", Workbook(sheet, head, new[] { "分数错的题" + type, "甲", "乙", "丙", "丁", "", "", "A", "三分", "" }));
+        Assert.DoesNotContain("导入完成！", b.Html);
         Assert.Equal(before + 2, Count(type));
         b.Get("TK_add_" + type + "_select.aspx");
         Assert.Contains("导入的第二题" + type, b.Html);

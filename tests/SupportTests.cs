@@ -23,6 +23,20 @@ public class SupportTests
     }
 
     [Fact]
+    public void EachVisitorPagesTheNewsListOnHisOwn()
+    {
+        for (int i = 1; i <= 11; i++)
+            Browser.Query("OnlineDB.asax", "insert into T_News (title_id, type_id, title_name, content, publishtime) values (?, 1, ?, '', '2026-01-01')", 9000 + i, "通知" + i);
+        Browser first = new Browser();
+        first.Get("Default.aspx");
+        first.Post(Cph + "Button2");
+        Assert.Contains("Label4\">2</span>", first.Html);
+        Browser second = new Browser();
+        second.Get("Default.aspx");
+        Assert.Contains("Label4\">1</span>", second.Html);
+    }
+
+    [Fact]
     public void ArticleIsEditedThenDeletedAndATypeIsAddedThenDeleted()
     {
         Browser b = Browser.LoggedIn();
