@@ -108,6 +108,11 @@ namespace _gallanex
 
             SqlStr = "update question_single set question=@question,a=@a,b=@b,c=@c,d=@d,e=@e,f=@f,answer=@answer,ken=@ken," +
                      "reason=@reason,[check]=@check,examclass=@examclass,score=@score,diff=@diff where id=@id";
+            bool limitToOwner = cl0.GetUserType() != "超级管理员" && cl0.GetUserType() != "系统管理员";
+            if (limitToOwner)
+            {
+                SqlStr += " and addren=@addren";
+            }
 
             OleDbCommand myCommand = new OleDbCommand(SqlStr,m_conn);
             myCommand.Parameters.Add("@question", OleDbType.LongVarChar);
@@ -140,12 +145,17 @@ namespace _gallanex
             myCommand.Parameters["@diff"].Value = diff.SelectedValue.ToString();
             myCommand.Parameters.Add("@id", OleDbType.VarChar, 20);
             myCommand.Parameters["@id"].Value = Request["id"].ToString();
+            if (limitToOwner)
+            {
+                myCommand.Parameters.AddWithValue("@addren", Session["admin_name"].ToString());
+            }
            
 			try
 			{
 				myCommand.ExecuteNonQuery();
                 msg.Text = "保存成功!";
-                Response.Redirect(Request["url"].ToString());
+                if (IsLocalUrl(Request["url"]))
+                    Response.Redirect(Request["url"]);
             }
 			catch (Exception ex)
 			{
@@ -162,7 +172,19 @@ namespace _gallanex
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect(Request["url"].ToString());
+            if (IsLocalUrl(Request["url"]))
+                Response.Redirect(Request["url"]);
+        }
+
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url))
+                return false;
+            url = url.Trim();
+            if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+                return false;
+            Uri u;
+            return !Uri.TryCreate(url, UriKind.Absolute, out u);
         }
 
         protected void type_SelectedIndexChanged(object sender, EventArgs e)

@@ -62,7 +62,7 @@ namespace _gallanex
                 {
                     type.SelectedIndex = 0;
                     type.Enabled = false;
-                    sql = " and addren='" + Session["admin_name"].ToString() + "'";
+                    sql = " and addren='" + Session["admin_name"].ToString().Replace("'", "''") + "'";
                     string mystr = mysoft.GetSysSet("SET00002");
                     if (mystr == "0")
                     {
@@ -88,7 +88,7 @@ namespace _gallanex
             string sql = "";
 
             Class_welriLio mysoft = new Class_welriLio();
-            mysoft.Execsql(mysoft.Return_Conn(), "update T_message set mark='已读' where mark<>'已读' ");
+            mysoft.Execsql(mysoft.Return_Conn(), "update T_message set mark='已读' where mark<>'已读' and bh='" + Session["admin_name"].ToString().Replace("'", "''") + "' ");
             OleDbConnection conn = new OleDbConnection(mysoft.Return_Conn());
             conn.Open();
             DataSet da = new DataSet();
