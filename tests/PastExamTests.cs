@@ -45,6 +45,12 @@ public class PastExamTests
         Assert.Contains(">我的回答二</textarea>", b.Html);
         Assert.Contains("ShowDialog(" + simple[1] + ",'simple','KM0001.asax','u1101')", b.Html);
         Assert.Contains("简述汉字", File.ReadAllText(Path.Combine(Browser.Web, "html_Db", "u1101.htm")));
+
+        // Another member does not get this member's exam.
+        Browser.AddMember("u1111");
+        b = Browser.LoggedIn("u1111", "admin");
+        b.Get("loadMyExamPage.aspx?id=" + id);
+        Assert.DoesNotContain("地球绕太阳转", b.Html);
     }
 
     [Fact]

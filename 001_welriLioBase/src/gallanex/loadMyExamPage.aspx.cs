@@ -24,6 +24,8 @@ namespace gallanex
 
             string id = int.Parse(Request["id"]).ToString();
             strsql1 = "  SELECT * from T_Score  where  id=" + id;
+            if (fs.GetUserType() == "用户")
+                strsql1 = strsql1 + " and bh = '" + Session["admin_name"].ToString().Replace("'", "''") + "'";
             OleDbDataAdapter cmd2 = new OleDbDataAdapter(strsql1, oleDbcon);
             dset3.Clear();
             cmd2.Fill(dset3, "t_score");
