@@ -117,12 +117,12 @@ public class PastExamTests
     [Fact]
     public void TeacherIsListedAndTheirProfileOpens()
     {
-        Exec("OnlineDB.asax", "T_member", "insert into T_member(id,Bh,Pwd,Name,UserType,Class,popedom,About) select 1104,'t1104',Pwd,'李老师','名人名师','','用户','语文特级教师' from T_member where Bh='admin'");
+        Exec("OnlineDB.asax", "T_member", "insert into T_member(id,Bh,Pwd,Name,UserType,Class,popedom,About) select 1104,'t1104',Pwd,'李老师','名人名师','','用户','语文特级教师，也教<C++>' from T_member where Bh='admin'");
         Browser b = new Browser();
         b.Get("ExamInFoList.aspx?classmax=CL002&classmin=SUB002");
         Assert.Contains("ExamShowinfo.aspx?bh=t1104", b.Html);
         b.Get("ExamShowinfo.aspx?bh=t1104");
-        Assert.Contains("语文特级教师", b.Html);
+        Assert.Contains("语文特级教师，也教&lt;C++&gt;", b.Html);
         b.Post("Button1");
         Assert.Contains("manage/message_select.aspx?bh=t1104", b.Html);
     }

@@ -4,7 +4,7 @@
     <asp:TemplateColumn>
       <ItemTemplate>
         <asp:Label ID="TeacherInFo" runat="server" Visible="False" Text='<%# "ExamShowinfo.aspx?bh=" + Eval("Bh") %>' />
-        <asp:HyperLink ID="Hyperlink4" runat="server" Text='<%# Eval("Name") %>' NavigateUrl='<%# "ExamShowinfo.aspx?bh=" + Eval("Bh") %>' />
+        <asp:HyperLink ID="Hyperlink4" runat="server" Text='<%# Server.HtmlEncode(Eval("Name").ToString()) %>' NavigateUrl='<%# "ExamShowinfo.aspx?bh=" + Eval("Bh") %>' />
       </ItemTemplate>
     </asp:TemplateColumn>
   </Columns>

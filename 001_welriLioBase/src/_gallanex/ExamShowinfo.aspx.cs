@@ -34,10 +34,10 @@ namespace _gallanex
 			_welriLio_Base.BLL.T_member bll=new _welriLio_Base.BLL.T_member ();
             _welriLio_Base.Model.T_member model=bll.GetModel(bh);
 			this.lbladdtime.Text=model.addtime.ToString();
-			this.lblBh.Text=model.Bh;
-			this.lblName.Text=model.Name;
-			this.lblAbout.Text=model.About;
-            this.lblphoto.Text = "<img width=300 height=300 src=UpFile/photo/" + model.photo + "  />";
+			this.lblBh.Text=Server.HtmlEncode(model.Bh);
+			this.lblName.Text=Server.HtmlEncode(model.Name);
+			this.lblAbout.Text=Server.HtmlEncode(model.About);
+            this.lblphoto.Text = "<img width=300 height=300 src=\"UpFile/photo/" + Server.HtmlEncode(model.photo) + "\"  />";
 		}
 
 		protected void Button1_Click(object sender, System.EventArgs e)
