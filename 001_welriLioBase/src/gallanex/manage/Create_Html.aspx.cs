@@ -65,6 +65,14 @@ namespace gallanex.manage
 				sr.Close(); 
 			}
 			string filename=NewFileName.Text;
+			// 只生成本站目录下的静态页（.html/.htm）
+			string fullpath=Path.GetFullPath(Server.MapPath(filename));
+			string ext=Path.GetExtension(fullpath).ToLower();
+			if (!fullpath.StartsWith(Request.PhysicalApplicationPath) || (ext!=".html" && ext!=".htm"))
+			{
+				Response.Write("只能生成本站的 .html 静态页！");
+				return;
+			}
 
 			try
 			{
