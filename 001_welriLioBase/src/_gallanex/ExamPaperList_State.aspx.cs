@@ -52,7 +52,7 @@ namespace _gallanex
 				// Index 0 is treated as "no status filter".
 				if(DDList1.SelectedIndex>0) 
 				{
-					strwhere=strwhere+" and check like '%"+DDList1.SelectedValue.Replace("'","''")+"%'";
+					strwhere=strwhere+" and [check] like '%"+DDList1.SelectedValue.Replace("'","''")+"%'";
 				}
 				// Plain users only see papers whose addren matches their login name.
 				if(helper.GetUserType()=="用户")  
@@ -79,7 +79,7 @@ namespace _gallanex
 				// Each subject database of the class adds one SELECT that tags its rows with
 				// dbname and kmname. For 3 rows this gives 3 SELECTs and 2 UNION ALL joins between
 				// them.
-				temp_sql=temp_sql+" select   * ,'"+dbname1.Replace("'","''")+"' AS dbname,'"+kmname.Replace("'","''")+"' AS kmname from  ["+helper.Return_dir(dbname1)+"].T_ExamClass  where 1=1 "+strwhere+" order by showsort desc";
+				temp_sql=temp_sql+" select   * ,'"+dbname1.Replace("'","''")+"' AS dbname,'"+kmname.Replace("'","''")+"' AS kmname from  ["+helper.Return_dir(dbname1)+"].T_ExamClass  where 1=1 "+strwhere;
 
 				// UNION ALL goes only between branches, never after the last one.
 				if (i<(ds.Tables["View_DBList"].Rows.Count-1))
@@ -87,8 +87,7 @@ namespace _gallanex
 					temp_sql=temp_sql+" UNION ALL  ";
 				}
 			}
-			// The outer ORDER BY sets the final order: by database, then showsort descending. The
-			// per-branch ORDER BY does not set the order of the combined result.
+			// The outer ORDER BY sets the final order: by database, then showsort descending.
 			temp_sql="select * from ("+temp_sql+") as  temp_table    order by dbname,showsort desc";
 			
 			// With no databases for the class, temp_sql would be "select * from ()", so the grid
