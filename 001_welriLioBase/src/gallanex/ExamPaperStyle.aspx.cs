@@ -98,27 +98,14 @@ namespace gallanex
         {         
 
                 string State = DataGrid1.Items[e.Item.ItemIndex].Cells[3].Text.ToString();
-                string TourName = DataGrid1.Items[e.Item.ItemIndex].Cells[5].Text.ToString().Replace("'", "''");
                 string id = DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
 
                 _welriLio.Class_welriLio cls = new _welriLio.Class_welriLio();
                 if ((State != "已审核") || (cls.GetUserType() == "超级管理员"))
                 {
                     string ActiveDB = cls.GetActiveDB();
-                    //删除题库记录
-
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from T_ExamClass where id=" + id);
-                    //删除题库样式
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from T_Style where Class=" + id);
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_TrueFalse where examclass='" + TourName + "'");
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_single where examclass='" + TourName + "'");
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_simple where examclass='" + TourName + "'");
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_multi where examclass='" + TourName + "'");
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_fill where examclass='" + TourName + "'");
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_ReadOption where optionid in (select optionid from question_Read where examclass='" + TourName + "')");
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_Read where examclass='" + TourName + "'");
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_clozeOption where optionid in (select optionid from question_cloze where examclass='" + TourName + "')");
-                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from question_cloze where examclass='" + TourName + "'");
+                    //删除样式记录
+                    cls.Execsql(cls.Return_Conn(ActiveDB), "delete from T_Style where id=" + id);
 
 
                     cls.Dispose();

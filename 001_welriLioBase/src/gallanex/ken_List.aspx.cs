@@ -109,25 +109,14 @@ namespace gallanex
 		}
 		protected void DataGrid1_DeleteCommand(Object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			string bh   = DataGrid1.Items[e.Item.ItemIndex].Cells[3].Text.ToString();
-			string examclass   = DataGrid1.Items[e.Item.ItemIndex].Cells[5].Text.ToString();
+			string bh   = DataGrid1.Items[e.Item.ItemIndex].Cells[1].Text.ToString();
 			string id=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
 			
 			Class_welriLio s = new Class_welriLio();
 			if ( bh!="已审核" || s.GetUserType()=="超级管理员")
 			{
                 string DBstr = s.GetActiveDB();
-                s.Execsql(s.Return_Conn(DBstr), "delete from T_ExamClass where id=" + id);
-                s.Execsql(s.Return_Conn(DBstr), "delete from T_Style where Class=" + id);
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_TrueFalse where examclass='" + SqlQuote(examclass) + "'");
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_single where examclass='" + SqlQuote(examclass) + "'");
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_simple where examclass='" + SqlQuote(examclass) + "'");
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_multi where examclass='" + SqlQuote(examclass) + "'");
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_fill where examclass='" + SqlQuote(examclass) + "'");
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_ReadOption where optionid in (select optionid from question_Read where examclass='" + SqlQuote(examclass) + "')");
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_Read where examclass='" + SqlQuote(examclass) + "'");
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_clozeOption where optionid in (select optionid from question_cloze where examclass='" + SqlQuote(examclass) + "')");
-                s.Execsql(s.Return_Conn(DBstr), "delete from question_cloze where examclass='" + SqlQuote(examclass) + "'");
+                s.Execsql(s.Return_Conn(DBstr), "delete from T_ken where id=" + id);
                 s.Dispose();
                 Response.Write("<script language='javascript'>self.location.href='ExamPaperList.aspx'</script>");
 			}
