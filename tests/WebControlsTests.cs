@@ -15,4 +15,15 @@ public class WebControlsTests
         context.Response.Flush();
         Assert.Equal("", sw.ToString());
     }
+
+    [Fact]
+    public void AListItemIsRemovedByItsText()
+    {
+        GroupListItemCollection items = new GroupListItemCollection();
+        items.Add("语文");
+        items.Add("数学");
+        items.Remove("语文");
+        Assert.Equal(1, items.Count);
+        Assert.Equal("数学", items[0].Text);
+    }
 }

@@ -39,8 +39,8 @@ namespace Sellafen.Web.UI.WebControls
 		}
 
 		public void Remove(string item) {
-			// This removes only an item equal to a new one built from the text.
-			int itemIndex = IndexOf(new GroupListItem(item ));
+			// Removes the first item whose text matches, as FindByText finds it.
+			int itemIndex = FindByText(item);
 			if (itemIndex >= 0) {
 				RemoveAt(itemIndex);
 			}
